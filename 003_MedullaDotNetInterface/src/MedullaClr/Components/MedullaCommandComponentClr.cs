@@ -1,0 +1,282 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+using std;
+using melveLia.System;
+using melveLia.Medulla;
+
+namespace melveLia.MedullaClr
+{
+	unsafe public partial class MedullaCommandComponentClr : Component, ISupportInitialize
+	{
+		public class CommandEventArgs : EventArgs
+		{
+			public CommandEventArgs( ComObject cmdSettings, ComObject args )
+			{
+				HR = 0;
+				CmdSettings = cmdSettings;
+				Args = args;
+			}
+
+			public ComObject CmdSettings;
+			public ComObject Args;
+			public ComObject Result;
+			public int HR;
+		};
+
+		public enum FilterType
+		{
+			None,
+			OnlyValidStatus
+		};
+			
+		private IContainer components;
+		private AsyncOperation AsyncCommandOperation;
+		private SendOrPostCallback MainThreadCallOnCommand;
+		private bool Initialized;
+		private ulong mThreadID;
+		private IUnknown *mService;
+		private melveLia.Medulla.IMedullaCommand *mCommand;
+		public event EventHandler<CommandEventArgs> Command;
+		#region DesignerProperties
+		private string mDebugName;
+		private Guid mCmdID;
+		private FilterType mFilter;
+		private bool mThreadCrossCallEnabled;
+		#endregion
+		public MedullaCommandComponentClr( IContainer container )
+		{
+			bool success = false;
+			try
+			{
+				container.Add(this);
+
+				InitializeComponent();
+				PrvInit();
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public MedullaCommandComponentClr()
+		{
+			bool success = false;
+			try
+			{
+				InitializeComponent();
+				PrvInit();
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		private void PrvInit()
+		{
+			Initialized = false;
+			ThreadCrossCallEnabled = false;
+			mCommand = null;
+			mService = null;
+			AsyncCommandOperation = AsyncOperationManager.CreateOperation(null);
+			MainThreadCallOnCommand = new SendOrPostCallback(MainThreadAsyncOnCommand);
+		}
+
+		public virtual void BeginInit()
+		{
+			Initialized = false;
+		}
+		public virtual void EndInit()
+		{
+			Initialized = true;
+			if (!DesignMode && !Medulla.IsInDesigner)
+			{
+				PrvSetup();
+			}
+		}
+
+		protected void raise_Command( object value0, CommandEventArgs value1 )
+		{
+			EventHandler<CommandEventArgs> invoker = null;
+			invoker = Command;
+			if( invoker != null )
+				invoker( value0, value1 );
+		}
+
+		public int OnCommand( ComObject cmdSettings, ComObject args, out ComObject result )
+		{
+			CommandEventArgs e = null;
+			e = new CommandEventArgs( cmdSettings, args );
+			OnCommand( e );
+			result = (ComObject)e.Result;
+			int tmp0 = (int)e.HR;
+			return tmp0;
+		}
+		public virtual void OnCommand( CommandEventArgs e )
+		{
+			if( !ThreadCrossCallEnabled && (mThreadID != Medulla.GetCurrentThreadID() ) )
+			{
+				AsyncCommandOperation.Post( MainThreadCallOnCommand, e );
+			}
+			else
+			{
+				raise_Command( this, e );
+			}
+		}
+		#region DesignerProperties
+		[Category("Conf")]
+		[DefaultValue("")]
+		public string DebugName
+		{
+			get
+			{
+				string tmp0 = (string)mDebugName;
+				return tmp0;
+			}
+			set
+			{
+				mDebugName = (string)value;
+			}
+		}
+
+		[DefaultValue(typeof(Guid), "00000000-0000-0000-0000-000000000000")]
+		[Category("Conf")]
+		public Guid CmdID
+		{
+			get
+			{
+				Guid tmp0 = (Guid)mCmdID;
+				return tmp0;
+			}
+			set
+			{
+				mCmdID = (Guid)value;
+			}
+		}
+
+		[Category("Conf")]
+		[DefaultValue(typeof(FilterType), "None")]
+		public FilterType Filter
+		{
+			get
+			{
+				FilterType tmp0 = (FilterType)mFilter;
+				return tmp0;
+			}
+			set
+			{
+				mFilter = (FilterType)value;
+			}
+		}
+		
+		[Browsable(false)]
+		public ComObject CommandObject
+		{
+			get
+			{
+				ComObject tmp0;
+				if( Initialized )
+				{
+					tmp0 = (ComObject)Medulla.WrapComObject( (IUnknown *)(melveLia.Medulla.IMedullaCommand *)(mCommand) );
+				}
+				else
+				{
+					tmp0 = null;
+				}
+				ComObject tmp1 = (ComObject)tmp0;
+				return tmp1;
+			}
+		}
+
+		[DefaultValue(false)]
+		[Category("Conf")]
+		public bool ThreadCrossCallEnabled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool tmp0 = (bool)mThreadCrossCallEnabled;
+				return tmp0;
+			}
+			[param:MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				mThreadCrossCallEnabled = (bool)value;
+			}
+		}
+		public virtual int CommandDispatcher( ComObject cmdSettings, ComObject args, out ComObject result )
+		{
+			int tmp2;
+			if( !Match( Filter, cmdSettings, args ) )
+			{
+				result = null;
+				tmp2 = (int)1;
+			}
+			else
+			{
+				tmp2 = (int)OnCommand( cmdSettings, args, out result );
+			}
+			return tmp2;
+		}
+		#endregion
+		private void MainThreadAsyncOnCommand( object arg )
+		{
+			if( mCommand != null )
+			{
+				OnCommand( (CommandEventArgs)arg );
+			}
+		}
+		#region ComponentDesinger
+		private void InitializeComponent()
+		{
+			components = new Container();
+		}
+		
+		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
+		{
+			if( !disposing )
+			{
+				base.Dispose( false );
+				return;
+			}
+			else
+			{
+			try
+			{
+				PrvDispose();
+				if( components != null )
+				{
+					IDisposable tmp0 = (IDisposable)components;
+					int tmp1;
+					if( (IDisposable)tmp0 != null )
+					{
+						tmp0.Dispose();
+						tmp1 = (int)0;
+					}
+					else
+					{
+						tmp1 = (int)0;
+					}
+				}
+			}
+			finally
+			{
+				base.Dispose( true );
+			}
+			}
+		}
+		#endregion
+	}
+};

@@ -1,0 +1,232 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Runtime.InteropServices;
+
+using std;
+using melveLia.System;
+using melveLia.Medulla;
+
+namespace melveLia.MedullaClr
+{
+	unsafe public partial class MedullaProcessingWorkerComponentClr : Component, ISupportInitialize
+	{
+		public enum InstanceType
+		{
+			STProcessingTask
+		};
+
+		#region Fields
+		private IContainer components;
+		private MedullaCommandComponentClr mFinishCommand;
+		private Guid mPerformerClsid;
+		private bool Initialized;
+		private bool mStarted;
+		private IValueSet *mSettings;
+		private IDictionaryGUID *mItfDic;
+		private IStack *mTargetStack;
+		private ISTProcessingTask *mSTPTask;
+		private MedullaCommandComponentClr mFinishCommandValue;
+		private InstanceType mType;
+		private int mMaxPendings;
+		#endregion
+
+		public MedullaProcessingWorkerComponentClr( IContainer container )
+		{
+			bool success = false;
+			try
+			{
+				container.Add( this );
+
+				InitializeComponent();
+				PrvInit();
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public MedullaProcessingWorkerComponentClr()
+		{
+			bool success = false;
+			try
+			{
+				InitializeComponent();
+				PrvInit();
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		private void PrvInit()
+		{
+			Initialized = true;
+			mStarted = false;
+			mSTPTask = null;
+
+			FinishCommand = null;
+			Type = InstanceType.STProcessingTask;
+			MaxPendings = -1;
+		}
+
+		public virtual void BeginInit()
+		{
+			Initialized = false;
+		}
+		public virtual void EndInit()
+		{
+			Initialized = true;
+		}
+
+		#region DesignerProperties
+		[DefaultValue( typeof( MedullaCommandComponentClr ), "Null" )]
+		[Category("Conf")]
+		public MedullaCommandComponentClr FinishCommand
+		{
+			get
+			{
+				MedullaCommandComponentClr tmp0 = (MedullaCommandComponentClr)mFinishCommandValue;
+				return tmp0;
+			}
+			set
+			{
+				mFinishCommandValue = (MedullaCommandComponentClr)value;
+			}
+		}
+
+		[DefaultValue(typeof(InstanceType), "STProcessingTask")]
+		[Category("Conf")]
+		public InstanceType Type
+		{
+			get
+			{
+				InstanceType tmp0 = (InstanceType)mType;
+				return tmp0;
+			}
+			set
+			{
+				mType = (InstanceType)value;
+			}
+		}
+
+		[DefaultValue(typeof(Guid), "00000000-0000-0000-0000-000000000000")]
+		[Category("Conf")]
+		public Guid PerformerClsid
+		{
+			get
+			{
+				Guid tmp0 = (Guid)mPerformerClsid;
+				return tmp0;
+			}
+			set
+			{
+				if( (Guid)mPerformerClsid != (Guid)value )
+				{
+					mPerformerClsid = (Guid)value;
+					if( Initialized && Started )
+					{
+						ExchangePerformer();
+					}
+				}
+			}
+		}
+
+		[Category("Conf")]
+		[DefaultValue(-1)]
+		public int MaxPendings
+		{
+			get
+			{
+				int tmp0 = (int)mMaxPendings;
+				return tmp0;
+			}
+			set
+			{
+				mMaxPendings = (int)value;
+			}
+		}
+
+		[Browsable(false)]
+		public ComObject Settings
+		{
+			get
+			{
+				ComObject tmp0;
+				if( Initialized )
+				{
+					tmp0 = (ComObject)Medulla.WrapComObject( (IUnknown *)(IValueSet *)(mSettings) );
+				}
+				else
+				{
+					tmp0 = null;
+				}
+				ComObject tmp1 = (ComObject)tmp0;
+				return tmp1;
+			}
+		}
+
+		[Browsable(false)]
+		public bool Started
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool tmp0 = (bool)mStarted;
+				return tmp0;
+			}
+		}
+		#endregion
+
+		#region ComponentDesinger
+		private void InitializeComponent()
+		{
+			components = new Container();
+		}
+		
+		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
+		{
+			if( !disposing )
+			{
+				base.Dispose( false );
+				return;
+			}
+			else
+			{
+			try
+			{
+				PrvDispose();
+				if( components != null )
+				{
+					IDisposable tmp0 = (IDisposable)components;
+					int tmp1;
+					if( (IDisposable)tmp0 != null )
+					{
+						tmp0.Dispose();
+						tmp1 = (int)0;
+					}
+					else
+					{
+						tmp1 = (int)0;
+					}
+				}
+			}
+			finally
+			{
+				base.Dispose( true );
+			}
+			}
+		}
+		#endregion
+	}
+}

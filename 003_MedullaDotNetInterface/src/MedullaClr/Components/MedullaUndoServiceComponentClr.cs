@@ -1,0 +1,167 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using std;
+using melveLia.System;
+using melveLia.Medulla;
+
+namespace melveLia.MedullaClr
+{
+	unsafe public partial class MedullaUndoServiceComponentClr : Component, ISupportInitialize
+	{
+		private IContainer components;
+		private bool Initialized;
+		private melveLia.Medulla.IValueUndoService * mService;
+		private melveLia.Medulla.IUndoSectionRecorder * mSectionRecorder;
+		public event EventHandler BasisPropertiesChanged;
+		#region DesignerProperties
+		#endregion
+		public MedullaUndoServiceComponentClr( IContainer container )
+		{
+			bool success = false;
+			try
+			{
+				container.Add(this);
+
+				InitializeComponent();
+				PrvInit();
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		public MedullaUndoServiceComponentClr()
+		{
+			bool success = false;
+			try
+			{
+				InitializeComponent();
+				PrvInit();
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		private void PrvInit()
+		{
+			Initialized = false;
+			mService = null;
+			mSectionRecorder = null;
+		}
+
+		public virtual void BeginInit()
+		{
+			Initialized = false;
+		}
+		public virtual void EndInit()
+		{
+			Initialized = true;
+			if (!DesignMode && !Medulla.IsInDesigner)
+			{
+				PrvSetup();
+			}
+		}
+
+		protected void raise_BasisPropertiesChanged( object value0, EventArgs value1 )
+		{
+			EventHandler invoker = null;
+			invoker = BasisPropertiesChanged;
+			if( invoker != null )
+				invoker( value0, value1 );
+		}
+		
+		public void OnBasisPropertiesChanged( EventArgs e )
+		{
+			raise_BasisPropertiesChanged( this, e );
+		}
+
+		#region DesignerProperties
+		private bool mUndoEnabled;
+		private bool mRedoEnabled;
+		#endregion
+		
+		[Browsable(false)]
+		public bool UndoEnabled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool tmp0 = (bool)mUndoEnabled;
+				return tmp0;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			private set
+			{
+				mUndoEnabled = (bool)value;
+			}
+		}
+		
+		[Browsable(false)]
+		public bool RedoEnabled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool tmp0 = (bool)mRedoEnabled;
+				return tmp0;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			private set
+			{
+				mRedoEnabled = (bool)value;
+			}
+		}
+		#region ComponentDesinger
+		private void InitializeComponent()
+		{
+			components = new Container();
+		}
+		
+		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
+		{
+			if( !disposing )
+			{
+				base.Dispose( false );
+				return;
+			}
+			else
+			{
+			try
+			{
+				PrvDispose();
+				if( components != null )
+				{
+					IDisposable tmp0 = (IDisposable)components;
+					int tmp1;
+					if( (IDisposable)tmp0 != null )
+					{
+						tmp0.Dispose();
+						tmp1 = (int)0;
+					}
+					else
+					{
+						tmp1 = (int)0;
+					}
+				}
+			}
+			finally
+			{
+				base.Dispose( true );
+			}
+			}
+		}
+		#endregion
+	}
+}
