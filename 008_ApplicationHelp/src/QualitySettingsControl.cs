@@ -137,13 +137,13 @@ namespace FastForwardApplication
         }
 
       static void UpdateCheckbox(ComponentFactory.Krypton.Toolkit.KryptonCheckBox ctrl, melveLia.pSystemClr.TripleBoolean b){
-        if(b == melveLia.pSystemClr.TripleBoolean.tbUnknown) {
+        if(b == melveLia.pSystemClr.TripleBoolean.Indeterminate) {
           ctrl.CheckState = System.Windows.Forms.CheckState.Indeterminate;
         }
-        else if(b == melveLia.pSystemClr.TripleBoolean.tbFalse){
+        else if(b == melveLia.pSystemClr.TripleBoolean.TriFalse){
           ctrl.CheckState = System.Windows.Forms.CheckState.Unchecked;
         }
-        else if(b == melveLia.pSystemClr.TripleBoolean.tbTrue){
+        else if(b == melveLia.pSystemClr.TripleBoolean.TriTrue){
           ctrl.CheckState = System.Windows.Forms.CheckState.Checked;
         }
       }
@@ -295,7 +295,7 @@ namespace FastForwardApplication
           if (DisableNotifyCount == 0)
           {
               var qualitySettings = this.GetQualitySettings();
-              qualitySettings.DisableOpticalFlow = enableOpticalFlowCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.tbTrue : melveLia.pSystemClr.TripleBoolean.tbFalse;
+              qualitySettings.DisableOpticalFlow = enableOpticalFlowCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.TriTrue : melveLia.pSystemClr.TripleBoolean.TriFalse;
               this.ApplyQualitySettings(qualitySettings);
           }
       }
@@ -305,7 +305,7 @@ namespace FastForwardApplication
           if (DisableNotifyCount == 0)
           {
               var qualitySettings = this.GetQualitySettings();
-              qualitySettings.DisableGPU = enableGPUCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.tbTrue : melveLia.pSystemClr.TripleBoolean.tbFalse;
+              qualitySettings.DisableGPU = enableGPUCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.TriTrue : melveLia.pSystemClr.TripleBoolean.TriFalse;
               this.ApplyQualitySettings(qualitySettings);
           }
       }

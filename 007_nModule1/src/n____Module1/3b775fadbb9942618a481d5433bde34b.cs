@@ -373,7 +373,7 @@ namespace melveLia.pSystemClr
 }
 namespace melveLia.pMathClr
 {
-	public class KalmanSVf64 : IDisposable
+	public partial class KalmanSVf64 : IDisposable
 	{
 		private unsafe cp* mKalman;
 

@@ -594,8 +594,8 @@ namespace FastForwardApplication
             UpdateQualitySym(button,
                 FastForwardProjectGearComponentClr.QualityProfileIndexOf(qualitySettings.OpticalFlowProfile),
                 FastForwardProjectGearComponentClr.QualityProfileCount(),
-                !(qualitySettings.DisableOpticalFlow == melveLia.pSystemClr.TripleBoolean.True),
-                !(qualitySettings.DisableGPU == melveLia.pSystemClr.TripleBoolean.True));
+                !(qualitySettings.DisableOpticalFlow == melveLia.pSystemClr.TripleBoolean.TriTrue),
+                !(qualitySettings.DisableGPU == melveLia.pSystemClr.TripleBoolean.TriTrue));
         }
 
         private void UpdateQualityControls()

@@ -1,0 +1,9 @@
+namespace melveLia.pSystemClr
+{
+	public enum TripleBoolean
+	{
+		Indeterminate,
+		TriFalse,
+		TriTrue
+	}
+}

@@ -1,0 +1,89 @@
+// Stand-in for the native Medulla engine (C++), the part of it that melveLia.pSystemClr (007) calls:
+// compiled into 007. Debug output, timers and the native Kalman filter (cp) that KalmanSVf64 wraps.
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+
+namespace melveLia.pMath
+{
+	/// <summary>Native scalar Kalman filter state (value, velocity, variance) of the engine stand-in.</summary>
+	internal struct cp
+	{
+		public double Value;
+		public double Velocity;
+		public double Variance;
+		public double ProcessNoise;
+		public double MeasurementNoise;
+		public double P00, P01, P11;
+		public int Count;
+
+		public static unsafe cp* New(double processNoise, double measurementNoise)
+		{
+			cp* k = (cp*)Marshal.AllocHGlobal(sizeof(cp));
+			*k = default(cp);
+			k->ProcessNoise = processNoise;
+			k->MeasurementNoise = measurementNoise;
+			return k;
+		}
+
+		/// <summary>Constant-velocity Kalman step with time delta dt.</summary>
+		public void Update(double measurement, double dt)
+		{
+			if (Count++ == 0)
+			{
+				Value = measurement;
+				Velocity = 0.0;
+				P00 = MeasurementNoise; P01 = 0.0; P11 = MeasurementNoise;
+				Variance = P00;
+				return;
+			}
+			// predict
+			Value += Velocity * dt;
+			P00 += dt * (2.0 * P01 + dt * P11) + ProcessNoise * dt;
+			P01 += dt * P11;
+			P11 += ProcessNoise * dt;
+			// correct
+			double s = P00 + MeasurementNoise;
+			double k0 = P00 / s, k1 = P01 / s;
+			double r = measurement - Value;
+			Value += k0 * r;
+			Velocity += k1 * r;
+			P11 -= k1 * P01;
+			P01 -= k0 * P01;
+			P00 -= k0 * P00;
+			Variance = P00;
+		}
+	}
+}
+
+internal static class Module1
+{
+	private static readonly Stopwatch mClock = Stopwatch.StartNew();
+
+	internal static unsafe void ro(sbyte* text)
+	{
+		System.Diagnostics.Debug.Write(new string(text));
+	}
+
+	internal static double ry()
+	{
+		return mClock.ElapsedTicks / (double)Stopwatch.Frequency;
+	}
+
+	internal static uint rp()
+	{
+		return (uint)Environment.TickCount;
+	}
+
+	internal static unsafe void delete(void* p)
+	{
+		if (p != null)
+			Marshal.FreeHGlobal((IntPtr)p);
+	}
+
+	internal static unsafe double* rs(melveLia.pMath.cp* k) { return &k->Value; }
+
+	internal static unsafe double* rt(melveLia.pMath.cp* k) { return &k->Velocity; }
+
+	internal static unsafe double* ru(melveLia.pMath.cp* k) { return &k->Variance; }
+}
