@@ -22,9 +22,9 @@ namespace FastForwardApplication {
             // Default properties.
             InitializeComponent();
             //
-            (this.sourceGroupBox.Values as HeaderValuesBase).Heading = Localize.Standard_SourceDuration;
-            (this.targetGroupBox.Values as HeaderValuesBase).Heading = Localize.Standard_TargetDuration;
-            applyButton.Text = Localize.Button_Apply;
+            (this.sourceGroupBox.Values as HeaderValuesBase).Heading = Localize.Standard_SourceDuration_A1C7DF0F707E43CD9F28BF1C78B69E79;
+            (this.targetGroupBox.Values as HeaderValuesBase).Heading = Localize.Standard_TargetDuration_BE10C3C378D74361BA41201C47DF18FD;
+            applyButton.Text = Localize.Button_Apply_3D0AAE71926146EE9E1381A98E6915C1;
             //
             if (!this.DesignMode) {            
                  this.sourceLabel.Text = "\n\n";
@@ -171,10 +171,10 @@ namespace FastForwardApplication {
                         MedullaMedia.SmpteTimeCodeTextFrom(sourceMarkInTimeCode),
                         MedullaMedia.SmpteTimeCodeTextFrom(sourceMarkOutTimeCode),
                         sourceDurationTimeCode.Time,
-                        Localize.Unit_ShortSeconds,
+                        Localize.Unit_ShortSeconds_48A297126460429D8765CEE88DBDDA13,
                         variableRate ? "~" : "",
                         frameRate.Rate,
-                        Localize.Unit_ShortFps
+                        Localize.Unit_ShortFps_230AB11961204AB98A3C794A47E61755
                     );
             }
             finally {
@@ -216,13 +216,13 @@ namespace FastForwardApplication {
                 speedText = "";
             }
             else if (Math.Abs(speedFactor - 1.0) < 0.000001) {
-                speedText = Localize.Status_OriginalSpeed;
+                speedText = Localize.Status_OriginalSpeed_2C3497B5FAB9413793D6BEE594795C61;
             }
             else if (speedFactor > 1.0) {
-                speedText = String.Format("~ {0:0.0}% -- {1} {2}", 100.0 * speedFactor, Math.Round(speedFactor, 3), Localize.Status_TimesFaster);
+                speedText = String.Format("~ {0:0.0}% -- {1} {2}", 100.0 * speedFactor, Math.Round(speedFactor, 3), Localize.Status_TimesFaster_7C41A126077A45C78324B82944EF3A0E);
             }
             else {
-                speedText = String.Format("~ {0:0.0}% -- {1} {2}", 100.0 * speedFactor, Math.Round(1/speedFactor, 3), Localize.Status_TimesSlower);
+                speedText = String.Format("~ {0:0.0}% -- {1} {2}", 100.0 * speedFactor, Math.Round(1/speedFactor, 3), Localize.Status_TimesSlower_590E483966E74576AE47B21CED66EA82);
             }
             //
             targetLabel.Text = String.Format(
@@ -231,9 +231,9 @@ namespace FastForwardApplication {
                     MedullaMedia.SmpteTimeCodeTextFrom(targetMarkInTimeCode),
                     MedullaMedia.SmpteTimeCodeTextFrom(targetMarkOutTimeCode),
                     (targetDurationTimeCode).Time,
-                    Localize.Unit_ShortSeconds,
+                    Localize.Unit_ShortSeconds_48A297126460429D8765CEE88DBDDA13,
                     frameRate.Rate,
-                    Localize.Unit_ShortFps,
+                    Localize.Unit_ShortFps_230AB11961204AB98A3C794A47E61755,
                     speedText);
         }
         
