@@ -931,7 +931,7 @@ namespace FastForwardApplication
 			// 
 			// mediaExportBinService
 			// 
-			this.mediaExportBinService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaExportBinServiceComponent.BinClipsLinking.Clip;
+			this.mediaExportBinService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaExportBinServiceComponent.BinClipsLinking.CaretClip;
 			this.mediaExportBinService.SourceMediaBin = this.mediaBinSource;
 			this.mediaExportBinService.TargetMediaBin = this.mediaBinTarget;
 			// 
@@ -1067,9 +1067,9 @@ namespace FastForwardApplication
 			// 
 			this.mediaTranscodeService.ExportBinService = this.mediaExportBinService;
 			this.mediaTranscodeService.NewFileNameExtension = "ReSpeedr";
-			this.mediaTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.SourceOrTargetClip;
+			this.mediaTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.LinkedToExportBinService;
 			this.mediaTranscodeService.SourceMediaBin = this.mediaBinSource;
-			this.mediaTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.SourceOrTargetClip;
+			this.mediaTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.LinkedToExportBinService;
 			this.mediaTranscodeService.TargetMediaBin = this.mediaBinTarget;
 			this.mediaTranscodeService.StatusChanged += new System.EventHandler(this.mediaTranscodeService_StatusChanged);
 			this.mediaTranscodeService.EndTranscoding += new System.EventHandler(this.mediaTranscodeService_EndTranscoding);
@@ -1387,10 +1387,10 @@ namespace FastForwardApplication
 			this.mediaPreviewTranscodeService.AskDeleteFile = false;
 			this.mediaPreviewTranscodeService.NewFileNameExtension = "ReSpeedr";
 			this.mediaPreviewTranscodeService.Profile = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeProfile.HighQuality;
-			this.mediaPreviewTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.SourceClip;
+			this.mediaPreviewTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.CaretClip;
 			this.mediaPreviewTranscodeService.SourceMediaBin = this.mediaBinSource;
 			this.mediaPreviewTranscodeService.TargetMediaBin = this.mediaPreviewTargetBin;
-			this.mediaPreviewTranscodeService.TargetPathMode = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.TargetPathModeType.TempPath;
+			this.mediaPreviewTranscodeService.TargetPathMode = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.TargetPathModeType.SystemTemp;
 			this.mediaPreviewTranscodeService.EndTranscoding += new System.EventHandler(this.mediaTranscodeService_EndTranscoding);
 			this.mediaPreviewTranscodeService.FinishedClipTranscoder += new System.EventHandler<melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.FinishedClipTranscoderEventArgs>(this.mediaPreviewTranscodeService_FinishedClipTranscoder);
 			this.mediaPreviewTranscodeService.CreateClipTranscoder += new System.EventHandler<melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.CreateClipTranscoderEventArgs>(this.mediaTranscodeService_CreateClipTranscoder);

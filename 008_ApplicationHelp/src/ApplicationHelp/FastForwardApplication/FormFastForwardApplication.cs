@@ -148,7 +148,7 @@ namespace FastForwardApplication
                 project.AddInterface(typeof(IMediaProjectExt), new MediaProjectExt());
                 project.AddInterface(typeof(IMediaProjectClipUnitExt), new MediaProjectClipUnitExt());
                 project.AddInterface(typeof(IMediaProjectTargetClipProperties), targetClipProperties);
-                targetClipPropertiesDefaults.VideoTimeBase = TargetClipTimeBaseMode.Conversion;
+                targetClipPropertiesDefaults.VideoTimeBase = TargetClipTimeBaseMode.AutoAdjust;
                 targetClipProperties.DefaultProperties = targetClipPropertiesDefaults;
 
                 projectManager.OpenProject(project);
