@@ -483,7 +483,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         if (TimeCode.IsDisabledOrInvalid(mMediaOffsetTimeCode))
           return TimeCode.From(0, frameRate);
         else
-          return TimeCode.ChangeTimebase(mMediaOffsetTimeCode, frameRate, TimeCode.TimeCodeRound.Nearest);
+          return TimeCode.ChangeTimebase(mMediaOffsetTimeCode, frameRate, TimeCode.TimeCodeRound.Frame);
       }
     }
 
@@ -843,7 +843,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         if (rate.Num <= +0 || rate.Den <= +0)
           return 0;
 
-        return (TimeCode.ChangeTimebase(MediaCutInTimeCode, rate, TimeCode.TimeCodeRound.TillCeil).FrameNumber);
+        return (TimeCode.ChangeTimebase(MediaCutInTimeCode, rate, TimeCode.TimeCodeRound.CeilFrame).FrameNumber);
       }
     }
 
@@ -982,7 +982,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         if (rate.Num <= +0 || rate.Den <= +0)
           return 0;
 
-        return (TimeCode.ChangeTimebase(MediaCutOutTimeCode, rate, TimeCode.TimeCodeRound.TillFloor).FrameNumber);
+        return (TimeCode.ChangeTimebase(MediaCutOutTimeCode, rate, TimeCode.TimeCodeRound.FloorFrame).FrameNumber);
       }
     }
 

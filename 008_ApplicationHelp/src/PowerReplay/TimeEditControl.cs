@@ -159,9 +159,9 @@ namespace FastForwardApplication {
                 TimeCode sourceDurationTimeCode = TimeCode.SubAdjust(sourceMarkOutTimeCode, sourceMarkInTimeCode);
                 Boolean variableRate = FastForwardProjectGear.SourceMediaProperty.VideoStreamInf.VariableRate;
                 //
-                sourceDurationTimeCode = TimeCode.ChangeTimebase(sourceDurationTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.TimeCodeRoundLower);
-                sourceMarkInTimeCode = TimeCode.ChangeTimebase(sourceMarkInTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.TimeCodeRoundNearest);
-                sourceMarkOutTimeCode = TimeCode.ChangeTimebase(sourceMarkOutTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.TimeCodeRoundUpper);
+                sourceDurationTimeCode = TimeCode.ChangeTimebase(sourceDurationTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.FloorFrame);
+                sourceMarkInTimeCode = TimeCode.ChangeTimebase(sourceMarkInTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.Frame);
+                sourceMarkOutTimeCode = TimeCode.ChangeTimebase(sourceMarkOutTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.CeilFrame);
                 //
                 this.sourceMediaProperty.MediaOffsetTimeCode = FastForwardProjectGear.SourceMediaProperty.MediaStartTimeCode;
                 this.sourceMediaProperty.SetComposeVideoStreamInfo(new Size(1280, 720), FastForwardProjectGear.SourceMediaProperty.MediaDurationTimeCode);
@@ -191,7 +191,7 @@ namespace FastForwardApplication {
                 TimeCode targetMarkOutTimeCode = FastForwardProjectGear.TargetMediaProperty.MarkOutTimeCode;
                 TimeCode targetDurationTimeCode = TimeCode.SubAdjust(targetMarkOutTimeCode, targetMarkInTimeCode);
                 //
-                targetDurationTimeCode = TimeCode.ChangeTimebase(targetDurationTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.TimeCodeRoundLower);
+                targetDurationTimeCode = TimeCode.ChangeTimebase(targetDurationTimeCode, frameRate.Inverse, TimeCode.TimeCodeRound.FloorFrame);
                 // 
                 this.targetMediaProperty.MediaOffsetTimeCode = FastForwardProjectGear.TargetMediaProperty.MediaStartTimeCode;
                 this.targetMediaProperty.SetComposeVideoStreamInfo(new Size(1280, 720), FastForwardProjectGear.TargetMediaProperty.MediaDurationTimeCode);

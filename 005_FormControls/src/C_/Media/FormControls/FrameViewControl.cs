@@ -3698,7 +3698,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     this.PlaybackRate.Den *= divisor ;
                     divisor++ ;
                 }
-                this.PlaybackTimeCode = TimeCode.ChangeTimebase(this.PlaybackTimeCode, this.PlaybackRate.Inverse, TimeCode.TimeCodeRound.Nearest) ;
+                this.PlaybackTimeCode = TimeCode.ChangeTimebase(this.PlaybackTimeCode, this.PlaybackRate.Inverse, TimeCode.TimeCodeRound.Frame) ;
                 this.PlaybackSysTime -= this.PlaybackRate.IRate ;
                 this.PlaybackRateTime = this.PlaybackRate.Rate ;
                 this.PlaybackFrameTime = 1.0 / this.PlaybackRateTime ;
