@@ -7,13 +7,13 @@ using System.Diagnostics;
 using melveLia;
 using melveLia.MedullaClr;
 using melveLia.pProject;
-using melveLia.pSystem;
+using melveLia.pSystemClr;
 using melveLia.MedullaClr.MediaClr;
 
 namespace melveLia.MedullaClr.MediaClr.Service
 {
 	[ToolboxItem(false)]
-	public class MediaClipUnitServiceComponent:Component,System.ComponentModel.ISupportInitialize
+	public partial class MediaClipUnitServiceComponent:Component,System.ComponentModel.ISupportInitialize
 	{
 		private System.ComponentModel.IContainer components;
 		private bool Disposing=false;
@@ -100,7 +100,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		protected IMediaProjectClipUnitExt ProjectUnitStorage(IProject project)
 		{
-			var unitstorage=(melveLia.MedullaClr.MediaClr.IMediaProjectClipUnitExt)project.GetObject(typeof(melveLia.MedullaClr.MediaClr.IMediaProjectClipUnitExt));
+			var unitstorage=(IMediaProjectClipUnitExt)project.GetObject(typeof(IMediaProjectClipUnitExt));
 			if(unitstorage==null)
 			{
 				throw new System.NotSupportedException("Project must provide IMediaProjectClipUnitExt");

@@ -379,7 +379,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			MedullaSerialization ser = new MedullaSerialization();
 			ser.CreateEnum(writer, MediaParam.ID_MediaSingleton);
-			ValueSetObject vs=writer.ObtainElements();
+			ValueSetObject vs=ser.ObtainElements();
 			vs.SetGuid(MediaParam.ID_TimecodeFormatType,GetTimeCodeFormatGuid(TimeCodeFormat));
 			vs.SetBool(MediaParam.ID_MouseWheelForward,MouseWheelForward);
 			vs.SetBool(MediaParam.ID_NumBlockNavigation,NumBlockNavigation);
@@ -398,7 +398,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				DisableNotifyCount++;
 				MedullaSerialization ser = new MedullaSerialization();
 				if(ser.OpenIfExist(reader,MediaParam.ID_MediaSingleton)){
-					ValueSetObject vs=reader.ObtainElements();
+					ValueSetObject vs=ser.ObtainElements();
 					if(vs.ContainsGuid(MediaParam.ID_TimecodeFormatType))
 					{
 						TimeCodeFormat=GetGetTimeCodeFormatEnum(vs.GetGuid(

@@ -9,7 +9,7 @@ using melveLia.MedullaClr.MediaClr.Service;
 namespace melveLia.MedullaClr.MediaClr.Service
 {
     public interface IMediaClipCollection
-        : melveLia.pSystemClr.ContainerClr.IContainerCollection<melveLia.MedullaClr.MediaClr.MediaClip>, IList
+        : melveLia.pSystemClr.ContainerClr.IContainerCollection<MediaClip>, IList
     {
         /// <summary>
         /// ContainsFileName

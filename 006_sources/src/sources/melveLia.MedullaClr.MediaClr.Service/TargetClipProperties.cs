@@ -6,9 +6,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 {
     public enum MediaTranscodeProfile
     {
-        Medium ,
-        Low ,
-        High ,
+        Wysiwyg ,
+        FullQualityWithMPEG2Proxy ,
+        HighQuality ,
         Unknown = -1 ,
     }
 

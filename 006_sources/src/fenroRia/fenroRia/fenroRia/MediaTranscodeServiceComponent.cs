@@ -1015,7 +1015,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
         #region Profile
         MediaTranscodeProfile mProfile;
 
-        [Category("Target"), DefaultValue(typeof(MediaTranscodeProfile), "Medium")]
+        [Category("Target"), DefaultValue(typeof(MediaTranscodeProfile), "Wysiwyg")]
         public MediaTranscodeProfile Profile
         {
             get
@@ -1417,18 +1417,18 @@ namespace melveLia.MedullaClr.MediaClr.Service
         {
             switch (m)
             {
-                case MediaTranscodeProfile.Medium: return MediaParam.MediaObjectValue_EncodeProfile_NormalMedium;
-                case MediaTranscodeProfile.Low: return MediaParam.MediaObjectValue_EncodeProfile_NormalLow;
-                case MediaTranscodeProfile.High: return MediaParam.MediaObjectValue_EncodeProfile_NormalHigh;
+                case MediaTranscodeProfile.Wysiwyg: return MediaParam.MediaObjectValue_EncodeProfile_NormalMedium;
+                case MediaTranscodeProfile.FullQualityWithMPEG2Proxy: return MediaParam.MediaObjectValue_EncodeProfile_NormalLow;
+                case MediaTranscodeProfile.HighQuality: return MediaParam.MediaObjectValue_EncodeProfile_NormalHigh;
             }
             return Guid.Empty;
         }
 
         public static MediaTranscodeProfile EncodeProfileFrom(Guid id)
         {
-            if (id == MediaParam.MediaObjectValue_EncodeProfile_NormalMedium) return MediaTranscodeProfile.Medium;
-            if (id == MediaParam.MediaObjectValue_EncodeProfile_NormalHigh) return MediaTranscodeProfile.High;
-            if (id == MediaParam.MediaObjectValue_EncodeProfile_NormalLow) return MediaTranscodeProfile.Low;
+            if (id == MediaParam.MediaObjectValue_EncodeProfile_NormalMedium) return MediaTranscodeProfile.Wysiwyg;
+            if (id == MediaParam.MediaObjectValue_EncodeProfile_NormalHigh) return MediaTranscodeProfile.HighQuality;
+            if (id == MediaParam.MediaObjectValue_EncodeProfile_NormalLow) return MediaTranscodeProfile.FullQualityWithMPEG2Proxy;
             return MediaTranscodeProfile.Unknown;
         }
 
@@ -1436,9 +1436,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
         {
             switch (m)
             {
-                case MediaTranscodeProfile.Medium: return Localize.ListOption_Medium_14500D74AA4248B5AF364477BFE18DC1;
-                case MediaTranscodeProfile.Low: return Localize.ListOption_Low_2461427BDF3244F78B7CC06A0E93D7DD;
-                case MediaTranscodeProfile.High: return Localize.ListOption_High_5C2ADF6DE71047BF9DE1A33BF94AE0F9;
+                case MediaTranscodeProfile.Wysiwyg: return Localize.ListOption_Medium_14500D74AA4248B5AF364477BFE18DC1;
+                case MediaTranscodeProfile.FullQualityWithMPEG2Proxy: return Localize.ListOption_Low_2461427BDF3244F78B7CC06A0E93D7DD;
+                case MediaTranscodeProfile.HighQuality: return Localize.ListOption_High_5C2ADF6DE71047BF9DE1A33BF94AE0F9;
             }
             return "";
         }
@@ -1696,7 +1696,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 }
                 if (CurrentStatus == ProcessStatus.Running)
                 {
-                    transcoder.Abort();
+                    // finished: the finally block calls Finish()
                 }
                 else
                 {
@@ -2177,7 +2177,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                     {
                         if (IOService.FileExists(transcoderTasks[i].Transcoder.TargetFileName))
                         {
-                            if (RemoveExistsFiles)
+                            if (!RemoveExistsFiles)
                             {
                                 createFile = false;
                             }

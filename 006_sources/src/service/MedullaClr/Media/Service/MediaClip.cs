@@ -521,13 +521,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				mOffsetTimeCode = TimeCode.Disabled;
 			}
 
-			if (elements.ContainsGuid (MediaParam.ID_Title)) {
+			if (elements.ContainsString (MediaParam.ID_Title)) {
 				Properties[MediaParam.ID_Title] = elements.GetString(MediaParam.ID_Title);
 			}
-			if (elements.ContainsGuid (MediaParam.ID_Description)) {
+			if (elements.ContainsString (MediaParam.ID_Description)) {
 				Properties[MediaParam.ID_Description] = elements.GetString (MediaParam.ID_Description);
 			}
-			if (elements.ContainsGuid (MediaParam.ID_Privacy)) {
+			if (elements.ContainsSINT32 (MediaParam.ID_Privacy)) {
 				Properties[MediaParam.ID_Privacy] = elements.GetSINT32 (MediaParam.ID_Privacy);
 			}
 			if (elements.ContainsGuid (MediaParam.MediaCryptType)) {

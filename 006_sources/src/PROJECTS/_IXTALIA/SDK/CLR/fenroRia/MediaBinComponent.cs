@@ -13,7 +13,7 @@ using melveLia.MedullaClr.MediaClr.Service;
 namespace melveLia.MedullaClr.MediaClr.Service
 {
 	[ToolboxItem(true)]
-    public class MediaBinComponent : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize, melveLia.MedullaClr.IMediaClipBin
+    public class MediaBinComponent : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize, IMediaClipBin
 	{
 		private IContainer components;
 		private bool Initialized = true;
@@ -318,9 +318,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 						if(mBinClips != null)
 						{
 							mBinClips.Modifiled -= new System.EventHandler(mBinClips_Modifiled);
-							mBinClips.ItemInserted -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mBinClips_ItemInserted);
-							mBinClips.ItemRemoved -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mBinClips_ItemRemoved);
-							mBinClips.ItemRemoving -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mBinClips_ItemRemoving);
+							mBinClips.ItemInserted -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mBinClips_ItemInserted);
+							mBinClips.ItemRemoved -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mBinClips_ItemRemoved);
+							mBinClips.ItemRemoving -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mBinClips_ItemRemoving);
 							mBinClips.Reordered -= new System.EventHandler(mBinClips_Reordered);
 
 							foreach(MediaClip clip in mBinClips)
@@ -343,9 +343,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 						if(mBinClips != null)
 						{
 							mBinClips.Modifiled += new System.EventHandler(mBinClips_Modifiled);
-							mBinClips.ItemInserted += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mBinClips_ItemInserted);
-							mBinClips.ItemRemoved += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mBinClips_ItemRemoved);
-							mBinClips.ItemRemoving += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mBinClips_ItemRemoving);
+							mBinClips.ItemInserted += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mBinClips_ItemInserted);
+							mBinClips.ItemRemoved += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mBinClips_ItemRemoved);
+							mBinClips.ItemRemoving += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mBinClips_ItemRemoving);
 							mBinClips.Reordered += new System.EventHandler(mBinClips_Reordered);
 
 							foreach(MediaClip clip in mBinClips)
@@ -422,16 +422,16 @@ namespace melveLia.MedullaClr.MediaClr.Service
 					if(mSelectedClips != null)
 					{
 						mSelectedClips.Modifiled -= new EventHandler(mSelectedClips_Modifiled);
-						mSelectedClips.ItemInserted -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mSelectedClips_ItemInserted);
-						mSelectedClips.ItemRemoved -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mSelectedClips_ItemRemoved);
+						mSelectedClips.ItemInserted -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mSelectedClips_ItemInserted);
+						mSelectedClips.ItemRemoved -= new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mSelectedClips_ItemRemoved);
 					}
 					// Install New
 					mSelectedClips = value;
 					if(mSelectedClips != null)
 					{
 						mSelectedClips.Modifiled += new EventHandler(mSelectedClips_Modifiled);
-						mSelectedClips.ItemInserted += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mSelectedClips_ItemInserted);
-						mSelectedClips.ItemRemoved += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<melveLia.MedullaClr.MediaClip>(mSelectedClips_ItemRemoved);
+						mSelectedClips.ItemInserted += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mSelectedClips_ItemInserted);
+						mSelectedClips.ItemRemoved += new melveLia.pSystemClr.ContainerClr.ContainerCollectionItemHandler<MediaClip>(mSelectedClips_ItemRemoved);
 					}
 
 					if(Initialized && !DesignMode && DisableNotifyCount == 0 && !Disposing)

@@ -1,4 +1,3 @@
-using melveLia.SystemClr.Drawing.Design;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using melveLia.SystemClr.Drawing.Design;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.SystemClr;
 using Microsoft.Win32;
 using System.Windows.Forms;
 
