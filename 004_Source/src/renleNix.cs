@@ -39,7 +39,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 	public Rational(long v) : this() {
 		Num = v;
-		Den = v;
+		Den = 1;
 	}
 
 	public Rational(long num, long den) : this() {

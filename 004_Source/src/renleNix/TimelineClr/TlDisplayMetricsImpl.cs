@@ -1,5 +1,5 @@
 using System;
-using melveLia.MedullaClr.MedullaClr;
+using melveLia.MedullaClr;
 
 namespace melveLia.MedullaClr.MediaClr.TimelineClr
 {
