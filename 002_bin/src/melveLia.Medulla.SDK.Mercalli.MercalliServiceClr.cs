@@ -2774,7 +2774,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		public void SetDefaultProfile(Guid profile)
 		{
-			DefaultProfile = profile;
+			Module1.SetDefaultProfile(profile);
 			NeedUpdateProperties = true;
 		}
 

@@ -9,7 +9,7 @@ using melveLia.Medulla.SDK.Mercalli;
 
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 {
-public class MercalliProjectServiceComponent :
+public partial class MercalliProjectServiceComponent :
 	System.ComponentModel.Component, System.ComponentModel.ISupportInitialize, melveLia.pProject.IProjectManager
 {
 	private bool Initialized;

@@ -944,7 +944,7 @@ namespace FastForwardApplication
 			// mercalliMediaService
 			// 
 			this.mercalliMediaService.AnalyzeRangeMode = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliAnalyzeRangeMode.MarkInOut;
-			this.mercalliMediaService.DefaultRollingShutterCompenstationEnabled = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.InheritBool.Boolean2;
+			this.mercalliMediaService.DefaultRollingShutterCompenstationEnabled = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.InheritBool.True;
 			this.mercalliMediaService.ExportBinService = this.mediaExportBinService;
 			this.mercalliMediaService.MediaPlayback = this.mediaPlayback;
 			this.mercalliMediaService.MediaProperty = this.sourceMediaProperty;

@@ -190,7 +190,7 @@ namespace FastForwardApplication
                 watermarkContextMenuItems.Items.Add(WatermarkSettingsToolStripItem);
 
                 mercalliMediaService.DefaultOperationEnabled = false;
-                mercalliMediaService.DefaultRollingShutterCompenstationEnabled = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.InheritBool.Boolean2;
+                mercalliMediaService.DefaultRollingShutterCompenstationEnabled = melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.InheritBool.True;
 
                 this.Text = AppTitle;
 
