@@ -10,6 +10,7 @@ using melveLia.MedullaClr;
 using melveLia.pSystemClr.ContainerClr;
 
 namespace melveLia.pProject {
+	using Medulla = melveLia.MedullaClr.Medulla;
 	//---------------------------------------------------------
 	//	namespace melveLia.pProject
 	//  class   ProjectManagerComponent
@@ -632,8 +633,8 @@ namespace melveLia.pProject {
 				Medulla.VerboseWriteLine("ProjectManagerComponent::LoadRecentName");
 				using (Microsoft.Win32.RegistryKey key = Application.UserAppDataRegistry.CreateSubKey("RecentProjectNames")) {
 					RecentNames.Clear();
-					foreach(string str in key.GetValueNames()) {
-						string val = (string)key.GetValue(str);
+					for(int i=0;i<key.ValueCount;i++) {
+						string val = (string)key.GetValue(i.ToString());
 						RecentNames.Add(val);
 						Medulla.VerboseWriteLine("  " + val);
 					}
@@ -920,7 +921,10 @@ namespace melveLia.pProject {
 					SetOpenFileName(fileName);
 					SetSaveFileName(fileName);
 				}
-				if (result) result = (InteractiveLoadUseableProjectFile(fileName) != InteractiveResult.Aborted);
+				if (result) {
+					result = (InteractiveLoadUseableProjectFile(fileName) != InteractiveResult.Aborted);
+					if (!result) SetSaveFileName(null);
+				}
 				if (result) {
 					UpdateAligibleProperties();
 					UpdateCurrentProjectModified();

@@ -31,6 +31,7 @@ namespace melveLia.pProject
         public DefaultProject()
         {
             Interfaces = new Dictionary<Type, object>();
+            Interfaces.Add(typeof(IProjectExtensionUnits), new DefaultProjectExtensionUnits());
         }
 
         #endregion
