@@ -12,7 +12,7 @@ namespace melveLia.MedullaClr
 
 		private unsafe ITaskProgressable* mProgressable;
 
-		public unsafe AsyncTaskProgress(IUnknown* obj)
+		internal unsafe AsyncTaskProgress(IUnknown* obj)
 		{
 			this.mAbortable = null;
 			this.mStatus = null;

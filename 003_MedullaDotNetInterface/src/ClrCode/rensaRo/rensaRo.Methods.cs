@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using ComTypes = System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 
-using melveLiaSystem;
 
 namespace melveLia.MedullaClr
 {

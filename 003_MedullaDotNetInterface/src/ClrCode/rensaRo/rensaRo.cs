@@ -3,7 +3,6 @@ using System.ComponentModel;
 using ComTypes = System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 
-using melveLiaSystem;
 
 namespace melveLia.MedullaClr
 {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 using std;
-using melveLia.System;
 using melveLia.Medulla;
 
 namespace melveLia.MedullaClr
@@ -29,7 +28,8 @@ namespace melveLia.MedullaClr
 		public enum FilterType
 		{
 			None,
-			OnlyValidStatus
+			OnlyValidStatus,
+			ClrHostReady
 		};
 			
 		private IContainer components;

@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using System.Runtime.InteropServices;
 
 using std;
-using melveLia.System;
 using melveLia.Medulla;
 
 namespace melveLia.MedullaClr

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using std;
-using melveLia.System;
 using melveLia.Medulla;
 
 namespace melveLia.MedullaClr

@@ -150,7 +150,7 @@ namespace melveLia.MedullaClr
             }
             set
             {
-                ActivateVerbose();
+                if (value) ActivateVerbose(); else DeactivateVerboseDebug();
             }
         }
 

@@ -1,0 +1,11 @@
+using System;
+
+namespace melveLia.MedullaClr
+{
+	public interface IModifiedServiceClr
+	{
+		uint ModifiedCounter { get; }
+
+		void TouchModified();
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace melveLia.MedullaClr
+{
+	public interface IValueEditorService
+	{
+		bool Contains(Guid dataType);
+	}
+}
