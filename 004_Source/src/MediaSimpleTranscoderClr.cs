@@ -136,8 +136,9 @@ namespace melveLia.MedullaClr.MediaClr
             set { mTargetCryptKey = value; }
         }
 
-        public virtual int Abort()
+        public override int Abort()
         {
+            ReleaseUnmanagedResources();
             return 0;
         }
 

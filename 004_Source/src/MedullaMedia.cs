@@ -8,14 +8,10 @@ namespace melveLia.MedullaClr.MediaClr
 	using System.Runtime.InteropServices;
 	using System.Text;
 	using melveLia;
-	using melveLia.Mary;
 	using melveLia.MedullaClr;
 	using melveLia.MedullaClr.MediaClr;
 	using melveLia.Medulla;
-	using melveLia.Medulla.AVXmlClr;
 	using melveLia.Medulla.Media;
-	using melveLia.Medulla.MetaCLR;
-	using melveLia.Medulla.System;
 
 	public partial class MedullaMedia
 	{
@@ -23,7 +19,8 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			None,
 			OnlyTopField,
-			OnlyBottomField
+			OnlyBottomField,
+			Blend
 		}
 
 		public static Guid CLSID_MediaTranscoder = Guid.Empty;
@@ -453,7 +450,7 @@ namespace melveLia.MedullaClr.MediaClr
 		}
 	}
 
-	public class SuperVidFrame : ISuperVidFrame, IDisposable
+	public partial class SuperVidFrame : ISuperVidFrame, IDisposable
 	{
 		private void ReleaseOnDispose()
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using melveLia.MedullaClr.MedullaClr;
 
 namespace melveLia.MedullaClr.MediaClr
 {
@@ -8,7 +7,7 @@ namespace melveLia.MedullaClr.MediaClr
     MediaFrameWorkerComponentClr - a component for theraded frame  processing.
     </summary>
     */
-    public class MediaFrameWorkerComponentClr: System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
+    public partial class MediaFrameWorkerComponentClr: System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
     {
 	    /* <summary>
 	    Container for the components.

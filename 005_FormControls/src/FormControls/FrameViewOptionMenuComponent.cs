@@ -125,9 +125,9 @@ public partial class FrameViewOptionMenuComponent : Component, ISupportInitializ
 
         playbackStatMenuItem.Text = Localize.Txt_Button_PlaybackShowDetails_E6EEE0EE53164B6AABF1FB53681D0F46;
 
-        topFieldToolStripMenuItem.Checked = FrameView.DisplayFieldType == MedullaMedia.DeinterlaceModeType.onlyTopField;
-        bottomFieldToolStripMenuItem.Checked = FrameView.DisplayFieldType == MedullaMedia.DeinterlaceModeType.onlyBottomField;
-        frameToolStripMenuItem.Checked = FrameView.DisplayFieldType == MedullaMedia.DeinterlaceModeType.bothFields;
+        topFieldToolStripMenuItem.Checked = FrameView.DisplayFieldType == MedullaMedia.DeinterlaceModeType.OnlyTopField;
+        bottomFieldToolStripMenuItem.Checked = FrameView.DisplayFieldType == MedullaMedia.DeinterlaceModeType.OnlyBottomField;
+        frameToolStripMenuItem.Checked = FrameView.DisplayFieldType == MedullaMedia.DeinterlaceModeType.None;
 
         playbackStatMenuItem.Checked = FrameView.PlayDetailsViewVisible;
         highPlaybackRateMenuItem.Checked = FrameView.UseHighPlaybackRateEnabled;
@@ -159,7 +159,7 @@ public partial class FrameViewOptionMenuComponent : Component, ISupportInitializ
       if(Initialized && DisableNotifyCount == 0)
       {
         Medulla.VerboseEvent("FrameViewOptionMenuComponent Top-Field");
-        FrameView.DisplayFieldType = MedullaMedia.DeinterlaceModeType.onlyTopField;
+        FrameView.DisplayFieldType = MedullaMedia.DeinterlaceModeType.OnlyTopField;
       }
     }
     #endregion
@@ -171,7 +171,7 @@ public partial class FrameViewOptionMenuComponent : Component, ISupportInitializ
       if(Initialized && DisableNotifyCount == 0)
       {
         Medulla.VerboseEvent("FrameViewOptionMenuComponent Bottom-Field");
-        FrameView.DisplayFieldType = MedullaMedia.DeinterlaceModeType.onlyBottomField;
+        FrameView.DisplayFieldType = MedullaMedia.DeinterlaceModeType.OnlyBottomField;
       }
     }
     #endregion
@@ -181,7 +181,7 @@ public partial class FrameViewOptionMenuComponent : Component, ISupportInitializ
     private void frameToolStripMenuItem_Click(object sender, EventArgs e)
     {
       if(Initialized && DisableNotifyCount == 0)
-        FrameView.DisplayFieldType = MedullaMedia.DeinterlaceModeType.bothFields;
+        FrameView.DisplayFieldType = MedullaMedia.DeinterlaceModeType.None;
     }
     #endregion
 

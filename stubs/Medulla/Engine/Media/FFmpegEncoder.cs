@@ -69,6 +69,17 @@ namespace MedullaEngine.Media
 			FramesWritten = 0;
 		}
 
+		/// <summary>Starts an encoder of the audio of a source range only (no frames are written).</summary>
+		public void BeginAudioOnly(string sourcePath, string targetPath, double start, double length)
+		{
+			TargetPath = targetPath;
+			string a = "-y -v error -nostdin -ss " + FFmpegTools.Seconds(start) + " " + (length > 0.0 ? "-t " + FFmpegTools.Seconds(length) + " " : "")
+				+ "-i " + FFmpegTools.Quote(sourcePath) + " -vn -c:a " + AudioEncoder + " " + FFmpegTools.Quote(targetPath);
+			mProcess = FFmpegTools.Start(FFmpegTools.FFmpegPath, a, true);
+			mInput = mProcess.StandardInput.BaseStream;
+			FramesWritten = 0;
+		}
+
 		/// <summary>Writes one frame of Width x Height BGRA pixels (rows of Width*4 bytes).</summary>
 		public void WriteFrame(byte[] bgra)
 		{

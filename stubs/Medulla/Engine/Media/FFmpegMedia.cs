@@ -11,11 +11,9 @@ using System.Runtime.InteropServices;
 
 namespace MedullaEngine.Media
 {
-	/// <summary>The settings value set of a media object (IMediaSettings.GetValueSet): its owner and free values.</summary>
-	public class MediaValueSet : MediaComObject
+	/// <summary>The settings value set of a media object (IMediaSettings.GetValueSet): an engine value set that knows its owner.</summary>
+	public class MediaValueSet : ValueSet
 	{
-		private readonly Dictionary<Guid, object> mItems = new Dictionary<Guid, object>();
-
 		public MediaValueSet(MediaComObject owner)
 		{
 			Owner = owner;
@@ -23,43 +21,9 @@ namespace MedullaEngine.Media
 
 		public MediaComObject Owner { get; private set; }
 
-		public override MediaValueSet Values
+		public override ValueSet Values
 		{
 			get { return this; }
-		}
-
-		public object this[Guid id]
-		{
-			get
-			{
-				lock (mItems)
-				{
-					object v;
-					return mItems.TryGetValue(id, out v) ? v : null;
-				}
-			}
-			set
-			{
-				lock (mItems)
-				{
-					if (value == null)
-					{
-						mItems.Remove(id);
-					}
-					else
-					{
-						mItems[id] = value;
-					}
-				}
-			}
-		}
-
-		public bool Contains(Guid id)
-		{
-			lock (mItems)
-			{
-				return mItems.ContainsKey(id);
-			}
 		}
 	}
 
@@ -86,7 +50,7 @@ namespace MedullaEngine.Media
 			get { return mStreams; }
 		}
 
-		public override MediaValueSet Values
+		public override ValueSet Values
 		{
 			get { return mValues; }
 		}
@@ -271,7 +235,7 @@ namespace MedullaEngine.Media
 		public string SampleFormat { get; private set; }
 		public int Channels { get; private set; }
 
-		public override MediaValueSet Values
+		public override ValueSet Values
 		{
 			get { return mValues; }
 		}
@@ -454,12 +418,18 @@ namespace MedullaEngine.Media
 		public bool Interlaced { get; set; }
 		public bool TopFieldFirst { get; set; }
 
+		public void SetTiming(long rateNum, long rateDen)
+		{
+			RateNum = rateNum;
+			RateDen = rateDen;
+		}
+
 		public bool IsLocked
 		{
 			get { lock (this) { return mLocks > 0; } }
 		}
 
-		public override MediaValueSet Values
+		public override ValueSet Values
 		{
 			get { return mValues; }
 		}

@@ -53,10 +53,49 @@ namespace MedullaEngine.Media
 			}
 		}
 
+		private static readonly Dictionary<string, bool> sInstalled = new Dictionary<string, bool>();
+
 		public static bool IsInstalled(string program)
 		{
-			string output;
-			return Run(program, "-version", out output) == 0;
+			lock (sInstalled)
+			{
+				bool installed;
+				if (!sInstalled.TryGetValue(program, out installed))
+				{
+					string output;
+					installed = Run(program, "-version", out output) == 0;
+					sInstalled[program] = installed;
+				}
+				return installed;
+			}
+		}
+
+		private static readonly Dictionary<Guid, string> sFormatNames = new Dictionary<Guid, string>();
+
+		/// <summary>The engine's id of a pixel or sample format, made from its ffmpeg name ("yuv420p", "fltp").</summary>
+		public static Guid FormatId(string name)
+		{
+			byte[] hash;
+			using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+			{
+				hash = md5.ComputeHash(Encoding.UTF8.GetBytes("ffmpeg-format:" + name));
+			}
+			Guid id = new Guid(hash);
+			lock (sFormatNames)
+			{
+				sFormatNames[id] = name;
+			}
+			return id;
+		}
+
+		/// <summary>The ffmpeg name of a format id made by FormatId, or null.</summary>
+		public static string FormatName(Guid id)
+		{
+			lock (sFormatNames)
+			{
+				string name;
+				return sFormatNames.TryGetValue(id, out name) ? name : null;
+			}
 		}
 
 		/// <summary>Names of the encoders of the installed ffmpeg.</summary>

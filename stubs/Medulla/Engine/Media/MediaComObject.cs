@@ -46,7 +46,7 @@ namespace MedullaEngine.Media
 		}
 
 		/// <summary>The settings of this object (media/stream/frame properties). Null if it has none.</summary>
-		public virtual MediaValueSet Values
+		public virtual ValueSet Values
 		{
 			get { return null; }
 		}
@@ -171,7 +171,7 @@ namespace MedullaEngine.Media
 		private static int GetValueSetImpl(IntPtr self, out IntPtr ppv)
 		{
 			ppv = IntPtr.Zero;
-			MediaValueSet values = Self(self).Values;
+			ValueSet values = Self(self).Values;
 			if (values == null)
 			{
 				return E_NOINTERFACE;
