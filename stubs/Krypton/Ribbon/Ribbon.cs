@@ -165,23 +165,14 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>A titled group of containers on a ribbon tab.</summary>
     public class KryptonRibbonGroup : Component
     {
-        private readonly FlowLayoutPanel mContent;
-        private readonly Label mTitle;
+        private readonly GroupView mView = new GroupView();
 
         public KryptonRibbonGroup()
         {
-            View = new TableLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, ColumnCount = 1, RowCount = 2, Margin = new Padding(0, 0, 3, 0), Padding = new Padding(2, 0, 2, 0), MinimumSize = new Size(0, 84) };
-            View.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
-            View.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            View.Paint += (sender, e) => e.Graphics.DrawLine(SystemPens.ControlDark, View.Width - 1, 2, View.Width - 1, View.Height - 3);
-            mContent = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
-            mTitle = new Label { AutoSize = true, Anchor = AnchorStyles.None, ForeColor = Color.DimGray, Margin = new Padding(0, 0, 0, 2) };
-            View.Controls.Add(mContent, 0, 0);
-            View.Controls.Add(mTitle, 0, 1);
             Items = new KryptonRibbonCollection<KryptonRibbonGroupContainer>(UpdateView);
         }
 
-        internal TableLayoutPanel View { get; }
+        internal Control View { get { return mView; } }
 
         public KryptonRibbonCollection<KryptonRibbonGroupContainer> Items { get; }
         public bool AllowCollapsed { get; set; } = true;
@@ -189,14 +180,47 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public string TextLine1
         {
-            get { return mTitle.Text; }
-            set { mTitle.Text = value; }
+            get { return mView.Title.Text; }
+            set { mView.Title.Text = value; mView.Parent?.PerformLayout(); }
         }
 
         private void UpdateView()
         {
-            mContent.Controls.Clear();
-            foreach (KryptonRibbonGroupContainer container in Items) mContent.Controls.Add(container.View);
+            mView.Content.Controls.Clear();
+            foreach (KryptonRibbonGroupContainer container in Items) mView.Content.Controls.Add(container.View);
+        }
+
+        /// <summary>The containers side by side, the title centred below them, a line on the right.</summary>
+        private class GroupView : Panel
+        {
+            public readonly FlowLayoutPanel Content = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
+            public readonly Label Title = new Label { AutoSize = true, ForeColor = Color.DimGray };
+
+            public GroupView()
+            {
+                AutoSize = true;
+                Margin = new Padding(0, 0, 2, 0);
+                Controls.Add(Title);
+                Controls.Add(Content);
+            }
+
+            public override Size GetPreferredSize(Size proposedSize)
+            {
+                Size content = Content.GetPreferredSize(Size.Empty);
+                return new Size(Math.Max(content.Width, Title.PreferredWidth) + 6, 84);
+            }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                Size content = Content.GetPreferredSize(Size.Empty);
+                Content.Bounds = new Rectangle(2, 0, content.Width, Math.Min(content.Height, Height - Title.PreferredHeight - 2));
+                Title.Location = new Point((Width - Title.PreferredWidth) / 2, Height - Title.PreferredHeight - 2);
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.DrawLine(SystemPens.ControlDark, Width - 1, 2, Width - 1, Height - 3);
+            }
         }
     }
 }

@@ -30,11 +30,14 @@ namespace ComponentFactory.Krypton.Toolkit
         internal virtual void Closed() { }
 
         internal virtual bool HasImage { get { return false; } }
+
+        /// <summary>The menu has opened: hosted controls take their final size.</summary>
+        internal virtual void Fit() { }
     }
 
     public class KryptonContextMenu : Component
     {
-        private ContextMenuStrip mDropDown;
+        private ToolStripDropDown mDropDown;
 
         public KryptonContextMenu() { }
         public KryptonContextMenu(IContainer container) : this() { container?.Add(this); }
@@ -45,22 +48,26 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Shows the menu at a point given in the client coordinates of a control.</summary>
         internal void Show(Control control, Point location)
         {
-            if (mDropDown == null)
-            {
-                mDropDown = new ContextMenuStrip();
-                mDropDown.Closed += delegate { foreach (KryptonContextMenuItemBase item in Items) item.Closed(); };
-            }
             foreach (KryptonContextMenuItemBase item in Items) item.Opening();
+
+            // a menu (with an image column) for menu items; a bare drop-down for hosted controls
+            bool images = false;
+            foreach (KryptonContextMenuItemBase item in Items) images |= item.HasImage;
+            if (mDropDown == null || (mDropDown is ContextMenuStrip) != images)
+            {
+                if (mDropDown != null)
+                {
+                    mDropDown.Items.Clear();
+                    mDropDown.Dispose();
+                }
+                mDropDown = images ? new ContextMenuStrip() : new ToolStripDropDown();
+                mDropDown.Closed += delegate { foreach (KryptonContextMenuItemBase item in Items) item.Closed(); };
+                mDropDown.Opened += delegate { foreach (KryptonContextMenuItemBase item in Items) item.Fit(); };
+            }
 
             mDropDown.SuspendLayout();
             mDropDown.Items.Clear();
-            bool images = false;
-            foreach (KryptonContextMenuItemBase item in Items)
-            {
-                item.AddTo(mDropDown.Items);
-                images |= item.HasImage;
-            }
-            mDropDown.ShowImageMargin = images;
+            foreach (KryptonContextMenuItemBase item in Items) item.AddTo(mDropDown.Items);
             if (!StateCommon.ControlOuter.Back.Color1.IsEmpty) mDropDown.BackColor = StateCommon.ControlOuter.Back.Color1;
             mDropDown.ResumeLayout();
             mDropDown.Show(control, location);
@@ -85,6 +92,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         internal override void Opening() { foreach (KryptonContextMenuItemBase item in Items) item.Opening(); }
+        internal override void Fit() { foreach (KryptonContextMenuItemBase item in Items) item.Fit(); }
         internal override void Closed() { foreach (KryptonContextMenuItemBase item in Items) item.Closed(); }
 
         internal override bool HasImage
@@ -132,6 +140,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonToolStripControlHost : KryptonContextMenuItemBase
     {
         private ToolStripControlHost mHost;
+        private HostPanel mPanel;
 
         protected KryptonToolStripControlHost(Control control)
         {
@@ -151,8 +160,23 @@ namespace ComponentFactory.Krypton.Toolkit
 
         internal override void AddTo(ToolStripItemCollection target)
         {
-            if (mHost == null) mHost = new ToolStripControlHost(Control) { Margin = Padding.Empty, Padding = Padding.Empty };
+            if (mHost == null)
+            {
+                mPanel = new HostPanel();
+                Control.Dock = DockStyle.Fill;
+                mPanel.Controls.Add(Control);
+                mHost = new ToolStripControlHost(mPanel) { Margin = Padding.Empty, Padding = Padding.Empty };
+            }
             target.Add(mHost);
+            Fit();
+        }
+
+        /// <summary>As large as the control wants: an auto-sized one its preferred size (at least its minimum), another at least its own size.</summary>
+        internal override void Fit()
+        {
+            Size size = Control.GetPreferredSize(Size.Empty);
+            Size least = Control.AutoSize ? Control.MinimumSize : mPanel.Size;
+            mPanel.Size = new Size(Math.Max(size.Width, least.Width), Math.Max(size.Height, least.Height));
         }
 
         protected override void Dispose(bool disposing)
@@ -163,6 +187,12 @@ namespace ComponentFactory.Krypton.Toolkit
                 Control?.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>Holds the control; the drop-down gives it exactly the size set here.</summary>
+        private class HostPanel : Panel
+        {
+            public override Size GetPreferredSize(Size proposedSize) { return Size; }
         }
     }
 }

@@ -15,6 +15,27 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>Room for the children: docked ones stacked, others where they stand; auto-sized ones at their preferred size.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int width = 0, height = 0, stackedWidth = 0, stackedHeight = 0;
+            foreach (Control child in Controls)
+            {
+                Size size = child.AutoSize ? child.GetPreferredSize(Size.Empty) : child.Size;
+                size += child.Margin.Size;
+                switch (child.Dock)
+                {
+                    case DockStyle.Top:
+                    case DockStyle.Bottom: stackedHeight += size.Height; width = Math.Max(width, size.Width); break;
+                    case DockStyle.Left:
+                    case DockStyle.Right: stackedWidth += size.Width; height = Math.Max(height, size.Height); break;
+                    case DockStyle.Fill: width = Math.Max(width, size.Width); height = Math.Max(height, size.Height); break;
+                    default: width = Math.Max(width, child.Right + child.Margin.Right - Padding.Left); height = Math.Max(height, child.Bottom + child.Margin.Bottom - Padding.Top); break;
+                }
+            }
+            return new Size(width + stackedWidth + Padding.Horizontal, height + stackedHeight + Padding.Vertical);
+        }
     }
 
     /// <summary>The inner panel of a KryptonGroup or KryptonGroupBox.</summary>
@@ -174,6 +195,11 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Panel.GetPreferredSize(Size.Empty) + (Size - DisplayRectangle.Size);
+        }
     }
 
     /// <summary>A bordered group whose content goes into its Panel.</summary>
@@ -191,6 +217,11 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Panel.GetPreferredSize(Size.Empty) + (Size - ClientSize) + Padding.Size;
+        }
     }
 
     /// <summary>A split container whose two panels are KryptonSplitterPanels.</summary>

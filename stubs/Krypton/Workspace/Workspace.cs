@@ -15,13 +15,8 @@ namespace ComponentFactory.Krypton.Workspace
 {
     public class ActiveCellChangedEventArgs : EventArgs
     {
-        public ActiveCellChangedEventArgs(KryptonWorkspaceCell oldCell, KryptonWorkspaceCell newCell)
-        {
-            OldCell = oldCell;
-            NewCell = newCell;
-        }
+        public ActiveCellChangedEventArgs(KryptonWorkspaceCell newCell) { NewCell = newCell; }
 
-        public KryptonWorkspaceCell OldCell { get; }
         public KryptonWorkspaceCell NewCell { get; }
     }
 
@@ -136,9 +131,8 @@ namespace ComponentFactory.Krypton.Workspace
         internal void SetActiveCell(KryptonWorkspaceCell cell)
         {
             if (cell == mActiveCell) return;
-            KryptonWorkspaceCell old = mActiveCell;
             mActiveCell = cell;
-            ActiveCellChanged?.Invoke(this, new ActiveCellChangedEventArgs(old, cell));
+            ActiveCellChanged?.Invoke(this, new ActiveCellChangedEventArgs(cell));
         }
 
         /// <summary>The cells of the tree become the workspace's child controls.</summary>
