@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FastForwardApplication.Tests.Part001
 {
-	[Collection("WinForms")]
+	[Collection("Part001 windows")]
 	public class ApplicationServiceTests
 	{
 		private sealed class Activation : IProductActivaten, IDisposable
@@ -38,7 +38,7 @@ namespace FastForwardApplication.Tests.Part001
 		}
 	}
 
-	[Collection("WinForms")]
+	[Collection("Part001 windows")]
 	public class ProjectServiceTests
 	{
 		private sealed class Unit : IDisposable
@@ -96,7 +96,7 @@ namespace FastForwardApplication.Tests.Part001
 		}
 	}
 
-	[Collection("WinForms")]
+	[Collection("Part001 windows")]
 	public class ApplicationWindowLayoutTests
 	{
 		private const string Name = "Part001Test";

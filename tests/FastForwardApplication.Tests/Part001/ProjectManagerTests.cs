@@ -11,7 +11,7 @@ namespace FastForwardApplication.Tests.Part001
 	// The project manager as the program joins it: the caller's Action* handlers read and write the
 	// project file; the manager keeps file names, the modified state, the recent list, autosave and recovery.
 	// Needs a display (run under xvfb-run -a). All in one class: they share the registry's recent list.
-	[Collection("WinForms")]
+	[Collection("Part001 windows")]
 	public class ProjectManagerTests
 	{
 		internal sealed class Session : IDisposable
