@@ -26,7 +26,7 @@ using Debug = melveLia.pSystemClr.Debug;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls
 {
-    public class FrameViewControl : UserControl, ISupportInitialize
+    public partial class FrameViewControl : UserControl, ISupportInitialize
     {
         static readonly bool DbgPrintMouseEvents = false ;
         static readonly bool DbgPrintGraphics = false ;
@@ -507,6 +507,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             DrawBitmap = 8224,
             RemoveUglyFrame = 64,
             Default = 45183,
+            Mask = 65535,
         }
 
         public delegate ISuperMedia CreateMediaCall(ISuperMedia masterMedia ); 
