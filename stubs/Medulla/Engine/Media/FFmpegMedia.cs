@@ -186,7 +186,17 @@ namespace MedullaEngine.Media
 				RateDen = den;
 				long avgNum, avgDen;
 				FFmpegMedia.Ratio(FFmpegMedia.Text(s, "avg_frame_rate"), '/', out avgNum, out avgDen);
-				VariableRate = avgNum > 0 && avgDen > 0 && avgNum * den != num * avgDen;
+				if (avgNum > 0 && avgDen > 0 && !media.IsStill)
+				{
+					// a variable rate stream: r_frame_rate is only a time base then, the average is its rate
+					double deviation = Math.Abs((double)avgNum / avgDen * RateDen / RateNum - 1.0);
+					VariableRate = deviation > 0.001;
+					if (deviation > 0.01)
+					{
+						RateNum = avgNum;
+						RateDen = avgDen;
+					}
+				}
 				FFmpegMedia.Ratio(FFmpegMedia.Text(s, "sample_aspect_ratio"), ':', out num, out den);
 				SarNum = num > 0 && den > 0 ? num : 1;
 				SarDen = num > 0 && den > 0 ? den : 1;
@@ -329,7 +339,7 @@ namespace MedullaEngine.Media
 			}
 			string scale = width != Stream.Width || height != Stream.Height ? "-vf scale=" + width + ":" + height + " " : "";
 			string args = "-nostdin -v error " + seek + "-i " + FFmpegTools.Quote(Stream.Media.Path) + " -map 0:" + Stream.Index
-				+ " -an -sn " + scale + "-f rawvideo -pix_fmt " + (bpp == 4 ? "bgra" : "bgr24") + " -";
+				+ " -an -sn " + scale + "-r " + Stream.RateNum + "/" + Stream.RateDen + " -f rawvideo -pix_fmt " + (bpp == 4 ? "bgra" : "bgr24") + " -";
 			mProcess = FFmpegTools.Start(FFmpegTools.FFmpegPath, args, false);
 			mNextIndex = index;
 			mWidth = width;
