@@ -60,7 +60,9 @@ namespace MedullaEngine.Media
 		{
 			media = null;
 			error = null;
-			if (string.IsNullOrEmpty(path) || !File.Exists(path))
+			// an image sequence is one name with a frame number pattern (img_%04d.png), as ffmpeg's image2 reads it
+			bool sequence = !string.IsNullOrEmpty(path) && System.Text.RegularExpressions.Regex.IsMatch(System.IO.Path.GetFileName(path), "%0[1-9]d");
+			if (string.IsNullOrEmpty(path) || (!sequence && !File.Exists(path)))
 			{
 				error = "File not found: " + path;
 				return false;
@@ -73,7 +75,7 @@ namespace MedullaEngine.Media
 			FFmpegMedia m = new FFmpegMedia(path);
 			Dictionary<string, object> format = probe.ContainsKey("format") ? probe["format"] as Dictionary<string, object> : null;
 			m.FormatName = format == null ? "" : Text(format, "format_name");
-			m.IsStill = m.FormatName == "image2" || m.FormatName.EndsWith("_pipe", StringComparison.Ordinal);
+			m.IsStill = !sequence && (m.FormatName == "image2" || m.FormatName.EndsWith("_pipe", StringComparison.Ordinal));
 			double formatDuration = format == null ? 0.0 : Number(format, "duration");
 			List<object> streams = probe.ContainsKey("streams") ? probe["streams"] as List<object> : null;
 			if (streams != null)

@@ -2571,7 +2571,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 try
                 {
                     string driveRoot = Path.GetPathRoot(path);
-                    if (driveRoot.Substring(0, 2) == @"\\")
+                    if (driveRoot.StartsWith(@"\\"))
                     {
                         return true;
                     }
