@@ -92,6 +92,16 @@ namespace FastForwardApplication.Tests.Part006
 		}
 
 		[Fact]
+		public void AUniqueOutputNameCountsOnFromAnExistingNumber()
+		{
+			MediaClipCollection clips = new MediaClipCollection();
+			clips.Add(new MediaClip("/v/clip.mp4"));
+			clips.Add(new MediaClip("/v/clip.mp4", "/v/clip (2).mp4"));
+			Assert.Equal("/v/other.mp4", MediaClipCollection.FindUniqueOutputFileName(clips, "/v/other.mp4"));
+			Assert.Equal("/v/clip (3).mp4", MediaClipCollection.FindUniqueOutputFileName(clips, "/v/clip (2).mp4"));
+		}
+
+		[Fact]
 		public void AMissingFileIsMarkedOfflineAndTheServiceShowsTheError()
 		{
 			using (SourceSide src = new SourceSide())

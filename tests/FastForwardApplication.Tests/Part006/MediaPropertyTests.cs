@@ -28,6 +28,8 @@ namespace FastForwardApplication.Tests.Part006
 			{
 				MediaClip clip = src.Bin.AddMedia(Media.Make("marks.mp4", 2));
 				MediaPropertyComponent prop = src.Property;
+				int markChanges = 0;
+				src.Bin.ClipPropertyChanged += (s, e) => { if (e.PropertyName == "MarkRange" && e.Clip == clip) markChanges++; };
 
 				prop.FrameForward();
 				prop.FrameForward();
@@ -41,6 +43,7 @@ namespace FastForwardApplication.Tests.Part006
 				prop.SetMarkOutAtCurrent();
 				Assert.Equal(10, clip.MarkInTimeCode.FrameNumber);
 				Assert.Equal(21, clip.MarkOutTimeCode.FrameNumber);
+				Assert.Equal(2, markChanges);
 
 				prop.MediaTimeCode = Frame(5);
 				prop.SetCutInAtCurrent();

@@ -63,7 +63,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 					(orgNumberEndIndex == baseName.Length - 1)
 					&& ((orgNumberEndIndex - orgNumberStartIndex) <= 6)) {
 
-					baseName = baseName.Substring(0, orgNumberStartIndex);
+					baseName = baseName.Substring(0, orgNumberStartIndex).TrimEnd();
 				}
 			}
 			

@@ -639,6 +639,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			clip.SelectedChanged += new EventHandler(BinClip_SelectedChanged);
             clip.FileNameChanged += new EventHandler(BinClip_FileNameChanged);
 			clip.TimeRangeChanged += new EventHandler(BinClip_TimeRangeChanged);
+			clip.MarkRangeChanged += new EventHandler(BinClip_MarkRangeChanged);
 			clip.OffsetTimeCodeChanged += new EventHandler(BinClip_OffsetTimeCodeChanged);
 			clip.VideoStreamChanged += new EventHandler(BinClip_VideoStreamChanged);
 			clip.StatusChanged += new EventHandler(BinClip_StatusChanged);
@@ -651,6 +652,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			clip.SelectedChanged -= new EventHandler(BinClip_SelectedChanged);
 			clip.FileNameChanged -= new EventHandler(BinClip_FileNameChanged);
 			clip.TimeRangeChanged -= new EventHandler(BinClip_TimeRangeChanged);
+			clip.MarkRangeChanged -= new EventHandler(BinClip_MarkRangeChanged);
 			clip.OffsetTimeCodeChanged -= new EventHandler(BinClip_OffsetTimeCodeChanged);
 			clip.VideoStreamChanged -= new EventHandler(BinClip_VideoStreamChanged);
 			clip.StatusChanged -= new EventHandler(BinClip_StatusChanged);
