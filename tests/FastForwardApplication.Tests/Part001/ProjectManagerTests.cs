@@ -56,6 +56,30 @@ namespace FastForwardApplication.Tests.Part001
 			return t;
 		}
 
+		// types the name into Mono's file dialog and presses its Save or Open button
+		internal static Timer ChooseFile(string path)
+		{
+			Timer t = new Timer { Interval = 100 };
+			t.Tick += (s, e) => {
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) {
+					if (!f.GetType().FullName.Contains("DialogForm")) continue;
+					Control[] all = Controls(f).ToArray();
+					all.First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+					((Button)all.First(c => c is Button && (c.Text == "Save" || c.Text == "Open"))).PerformClick();
+				}
+			};
+			t.Start();
+			return t;
+		}
+
+		private static IEnumerable<Control> Controls(Control parent)
+		{
+			foreach (Control c in parent.Controls) {
+				yield return c;
+				foreach (Control d in Controls(c)) yield return d;
+			}
+		}
+
 		// runs the message loop, with some other activity going on, until done() or the time is over
 		internal static void RunUntil(Func<bool> done, int seconds)
 		{
@@ -86,12 +110,16 @@ namespace FastForwardApplication.Tests.Part001
 				Assert.True(s.Pm.InteractiveNewProject());
 				s.Pm.TouchCurrentProject();
 				Assert.True(s.Pm.CurrentProjectModified);
-				Assert.True(s.Pm.InteractiveSaveProject(a));
+				using (ChooseFile(a)) {
+					Assert.True(s.Pm.InteractiveSaveProject());               // no name yet: asks for one
+				}
 				Assert.False(s.Pm.CurrentProjectModified);
 				Assert.Equal(a, s.Pm.ProjectFileName);
 
 				s.Pm.TouchCurrentProject();
-				Assert.True(s.Pm.InteractiveSaveProject(b));           // save as: the name the dialog gives
+				using (ChooseFile(b)) {
+					Assert.True(s.Pm.InteractiveSaveProjectAs());
+				}
 				Assert.Equal(b, s.Pm.ProjectFileName);
 				Assert.Equal("clips 2", File.ReadAllText(b));
 
@@ -99,7 +127,9 @@ namespace FastForwardApplication.Tests.Part001
 				Assert.Null(s.Pm.CurrentProject);
 				Assert.Equal("", s.Pm.ProjectFileName);
 
-				Assert.True(s.Pm.InteractiveLoadProjectFile(a, true));
+				using (ChooseFile(a)) {
+					Assert.True(s.Pm.InteractiveLoadProject());
+				}
 				Assert.Equal(a, s.Pm.ProjectFileName);
 				Assert.False(s.Pm.CurrentProjectModified);
 
