@@ -74,6 +74,7 @@ namespace FastForwardApplication.Tests.Part006
 				Assert.False(loading.CreateSingleFiles);
 				loading.ResetPersistentEncodeSettings();
 				Assert.True(loading.EncodeMovieSettings == loading.DefaultEncodeMovieSettings);
+				System.Windows.Forms.Application.UserAppDataRegistry.DeleteSubKeyTree(path);
 			}
 
 			MediaEncodeSettings wrong = MediaEncodeSettings.Default;

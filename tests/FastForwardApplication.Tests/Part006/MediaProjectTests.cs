@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -24,6 +25,52 @@ namespace FastForwardApplication.Tests.Part006
 			project.AddInterface(typeof(IMediaProjectClipUnitExt), new MediaProjectClipUnitExt());
 			project.AddInterface(typeof(IMediaProjectTargetClipProperties), new MediaProjectTargetClipProperties());
 			return project;
+		}
+
+		private sealed class NameUnits : MediaClipUnitServiceComponent
+		{
+			public override MediaClipUnitRequirement ClipUnitObjectRequirement(Type unitObjectType)
+			{
+				return unitObjectType == typeof(List<string>) ? new MediaClipUnitRequirement(unitObjectType, true) : null;
+			}
+
+			public override object CreateClipUnitObject(MediaClip clip, Type unitObjectType)
+			{
+				return new List<string> { clip.FileName };
+			}
+		}
+
+		[Fact]
+		public void EachEditingClipGetsItsUnitObjectsFromTheUnitServices()
+		{
+			using (SourceSide src = new SourceSide())
+			using (ProjectManagerComponent projects = new ProjectManagerComponent())
+			using (MediaClipUnitManagerComponent units = new MediaClipUnitManagerComponent())
+			using (NameUnits names = new NameUnits())
+			using (MediaProjectGearComponent gear = new MediaProjectGearComponent())
+			{
+				units.ProjectManager = projects;
+				names.ClipUnitManager = units;
+				gear.ProjectManager = projects;
+				gear.MediaClipUnitManager = units;
+				gear.SourceMediaBin = src.Bin;
+				gear.SourceMediaService = src.Service;
+				projects.OpenProject(NewProject());
+				string a = Media.Make("ua.mp4", 0.4), b = Media.Make("ub.mp4", 0.4);
+				src.Bin.AddMediaRange(new[] { a, b });
+				MediaClip clipB = src.Bin.BinClips[1];
+				Assert.Null(clipB.VideoStreamInf);
+
+				Array objects = gear.GetProjectEditingClipObjects(typeof(List<string>));
+				Assert.Equal(2, objects.Length);
+				Assert.Equal(b, ((List<string>)objects.GetValue(1))[0]);
+				Assert.NotNull(clipB.VideoStreamInf);
+				Assert.Same(objects.GetValue(1), gear.ObtainProjectClipObject(clipB, typeof(List<string>)));
+				Assert.Null(gear.ObtainProjectClipObject(clipB, typeof(string)));
+
+				names.ClipUnitManager = null;
+				Assert.Equal(0, units.Services.Count);
+			}
 		}
 
 		[Fact]
