@@ -24,6 +24,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		private ISuperMedia mMedia;
 		private string mMediaFileName;
+		private bool mMediaOwned;
 		private Guid mMediaID = Guid.Empty;
 		private string mErrorText;
 		private ErrorExtensionType mErrorExtension = ErrorExtensionType.None;
@@ -110,7 +111,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public ISuperMedia Media
 		{
 			get { return mMedia; }
-			set { SetMedia(value, null); }
+			set { SetMedia(value, null, false); }
 		}
 
 		/// <summary>
@@ -166,13 +167,17 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 		}
 
-		private void SetMedia(ISuperMedia media, string fileName)
+		/// <summary>
+		/// A media the service opened itself (owned) is closed when it is replaced; a media set from outside is not.
+		/// </summary>
+		private void SetMedia(ISuperMedia media, string fileName, bool owned)
 		{
 			if (mMedia != media)
 			{
 				ReleaseMedia();
 				mMedia = media;
 				mMediaFileName = fileName;
+				mMediaOwned = owned;
 				UpdatePropertyTimer();
 				OnMediaChanged(EventArgs.Empty);
 			}
@@ -183,7 +188,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			ISuperMedia media = mMedia;
 			mMedia = null;
 			mMediaFileName = null;
-			if (media != null)
+			if (media != null && mMediaOwned)
 				media.Close();
 		}
 
@@ -245,7 +250,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 
 			MediaID = (media != null) ? clip.GID : Guid.Empty;
-			SetMedia(media, fileName);
+			SetMedia(media, fileName, true);
 			SetError(error, extension);
 
 			return (media != null) ? MediaClip.StatusType.Ready : MediaClip.StatusType.Error;
