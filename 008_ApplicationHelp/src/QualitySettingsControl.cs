@@ -140,10 +140,10 @@ namespace FastForwardApplication
         if(b == melveLia.pSystemClr.TripleBoolean.Indeterminate) {
           ctrl.CheckState = System.Windows.Forms.CheckState.Indeterminate;
         }
-        else if(b == melveLia.pSystemClr.TripleBoolean.TriFalse){
+        else if(b == melveLia.pSystemClr.TripleBoolean.TriTrue){
           ctrl.CheckState = System.Windows.Forms.CheckState.Unchecked;
         }
-        else if(b == melveLia.pSystemClr.TripleBoolean.TriTrue){
+        else if(b == melveLia.pSystemClr.TripleBoolean.TriFalse){
           ctrl.CheckState = System.Windows.Forms.CheckState.Checked;
         }
       }
@@ -178,9 +178,9 @@ namespace FastForwardApplication
           var opticalFlowQualityProfileIndex = melveLia.MedullaClr.SDKClr.FastForwardClr.FastForwardProjectGearComponentClr.QualityProfileIndexOf(qualitySettings.OpticalFlowProfile);
           this.opticalFlowPerformanceChooser.Value = (opticalFlowQualityProfileIndex < 0) ? -1 : (5 - opticalFlowQualityProfileIndex);
 
+          UpdateCheckbox(enableOpticalFlowCheckBox, qualitySettings.DisableOpticalFlow);
           enableGPUCheckBox.Enabled = enableOpticalFlowCheckBox.Checked;
           opticalFlowPerformanceChooser.Enabled = enableOpticalFlowCheckBox.Checked;
-          UpdateCheckbox(enableOpticalFlowCheckBox, qualitySettings.DisableOpticalFlow);
           if (enableGPUCheckBox.Enabled && !melveLia.MedullaClr.SDKClr.FastForwardClr.FastForwardProjectGearComponentClr.GPUAvalable){
             enableGPUCheckBox.Enabled = false;
           }
@@ -295,7 +295,7 @@ namespace FastForwardApplication
           if (DisableNotifyCount == 0)
           {
               var qualitySettings = this.GetQualitySettings();
-              qualitySettings.DisableOpticalFlow = enableOpticalFlowCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.TriTrue : melveLia.pSystemClr.TripleBoolean.TriFalse;
+              qualitySettings.DisableOpticalFlow = enableOpticalFlowCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.TriFalse : melveLia.pSystemClr.TripleBoolean.TriTrue;
               this.ApplyQualitySettings(qualitySettings);
           }
       }
@@ -305,7 +305,7 @@ namespace FastForwardApplication
           if (DisableNotifyCount == 0)
           {
               var qualitySettings = this.GetQualitySettings();
-              qualitySettings.DisableGPU = enableGPUCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.TriTrue : melveLia.pSystemClr.TripleBoolean.TriFalse;
+              qualitySettings.DisableGPU = enableGPUCheckBox.Checked ? melveLia.pSystemClr.TripleBoolean.TriFalse : melveLia.pSystemClr.TripleBoolean.TriTrue;
               this.ApplyQualitySettings(qualitySettings);
           }
       }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.SDKClr.FastForwardClr;
-using PowerReplay;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace FastForwardApplication {

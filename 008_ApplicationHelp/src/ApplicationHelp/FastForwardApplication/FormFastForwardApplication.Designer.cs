@@ -1139,7 +1139,7 @@ namespace FastForwardApplication
 			this.editTargetClipPropertiesButton.StateNormal.Content.ShortText.Color1 = System.Drawing.Color.DarkSeaGreen;
 			this.editTargetClipPropertiesButton.TabIndex = 3;
 			this.editTargetClipPropertiesButton.Values.Text = "Edit...";
-			this.editTargetClipPropertiesButton.MouseCaptureChanged += new System.EventHandler(this.editTargetClipPropertiesButton_LinkClicked);
+			this.editTargetClipPropertiesButton.Click += new System.EventHandler(this.editTargetClipPropertiesButton_LinkClicked);
 			// 
 			// mediaSourceClipInfoPage
 			// 

@@ -35,7 +35,7 @@ namespace FastForwardApplication
 
         private static readonly String TutorialFirstSteps_FileName = "QuickInfo.mp4";
 
-        private bool Initialized = true;
+        private bool Initialized = false;
         private bool Disposing = false;
 
         private bool PaInitialied = false;
@@ -1019,6 +1019,7 @@ namespace FastForwardApplication
             if (!DesignMode && !Disposing)
             {
                 UpdatePa();
+                UpdateFrameViewOverlay();
             }
         }
 
@@ -1027,6 +1028,7 @@ namespace FastForwardApplication
             if (!DesignMode && !Disposing)
             {
                 UpdateSpeedComboboxControl(1.0f);
+                UpdateFrameViewOverlay();
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaClr.Std2;
 using melveLia.MedullaClr.SDKClr;
 using melveLia.MedullaClr.SDKClr.FastForwardClr;
 
