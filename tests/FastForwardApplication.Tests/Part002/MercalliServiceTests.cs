@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using Xunit;
 
@@ -177,6 +178,64 @@ namespace FastForwardApplication.Tests.Part002
 				Assert.False(probe.AnalysisRequiredAtBegin);
 				Assert.False(s.AnalysisRequired);
 				Assert.Equal(50, s.GetAnalyzedFieldCount());
+			}
+		}
+
+		[Fact]
+		public void AnAnalysisOfTheMarkedRangeDoesNotCoverTheWholeClip()
+		{
+			using (MercalliRig rig = new MercalliRig())
+			{
+				MediaClip clip = rig.Load("a.mp4");
+				MercalliProjectServiceComponent p = rig.MercalliProjectService;
+				rig.MercalliMediaService.SetOperationEnabled(true);
+				clip.SetMarkInOut(TimeCode.From(10, 1, 25), TimeCode.From(30, 1, 25));
+				RunPreAction(new MercalliClipTranscoderAnalyzeAction(clip, clip, p.MercalliUnitFor(clip), MercalliAnalyzeRangeMode.MarkInOut), -1);
+
+				Assert.False(p.AnalysisRequired(clip, MercalliAnalyzeRangeMode.MarkInOut));
+				Assert.True(p.AnalysisRequired(clip, MercalliAnalyzeRangeMode.ClipRange));
+				clip.SetMarkInOut(TimeCode.From(5, 1, 25), TimeCode.From(30, 1, 25));
+				Assert.True(p.AnalysisRequired(clip, MercalliAnalyzeRangeMode.MarkInOut));
+			}
+		}
+
+		[Fact]
+		public void AnAbortedPreActionKeepsNoAnalysis()
+		{
+			using (MercalliRig rig = new MercalliRig())
+			{
+				MediaClip clip = rig.Load("a.mp4");
+				MercalliProjectServiceComponent p = rig.MercalliProjectService;
+				rig.MercalliMediaService.SetOperationEnabled(true);
+				MercalliClipTranscoderAnalyzeAction action = new MercalliClipTranscoderAnalyzeAction(clip, clip, p.MercalliUnitFor(clip), MercalliAnalyzeRangeMode.ClipRange);
+
+				RunPreAction(action, 10);
+
+				Assert.InRange(action.Progress, 0.1f, 0.3f);
+				Assert.True(p.AnalysisRequired(clip, MercalliAnalyzeRangeMode.ClipRange));
+				rig.MercalliMediaService.Refresh();
+				Assert.True(rig.MercalliMediaService.AnalysisRequired);
+			}
+		}
+
+		/// <summary>As MediaTranscodeServiceComponent.PerformPreAction runs a pre-action; stopAfter &gt;= 0 aborts after so many steps.</summary>
+		private static void RunPreAction(MediaClipTranscoderExtraAction action, int stopAfter)
+		{
+			try
+			{
+				action.Begin();
+				int steps = 0;
+				while (steps != stopAfter && action.MoveNext())
+					steps++;
+				if (steps == stopAfter)
+				{
+					action.Abort();
+					action.Dispose();
+				}
+			}
+			finally
+			{
+				action.Finish();
 			}
 		}
 
