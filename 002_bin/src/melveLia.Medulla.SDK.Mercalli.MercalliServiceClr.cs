@@ -1513,7 +1513,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		private void OnMediaPropertyTick(object? sender, EventArgs e)
 		{
 			VideoStreamInfo? val = null;
-			if (Initialized && !DesignMode)
+			if (Initialized && !DesignMode && Media != null)
 			{
 				val = Media.VideoStreamInf;
 				if (!val.Equals(mVideoStreamInfo))

@@ -22,6 +22,11 @@ namespace FastForwardApplication
         /// <summary>Takes the options from the command line and creates the main window.</summary>
         public static FormFastForwardApplication CreateMainForm(string[] args)
         {
+            // no language set (e.g. LANG unset): the texts are English, not the string tables' "?n?" placeholders
+            if (String.IsNullOrEmpty(System.Globalization.CultureInfo.CurrentUICulture.Name))
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            }
             const string updateServerOption = "--update-server=";
             List<string> files = new List<string>();
             foreach (string arg in args ?? new string[0])

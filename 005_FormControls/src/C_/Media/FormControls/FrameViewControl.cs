@@ -634,7 +634,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             ExtraDragOver = null;
             ExtraDragDrop = null;
             GC.Collect();
-            GC.WaitForFullGCComplete();
+            try { GC.WaitForFullGCComplete(); } catch (NotImplementedException) { } // Mono does not implement it
             GC.WaitForPendingFinalizers();
         }
         protected override void Dispose(bool disposing) {
