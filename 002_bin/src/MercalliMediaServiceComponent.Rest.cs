@@ -23,10 +23,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				mDeshaker = Module1.ConstructDeshaker();
 				Module1.SetDeshakerUnit(mDeshaker, MercalliUnit);
+				Module1.SetDeshakerModifiedCallback(mDeshaker, new EventHandler(OnDeshakerModified));
 			}
 			if (propertyChangedTimer != null && !DesignMode)
 			{
 				propertyChangedTimer.Enabled = true;
+			}
+		}
+
+		private void OnDeshakerModified(object? sender, EventArgs e)
+		{
+			if (UpdatePropertiesNestCount == 0)
+			{
+				UpdateProperties();
 			}
 		}
 

@@ -114,6 +114,12 @@ internal static unsafe partial class Module1
 		return new MercalliUnit();
 	}
 
+	/// <summary>Registers the managed handler that the deshaker calls when a setting changed.</summary>
+	internal static void SetDeshakerModifiedCallback(CDeshaker* deshaker, EventHandler handler)
+	{
+		deshaker->Engine.Modified += handler;
+	}
+
 	internal static void SetDeshakerUnit(CDeshaker* deshaker, object unit)
 	{
 		deshaker->Engine.SetUnit(unit as MercalliUnit);
@@ -149,96 +155,112 @@ internal static unsafe partial class Module1
 	internal static void alc(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.OperationEnabled = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Rolling-shutter compensation on/off.</summary>
 	internal static void aid(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.RollingShutterCompensation = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Dynamic camera on/off.</summary>
 	internal static void ala(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.DynamicCamera = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Zoom smoothing on/off.</summary>
 	internal static void akz(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.ZoomSmoothingEnabled = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>X-rotation smoothing on/off.</summary>
 	internal static void aky(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.XRotationSmoothingEnabled = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Y-rotation smoothing on/off.</summary>
 	internal static void akx(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.YRotationSmoothingEnabled = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Z-rotation smoothing on/off.</summary>
 	internal static void akw(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.ZRotationSmoothingEnabled = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>View scale.</summary>
 	internal static void akv(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.ViewScale = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Translation smoothing.</summary>
 	internal static void aku(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.TranslationSmoothing = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Zoom smoothing.</summary>
 	internal static void akt(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.ZoomSmoothing = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Z-rotation smoothing.</summary>
 	internal static void aks(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.ZRotationSmoothing = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>X-rotation smoothing.</summary>
 	internal static void akr(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.XRotationSmoothing = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Y-rotation smoothing.</summary>
 	internal static void akq(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.YRotationSmoothing = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Border mode (BorderMode).</summary>
 	internal static void akp(CDeshaker* deshaker, int value)
 	{
 		deshaker->Engine.Settings.Border = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Border fill mode (BorderFillMode).</summary>
 	internal static void ako(CDeshaker* deshaker, int value)
 	{
 		deshaker->Engine.Settings.BorderFill = value;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Adds to the manual Z-axis rotation offset (radians).</summary>
 	internal static void akm(CDeshaker* deshaker, float deltaRad)
 	{
 		deshaker->Engine.Settings.ZRotationOffset += deltaRad;
+		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Number of analysed fields.</summary>

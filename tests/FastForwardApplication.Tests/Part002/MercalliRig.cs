@@ -83,12 +83,6 @@ namespace FastForwardApplication.Tests.Part002
 			return MediaBinSource.AddMedia(MakeClip(name), true, true, false);
 		}
 
-		/// <summary>What the service's property timer does.</summary>
-		public void Tick()
-		{
-			MercalliMediaService.TriggerPropertyChangedTimer();
-		}
-
 		public void Dispose()
 		{
 			Components.Dispose();

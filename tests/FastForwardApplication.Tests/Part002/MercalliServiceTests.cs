@@ -21,7 +21,6 @@ namespace FastForwardApplication.Tests.Part002
 				Assert.False(s.AnalysisRequired);
 
 				s.SetOperationEnabled(true);
-				rig.Tick();
 
 				Assert.True(s.OperationEnabled);
 				Assert.True(s.AnalysisRequired);
@@ -37,7 +36,6 @@ namespace FastForwardApplication.Tests.Part002
 				rig.Load("a.mp4");
 				MercalliMediaServiceComponent s = rig.MercalliMediaService;
 				s.SetOperationEnabled(true);
-				rig.Tick();
 				List<float> progress = new List<float>();
 				List<bool> analyzing = new List<bool>();
 				s.AnalyzingProgressChanged += delegate { progress.Add(s.AnalyzingProgress); };
@@ -63,7 +61,6 @@ namespace FastForwardApplication.Tests.Part002
 				rig.Load("a.mp4");
 				MercalliMediaServiceComponent s = rig.MercalliMediaService;
 				s.SetOperationEnabled(true);
-				rig.Tick();
 				float abortedAt = -1f;
 				EventHandler abort = delegate
 				{
@@ -103,7 +100,6 @@ namespace FastForwardApplication.Tests.Part002
 				s.SetZRotationSmoothingEnabled(false);
 				s.SetBorder(BorderMode.Suppress);
 				s.SetVideoColorFilling(true);
-				rig.Tick();
 
 				Assert.False(s.RollingShutterCompenstationEnabled);
 				Assert.Equal(0.25f, s.TranslationSmoothing);
@@ -116,7 +112,6 @@ namespace FastForwardApplication.Tests.Part002
 				// the compensation is part of the analysis: changing it asks for a new one
 				Assert.True(s.Analyze());
 				s.SetRollingShutterCompenstationEnabled(true);
-				rig.Tick();
 				Assert.True(s.RollingShutterCompenstationEnabled);
 				Assert.True(s.AnalysisRequired);
 				Assert.True(s.ProcessingRenderEnabled);
@@ -135,13 +130,11 @@ namespace FastForwardApplication.Tests.Part002
 				object unitA = s.MercalliUnit;
 
 				MediaClip b = rig.Load("b.mp4");
-				rig.Tick();
 				Assert.NotSame(unitA, s.MercalliUnit);
 				Assert.False(s.OperationEnabled);
 				Assert.Equal(0, s.GetAnalyzedFieldCount());
 
 				rig.MediaBinSource.CaretClip = a;
-				rig.Tick();
 				Assert.Same(unitA, s.MercalliUnit);
 				Assert.True(s.OperationEnabled);
 				Assert.False(s.AnalysisRequired);
@@ -160,7 +153,6 @@ namespace FastForwardApplication.Tests.Part002
 				MercalliMediaServiceComponent s = rig.MercalliMediaService;
 				MercalliProjectServiceComponent p = rig.MercalliProjectService;
 				s.SetOperationEnabled(true);
-				rig.Tick();
 				MediaTranscodeServiceComponent transcode = new MediaTranscodeServiceComponent(rig.Components);
 				MediaClip target = new MediaClip(System.IO.Path.Combine(rig.Folder, "a-out.mp4"));
 

@@ -164,6 +164,18 @@ namespace MedullaEngine.Mercalli
 			Unit = unit;
 		}
 
+		/// <summary>Raised when a setting of the unit in work was changed through the deshaker.</summary>
+		public event EventHandler Modified;
+
+		public void OnModified()
+		{
+			EventHandler handler = Modified;
+			if (handler != null)
+			{
+				handler(this, EventArgs.Empty);
+			}
+		}
+
 		/// <summary>Opens the media: the engine's media object if it is one, else the file (null closes).</summary>
 		public bool Open(object mediaComObject, string path)
 		{
@@ -302,6 +314,7 @@ namespace MedullaEngine.Mercalli
 
 		public void Dispose()
 		{
+			Modified = null;
 			EndAnalysis(false);
 			Unit = null;
 			Stream = null;
