@@ -33,6 +33,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		private void OnDeshakerModified(object? sender, EventArgs e)
 		{
+			CurrentDeshakeFrameInfo = null;
 			if (UpdatePropertiesNestCount == 0)
 			{
 				UpdateProperties();

@@ -111,6 +111,9 @@ namespace FastForwardApplication.Tests.Part002
 
 				// the compensation is part of the analysis: changing it asks for a new one
 				Assert.True(s.Analyze());
+				Assert.Equal(0f, s.DeshakeFrameZRotation);
+				s.AddZAxisRotationOffset(0.1f);
+				Assert.Equal(0.1f, s.DeshakeFrameZRotation);
 				s.SetRollingShutterCompenstationEnabled(true);
 				Assert.True(s.RollingShutterCompenstationEnabled);
 				Assert.True(s.AnalysisRequired);
