@@ -19,7 +19,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		private unsafe void ValidateDeshaker()
 		{
-			if (mDeshaker == null && !DesignMode)
+			if (mDeshaker == null && !DesignMode && !Disposing)
 			{
 				mDeshaker = Module1.ConstructDeshaker();
 				Module1.SetDeshakerUnit(mDeshaker, MercalliUnit);
@@ -46,7 +46,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			LastTargetMedia = null;
 			CurrentDeshakeFrameInfo = null;
 			mVideoStreamInfo = (Media != null) ? Media.VideoStreamInf : null;
-			Module1.OpenDeshakerMedia(mDeshaker, (Media != null) ? Media.Media : null, (Media != null) ? Media.Path : null);
+			if (mDeshaker != null)
+			{
+				Module1.OpenDeshakerMedia(mDeshaker, (Media != null) ? Media.Media : null, (Media != null) ? Media.Path : null);
+			}
 			OnMediaChanged(EventArgs.Empty);
 			UpdateProperties();
 		}
@@ -54,7 +57,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		public unsafe void Refresh()
 		{
 			ValidateDeshaker();
-			Module1.SetDeshakerUnit(mDeshaker, MercalliUnit);
+			if (mDeshaker != null)
+			{
+				Module1.SetDeshakerUnit(mDeshaker, MercalliUnit);
+			}
 			LastTargetMedia = null;
 			CurrentDeshakeFrameInfo = null;
 			NeedUpdateText = true;
