@@ -261,7 +261,7 @@ namespace FastForwardApplication {
             this.Speed = this.SpeedFactorForm(soureMarkInTimeCode, sourceMarkOutTimeCode, targetMarkInTimeCode, targetMarkOutTimeCode);
             CurrentTargetDurationTimeCode = targetDurationTimeCode;
             //
-            EditConstSpeedKeyframeService.SetRangeSpeed(this.Speed, soureMarkInTimeCode, sourceMarkOutTimeCode, TimeNormType.TimeNormTime);
+            EditConstSpeedKeyframeService.SetRangeSpeed(this.Speed, soureMarkInTimeCode, sourceMarkOutTimeCode, TimeNormType.TimeCode);
             UpdateApplyButton();
             OnSpeedChanged(EventArgs.Empty);
         }

@@ -1,0 +1,103 @@
+using System;
+using System.ComponentModel;
+using melveLia.MedullaClr.MediaClr;
+
+namespace melveLia.MedullaClr.SDKClr.FastForwardClr
+{
+	/// <summary>
+	/// Edits the constant-speed ranges over the source time of the caret clip: the speed and the sub-frame method
+	/// (0 auto / frame repeat, 1 frame blend, 2 optical flow) of a range.
+	/// </summary>
+	[ToolboxItem(true)]
+	public class FastForwardMediaEditConstSpeedKeyframeServiceComponentClr : Component, IMediaEditConstSpeedKeyframeService
+	{
+		private FastForwardProjectGearComponentClr mProjectGear;
+
+		public event EventHandler Modified;
+
+		public FastForwardMediaEditConstSpeedKeyframeServiceComponentClr()
+		{
+		}
+
+		public FastForwardMediaEditConstSpeedKeyframeServiceComponentClr(System.ComponentModel.IContainer container)
+		{
+			container.Add(this);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				ProjectGear = null;
+			}
+			base.Dispose(disposing);
+		}
+
+		[Category("Linking")]
+		public FastForwardProjectGearComponentClr ProjectGear
+		{
+			get { return mProjectGear; }
+			set
+			{
+				if (mProjectGear != value)
+				{
+					if (mProjectGear != null)
+					{
+						mProjectGear.CaretEngineModified -= mProjectGear_CaretEngineModified;
+					}
+					mProjectGear = value;
+					if (mProjectGear != null)
+					{
+						mProjectGear.CaretEngineModified += mProjectGear_CaretEngineModified;
+					}
+				}
+			}
+		}
+
+		private void mProjectGear_CaretEngineModified(object sender, EventArgs e)
+		{
+			OnModified(EventArgs.Empty);
+		}
+
+		public void OnModified(EventArgs e)
+		{
+			if (Modified != null)
+			{
+				Modified(this, e);
+			}
+		}
+
+		private bool Change(TimeCode from, TimeCode to, Func<FastForwardClipUnit, double, double, bool> change)
+		{
+			FastForwardClipUnit unit = (mProjectGear != null) ? mProjectGear.CaretClipUnit : null;
+			if (unit == null || TimeCode.IsDisabledOrInvalid(from) || TimeCode.IsDisabledOrInvalid(to))
+			{
+				return false;
+			}
+			if (!change(unit, from.Time, to.Time))
+			{
+				return false;
+			}
+			mProjectGear.CaretClipUnitModified();
+			return true;
+		}
+
+		/// <summary>Plays the source range [from, to) of the caret clip at a speed (1 = original).</summary>
+		public void SetRangeSpeed(double speed, TimeCode from, TimeCode to, TimeNormType norm)
+		{
+			Change(from, to, (unit, a, b) => unit.SetSpeed(a, b, speed));
+		}
+
+		/// <summary>Renders the source range [from, to) of the caret clip by a method: 0 auto, 1 blend, 2 optical flow.</summary>
+		public void SetRangeMethod(int method, TimeCode from, TimeCode to, TimeNormType norm)
+		{
+			Change(from, to, (unit, a, b) => unit.SetMethod(a, b, method));
+		}
+
+		public MediaConstSpeedRange[] GetRanges()
+		{
+			FastForwardClipUnit unit = (mProjectGear != null) ? mProjectGear.CaretClipUnit : null;
+			return unit != null ? unit.Ranges : new MediaConstSpeedRange[0];
+		}
+	}
+}
