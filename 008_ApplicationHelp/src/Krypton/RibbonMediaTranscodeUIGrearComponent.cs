@@ -361,6 +361,61 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             {
                 RibbonExportDirPathCombobox.SelectedIndexChanged += RibbonExportDirPathCombobox_SelectedIndexChanged;
             }
+            if (Ribbon != null && Ribbon.RibbonTabs.Count > 0)
+            {
+                // the ribbon's application button is hidden: activation, about and update check get a group of the first tab
+                RibbonUnlockButton = new KryptonRibbonGroupButton { TextLine1 = "Activate ..." };
+                RibbonAboutButton = new KryptonRibbonGroupButton { TextLine1 = "About ..." };
+                RibbonUpdateCheckButton = new KryptonRibbonGroupButton { TextLine1 = "Check for update" };
+                RibbonUnlockButton.Click += RibbonUnlockButton_Click;
+                RibbonAboutButton.Click += RibbonAboutButton_Click;
+                RibbonUpdateCheckButton.Click += RibbonUpdateCheckButton_Click;
+                KryptonRibbonGroupLines lines = new KryptonRibbonGroupLines();
+                lines.Items.AddRange(new KryptonRibbonGroupItem[] { RibbonUnlockButton, RibbonAboutButton, RibbonUpdateCheckButton });
+                KryptonRibbonGroup group = new KryptonRibbonGroup { TextLine1 = "Product", DialogBoxLauncher = false };
+                group.Items.Add(lines);
+                Ribbon.RibbonTabs[0].Groups.Add(group);
+            }
+        }
+
+        /// <summary>Opens the activation dialog.</summary>
+        [Browsable(false)]
+        public KryptonRibbonGroupButton RibbonUnlockButton { get; private set; }
+
+        /// <summary>Opens the about box.</summary>
+        [Browsable(false)]
+        public KryptonRibbonGroupButton RibbonAboutButton { get; private set; }
+
+        /// <summary>Looks for a newer version and tells the result.</summary>
+        [Browsable(false)]
+        public KryptonRibbonGroupButton RibbonUpdateCheckButton { get; private set; }
+
+        private void RibbonUnlockButton_Click(object sender, EventArgs e)
+        {
+            using (FormUnlock form = new FormUnlock(ApplicationService))
+            {
+                form.ShowDialog(ApplicationMainForm);
+            }
+            if (ApplicationMainForm != null)
+            {
+                ApplicationMainForm.Text = PublicAppName;
+            }
+        }
+
+        private void RibbonAboutButton_Click(object sender, EventArgs e)
+        {
+            using (FormAbout form = new FormAbout(ApplicationService))
+            {
+                form.ShowDialog(ApplicationMainForm);
+            }
+        }
+
+        private void RibbonUpdateCheckButton_Click(object sender, EventArgs e)
+        {
+            if (UpdateCheck != null)
+            {
+                UpdateCheck.Start(true);
+            }
         }
 
         private static readonly MediaTranscodeProfile[] ExportProfiles = new MediaTranscodeProfile[] {

@@ -477,6 +477,7 @@ namespace FastForwardApplication
                 DisableUpdateTimerCount--;
                 DisableNotifyCount--;
             }
+            UpdateFrameViewOverlay();
         }
 
         private void PerformAnalyzeIfRequired()
