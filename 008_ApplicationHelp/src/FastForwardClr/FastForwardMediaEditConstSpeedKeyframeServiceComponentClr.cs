@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
 
 namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 {
@@ -74,7 +75,14 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			{
 				return false;
 			}
-			if (!change(unit, from.Time, to.Time))
+			// a range to the end of the clip goes on after it (the ranges stay whole when the clip gets longer)
+			double end = to.Time;
+			MediaPropertyComponent source = mProjectGear.SourceMediaProperty;
+			if (source != null && source.Online && to >= source.MediaEndTimeCode)
+			{
+				end = double.PositiveInfinity;
+			}
+			if (!change(unit, from.Time, end))
 			{
 				return false;
 			}

@@ -697,14 +697,15 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 
 		/// <summary>
 		/// Seconds of video a tryout may export: the number the demo dialog names ("Only 10 seconds of video may be exported
-		/// in Demo Version"), read from its text in the current language (10, as the English text says, when it names no digits).
+		/// in Demo Version"), read from its text in the current language (10, as the English text says, when it names no number
+		/// of units: the placeholder table of an unknown language writes "?84?").
 		/// </summary>
 		internal static double TryoutExportSeconds
 		{
 			get
 			{
-				Match m = Regex.Match(FastForwardApplication.Localize.Dialog_ExportRestrict2Sec_122804FB4FC14355935B420C9E9613BC, "\\d+");
-				return m.Success ? double.Parse(m.Value, CultureInfo.InvariantCulture) : 10.0;
+				Match m = Regex.Match(FastForwardApplication.Localize.Dialog_ExportRestrict2Sec_122804FB4FC14355935B420C9E9613BC, "(\\d+)\\s+\\w");
+				return m.Success ? double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) : 10.0;
 			}
 		}
 

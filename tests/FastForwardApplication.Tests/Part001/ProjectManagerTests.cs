@@ -153,7 +153,7 @@ namespace FastForwardApplication.Tests.Part001
 			}
 			using (Session restarted = new Session()) {
 				restarted.Pm.LoadRecentName();
-				string[] expected = new[] { names[3] }.Concat(names.Reverse().Where(n => n != names[3])).ToArray();
+				string[] expected = new[] { names[3] }.Concat(names.AsEnumerable().Reverse().Where(n => n != names[3])).ToArray();
 				Assert.Equal(expected, restarted.Pm.RecentNames.ToArray());
 			}
 			DeleteRecentNames();
