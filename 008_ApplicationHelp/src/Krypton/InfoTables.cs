@@ -16,8 +16,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         private readonly Dictionary<string, Label> mValues = new Dictionary<string, Label>();
         private readonly Dictionary<string, Label> mNames = new Dictionary<string, Label>();
 
-        protected InfoTableControl()
+        private readonly Color mNameColor, mValueColor;
+
+        protected InfoTableControl(Color nameColor, Color valueColor)
         {
+            mNameColor = nameColor;
+            mValueColor = valueColor;
             table.Dock = DockStyle.Top;
             table.AutoSize = true;
             table.ColumnCount = 2;
@@ -34,8 +38,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         /// <summary>Adds a row (once); its value label is named "value" + key.</summary>
         protected void AddRow(string key, string name)
         {
-            Label nameLabel = new Label { Text = name + ":", AutoSize = true, ForeColor = Color.Silver, Margin = new Padding(2) };
-            Label valueLabel = new Label { Text = "-", AutoSize = true, ForeColor = Color.White, Margin = new Padding(2), Name = "value" + key };
+            Label nameLabel = new Label { Text = name + ":", AutoSize = true, ForeColor = mNameColor, Margin = new Padding(2) };
+            Label valueLabel = new Label { Text = "-", AutoSize = true, ForeColor = mValueColor, Margin = new Padding(2), Name = "value" + key };
             table.RowCount = table.Controls.Count / 2 + 1;
             table.Controls.Add(nameLabel, 0, table.RowCount - 1);
             table.Controls.Add(valueLabel, 1, table.RowCount - 1);
@@ -81,7 +85,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         private MediaPropertyComponent mMediaProperty;
         private bool mVideoCodecVisible = true, mAudioCodecVisible = true, mAudioFormatVisible = true;
 
-        public MediaInfoTableControl()
+        public MediaInfoTableControl() : base(Color.DimGray, SystemColors.ControlText)
         {
             AddRow("File", FastForwardApplication.Localize.Standard_File_0C425A44CFE648869E04074431CCF19E);
             AddRow("VideoFormat", "Format");
@@ -177,7 +181,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         private MediaExportBinServiceComponent mMediaExportBinService;
         private MediaTranscodeServiceComponent mMediaTranscodeService;
 
-        public MediaExportInfoTableControl()
+        public MediaExportInfoTableControl() : base(Color.Silver, Color.White)
         {
             AddRow("Clips", "Clips to export");
             AddRow("Container", "Format");

@@ -1,0 +1,195 @@
+extern alias app008;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.FormControls;
+using app008::melveLia.MedullaClr.MediaClr.Krypton;
+using app008::FastForwardApplication;
+using UpdateCheckComponentClr = app008::melveLia.MedullaClr.UpdateCheckComponentClr;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pApplication;
+using melveLia.pSystemClr.ContainerClr;
+using Xunit;
+
+namespace FastForwardApplication.Tests.Part008
+{
+	/// <summary>The jobs of the main window, each through the window's own wiring.</summary>
+	[Collection("Part008 window")]
+	public class WindowTests
+	{
+		private static int Count(IMediaClipCollection clips)
+		{
+			return clips == null ? 0 : ((IContainerCollection<MediaClip>)clips).Count;
+		}
+
+		[Fact]
+		public void StartsAsTryout()
+		{
+			using (Scene008 s = new Scene008().Start())
+			{
+				ApplicationServiceComponent app = s.Get<ApplicationServiceComponent>("applicationService");
+				var activation = (IProductActivaten)app.GetApplicationObject(typeof(IProductActivaten));
+				Assert.Equal(LicenseKind.Tryout, activation.LicensedAs);
+				Assert.False(FormUnlock.IsUnlocked(app));
+				Assert.Contains("(Tryout)", s.Form.Text);
+			}
+		}
+
+		[Fact]
+		public void CommandLineMediaAreImportedIntoBinViewerInfoAndStatusBar()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				string clip = s.Clip("clip.mp4");
+				s.Start(clip);
+				MediaBinComponent bin = s.Get<MediaBinComponent>("mediaBinSource");
+				Assert.Equal(1, Count(bin.BinClips));
+				FrameViewControl view = s.Get<FrameViewControl>("frameView");
+				Assert.True(Scene008.PumpUntil(() => view.Media != null));
+				Assert.Equal("clip.mp4", s.Get<MediaInfoTableControl>("mediaSourceClipInfo").ValueOf("File"));
+				Assert.Equal("clip.mp4", s.Get<ComponentFactory.Krypton.Navigator.KryptonPage>("viewerPage").Text);
+				Assert.True(Scene008.PumpUntil(() => s.Get<ToolStripStatusLabel>("videoFormatToolStripStatusLabel").Text != "-"));
+				Assert.Contains("64", s.Get<ToolStripStatusLabel>("videoFormatToolStripStatusLabel").Text);
+			}
+		}
+
+		[Fact]
+		public void FolderAndDroppedFilesAreImported()
+		{
+			using (Scene008 s = new Scene008().Start())
+			{
+				s.Clip("folder/a.mp4");
+				s.Clip("folder/b.mov");
+				string dropped = s.Clip("c.mp4");
+				var gear = s.Get<RibbonMediaTranscodeUIGrearComponent>("ribbonMediaTranscodeUIGrear");
+				MediaBinComponent bin = s.Get<MediaBinComponent>("mediaBinSource");
+				gear.ImportFolderMedia(Path.Combine(s.Dir, "folder"));
+				Assert.Equal(2, Count(bin.BinClips));
+
+				DataObject data = new DataObject();
+				data.SetFileDropList(new System.Collections.Specialized.StringCollection { dropped });
+				Scene008.Call(s.Get<FrameViewControl>("frameView"), "OnDragDrop", new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+				Assert.Equal(3, Count(bin.BinClips));
+			}
+		}
+
+		[Fact]
+		public void ClearEmptiesTheBinAndShowsTheDropOverlay()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("clip.mp4"));
+				MediaBinComponent bin = s.Get<MediaBinComponent>("mediaBinSource");
+				Assert.Equal(1, Count(bin.BinClips));
+				s.Click(s.Get<KryptonRibbonGroupButton>("mediaClearRibbonGroupButton"));
+				Assert.Equal(0, Count(bin.BinClips));
+				Assert.Contains(s.Get<FrameViewControl>("frameView").Controls.Find("overlayButton", true), c => c.Text.Length > 0);
+			}
+		}
+
+		[Fact]
+		public void TargetClipPropertiesDialogSetsTheFrameRate()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("clip.mp4"));
+				s.OnDialog = f =>
+				{
+					if (!(f is FormTargetClipProperties)) return false;
+					Scene008.Find<ComboBox>(f, "timeBaseComboBox").SelectedIndex = 3; // custom
+					Scene008.Find<ComboBox>(f, "rateComboBox").SelectedIndex = 7;     // 50 fps
+					Scene008.Find<Button>(f, "okButton").PerformClick();
+					return true;
+				};
+				var button = s.Get<ComponentFactory.Krypton.Toolkit.KryptonButton>("editTargetClipPropertiesButton");
+				Assert.True(Scene008.PumpUntil(() => button.Enabled));
+				s.Click(button);
+				Assert.Contains(s.Dialogs, d => d.Contains("Time base"));
+				var gear = s.Get<MediaProjectGearComponent>("mediaProjectGear");
+				MediaClip clip = ((IContainerCollection<MediaClip>)s.Get<MediaBinComponent>("mediaBinSource").BinClips)[0];
+				TargetClipProperties props = gear.GetTargetClipProperties(clip);
+				Assert.Equal(TargetClipTimeBaseMode.Custom, props.VideoTimeBase);
+				Assert.Equal(50.0, props.VideoRate.Rate, 3);
+			}
+		}
+
+		[Fact]
+		public void UpdateCheckAgainstALocalServerOffersTheHistory()
+		{
+			int port;
+			var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			using (HttpListener server = new HttpListener())
+			{
+				server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+				server.Start();
+				string asked = null;
+				server.BeginGetContext(ar =>
+				{
+					HttpListenerContext ctx = server.EndGetContext(ar);
+					asked = ctx.Request.Url.AbsolutePath;
+					byte[] body = System.Text.Encoding.ASCII.GetBytes("1.0.1.0\n");
+					ctx.Response.OutputStream.Write(body, 0, body.Length);
+					ctx.Response.Close();
+				}, null);
+				using (Scene008 s = new Scene008())
+				{
+					s.OnDialog = f => { if (!Scene008.Describe(f).Contains("what is new")) return false; f.DialogResult = DialogResult.Yes; return true; };
+					s.Start("--update-server=http://127.0.0.1:" + port);
+					var checker = s.Get<UpdateCheckComponentClr>("updateChecker");
+					Assert.True(Scene008.PumpUntil(() => checker.LatestVersion != null || checker.LastError != null));
+					Assert.Equal("/support/respeedr-10-version.txt", asked);
+					Assert.Null(checker.LastError);
+					Assert.Equal(new Version(1, 0, 1, 0), checker.LatestVersion);
+					Assert.True(checker.UpdateAvailable);
+					Assert.Contains(s.Dialogs, d => d.Contains("1.0.1.0"));
+					Assert.Equal("http://127.0.0.1:" + port + "/gb/history-respeedr-10.html", checker.LastOpenedAddress);
+				}
+			}
+		}
+
+		[Fact]
+		public void ActivationIsRefusedAndTheProgramStaysATryout()
+		{
+			using (Scene008 s = new Scene008().Start())
+			{
+				var gear = s.Get<RibbonMediaTranscodeUIGrearComponent>("ribbonMediaTranscodeUIGrear");
+				string result = null;
+				s.OnDialog = f =>
+				{
+					if (!(f is FormUnlock)) return false;
+					Scene008.Find<TextBox>(f, "serialTextBox").Text = "RSPD-1234-5678-9ABC";
+					Scene008.Find<Button>(f, "activateButton").PerformClick();
+					result = Scene008.Find<Label>(f, "resultLabel").Text;
+					return false;
+				};
+				s.Click(gear.RibbonUnlockButton);
+				Assert.Contains("refused", result);
+				Assert.False(FormUnlock.IsUnlocked(s.Get<ApplicationServiceComponent>("applicationService")));
+				Assert.Contains("(Tryout)", s.Form.Text);
+			}
+		}
+
+		[Fact]
+		public void F1OpensTheHelpAndAClickOnTheEmptyViewerTheTutorial()
+		{
+			using (Scene008 s = new Scene008().Start())
+			{
+				var gear = s.Get<RibbonMediaTranscodeUIGrearComponent>("ribbonMediaTranscodeUIGrear");
+				Assert.EndsWith("ReSpeedr.chm", s.Get<HelpProvider>("helpProvider").HelpNamespace);
+				Scene008.Call(s.Form, "OnHelpRequested", new HelpEventArgs(System.Drawing.Point.Empty));
+				Assert.EndsWith("ReSpeedr.chm", gear.LastOpenedFile);
+				Scene008.Call(s.Get<FrameViewControl>("frameView"), "OnClick", EventArgs.Empty);
+				Assert.EndsWith("QuickInfo.mp4", gear.LastOpenedFile);
+				Assert.True(File.Exists(gear.LastOpenedFile));
+			}
+		}
+	}
+}
