@@ -73,10 +73,10 @@ namespace melveLia.MedullaClr.MediaClr.SlowMotionClr
 				if (mEditConstSpeedKeyframeService != value)
 				{
 					if (mEditConstSpeedKeyframeService != null)
-						mEditConstSpeedKeyframeService.Modified -= Linked_Modified;
+						mEditConstSpeedKeyframeService.Modified -= Linked_Redraw;
 					mEditConstSpeedKeyframeService = value;
 					if (mEditConstSpeedKeyframeService != null)
-						mEditConstSpeedKeyframeService.Modified += Linked_Modified;
+						mEditConstSpeedKeyframeService.Modified += Linked_Redraw;
 				}
 			}
 		}
@@ -157,7 +157,8 @@ namespace melveLia.MedullaClr.MediaClr.SlowMotionClr
 
 		#endregion
 
-		/// <summary>The speed of the selected (marked) range: the speed at its start.</summary>
+		/// <summary>The speed of the selected (marked) range: the speed at its start. It changes (with SelectedSpeedChanged) when
+		/// another range is selected or marked, not when the speeds are edited (the editor knows the speed it sets).</summary>
 		[Browsable(false)]
 		public double SelectedSpeed
 		{
