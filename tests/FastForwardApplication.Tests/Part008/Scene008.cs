@@ -97,8 +97,7 @@ namespace FastForwardApplication.Tests.Part008
 			}
 			else if (item is ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox checkBox)
 			{
-				Control view = (Control)typeof(ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)
-					.GetProperty("View", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(checkBox);
+				Control view = View<CheckBox>(checkBox);
 				Call(view, "OnClick", EventArgs.Empty); // a check box toggles on its click
 			}
 			else if (item is ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem menuItem)
@@ -107,15 +106,18 @@ namespace FastForwardApplication.Tests.Part008
 					.GetField("Click", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menuItem);
 				handler(menuItem, EventArgs.Empty);
 			}
-			else if (item is Button button)
-			{
-				button.PerformClick();
-			}
 			else
 			{
 				Call(item, "OnClick", EventArgs.Empty);
 			}
 			Pump(50);
+		}
+
+		/// <summary>The control a ribbon item shows (its combo box, check box, ...).</summary>
+		public static T View<T>(ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem item) where T : Control
+		{
+			return (T)typeof(ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)
+				.GetProperty("View", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
 		}
 
 		private bool mInCloser;

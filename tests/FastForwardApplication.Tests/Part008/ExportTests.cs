@@ -1,0 +1,87 @@
+extern alias app008;
+using System;
+using System.IO;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using app008::melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MedullaClr.MediaClr.FormControls;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pSystemClr.ContainerClr;
+using Xunit;
+
+namespace FastForwardApplication.Tests.Part008
+{
+	[Collection("Part008 window")]
+	public class ExportTests
+	{
+		private static int Count(IMediaClipCollection clips)
+		{
+			return clips == null ? 0 : ((IContainerCollection<MediaClip>)clips).Count;
+		}
+
+		[Fact]
+		public void ExportsMovAndMp4WithQualityIntoAFolderAsATryout()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("clip.mp4", 1));
+				var service = s.Get<MediaTranscodeServiceComponent>("mediaTranscodeService");
+				var start = s.Get<KryptonRibbonGroupButton>("startExportRibbonGroupButton");
+				Assert.True(Scene008.PumpUntil(() => start.Enabled));
+
+				s.Click(s.Get<KryptonRibbonGroupClusterButton>("exportRibbonGroupClusterButtonMOV"));
+				Assert.Equal(MediaTranscodeServiceComponent.ContainerFormatType.MOV, service.VideoContainerFormat);
+				Assert.True(s.Get<KryptonRibbonGroupClusterButton>("exportRibbonGroupClusterButtonMOV").Checked);
+				Scene008.View<ComboBox>(s.Get<KryptonRibbonGroupComboBox>("exportQualityRibbonGroupComboBox")).SelectedIndex = 2;
+				Assert.Equal(MediaTranscodeProfile.HighQuality, service.Profile);
+				string folder = Path.Combine(s.Dir, "exports");
+				Directory.CreateDirectory(folder);
+				service.TargetDirectoryPath = folder; // what the folder dialog gives
+				s.Click(s.Get<KryptonRibbonGroupCheckBox>("exportIntoDirRibbonGroupCheckBox"));
+				Assert.Equal(MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath, service.TargetPathMode);
+
+				s.Click(start);
+				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(folder, "*.mov").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
+				string mov = Directory.GetFiles(folder, "*.mov")[0];
+				Assert.Contains("-tryout", Path.GetFileName(mov));
+				Assert.True(service.TryoutMode);
+				Assert.Equal(1, Count(s.Get<MediaBinComponent>("mediaBinTarget").BinClips));
+				Assert.Equal("1", s.Get<MediaExportInfoTableControl>("mediaExportInfoTable").ValueOf("Exported"));
+				Assert.Equal("MOV", s.Get<MediaExportInfoTableControl>("mediaExportInfoTable").ValueOf("Container"));
+
+				s.Click(s.Get<KryptonRibbonGroupClusterButton>("exportRibbonGroupClusterButtonMP4"));
+				s.Click(start);
+				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(folder, "*.mp4").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
+				Assert.Contains("-tryout", Path.GetFileName(Directory.GetFiles(folder, "*.mp4")[0]));
+			}
+		}
+
+		[Fact]
+		public void PreviewRecordRendersATryoutFileWithItsProgressFormAndOpensIt()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("clip.mp4", 1));
+				var preview = s.Get<MediaTranscodeServiceComponent>("mediaPreviewTranscodeService");
+				var progress = s.Get<MediaTranscodeProgressComponent>("mediaPreviewTranscodeProgress");
+				string quality = null;
+				preview.ProgressChanged += (sender, e) =>
+				{
+					if (progress.ProgressForm is FormTranscode form)
+						quality = form.Controls.Find("value0", true)[0].Text;
+				};
+				var button = s.Get<ComponentFactory.Krypton.Toolkit.KryptonButton>("previewRecordButton");
+				Assert.True(Scene008.PumpUntil(() => button.Enabled));
+				s.Click(button);
+				MediaBinComponent bin = s.Get<MediaBinComponent>("mediaPreviewTargetBin");
+				Assert.True(Scene008.PumpUntil(() => Count(bin.BinClips) == 1 && preview.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
+				string file = ((IContainerCollection<MediaClip>)bin.BinClips)[0].FileName;
+				Assert.True(File.Exists(file));
+				Assert.StartsWith(Path.GetTempPath().TrimEnd('/'), file);
+				Assert.Contains("-tryout", Path.GetFileName(file));
+				Assert.Equal(MediaTranscodeServiceComponent.EncodeProfileText(MediaTranscodeProfile.HighQuality), quality);
+				File.Delete(file);
+			}
+		}
+	}
+}
