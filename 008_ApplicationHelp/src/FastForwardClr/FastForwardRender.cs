@@ -187,10 +187,13 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			{
 				return;
 			}
-			GCHandle pin = GCHandle.Alloc(bgra, GCHandleType.Pinned);
-			try
+			using (Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb))
 			{
-				using (Bitmap bitmap = new Bitmap(width, height, width * 4, PixelFormat.Format32bppArgb, pin.AddrOfPinnedObject()))
+				Rectangle all = new Rectangle(0, 0, width, height);
+				BitmapData bits = bitmap.LockBits(all, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+				for (int y = 0; y < height; y++)
+					Marshal.Copy(bgra, y * width * 4, bits.Scan0 + y * bits.Stride, width * 4);
+				bitmap.UnlockBits(bits);
 				using (Graphics g = Graphics.FromImage(bitmap))
 				{
 					int margin = Math.Max(2, height / 30);
@@ -212,10 +215,10 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 						}
 					}
 				}
-			}
-			finally
-			{
-				pin.Free();
+				bits = bitmap.LockBits(all, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+				for (int y = 0; y < height; y++)
+					Marshal.Copy(bits.Scan0 + y * bits.Stride, bgra, y * width * 4, width * 4);
+				bitmap.UnlockBits(bits);
 			}
 		}
 	}

@@ -217,6 +217,44 @@ namespace FastForwardApplication.Tests.Part008
 			}
 		}
 
+		private static int[] Pixels(ISuperMedia media, double time)
+		{
+			ISuperVidFrame frame = media.GetVideoFrame(time, MediaParam.MediaFormat_BGRA_UNIT8);
+			using (System.Drawing.Bitmap bm = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+			{
+				frame.Close();
+				int[] p = new int[bm.Width * bm.Height];
+				for (int i = 0; i < p.Length; i++)
+					p[i] = bm.GetPixel(i % bm.Width, i / bm.Width).ToArgb();
+				return p;
+			}
+		}
+
+		[Fact]
+		public void TheViewerShowsRepeatedOrBlendedFramesAndTheOverlay()
+		{
+			using (SpeedWindow w = new SpeedWindow())
+			{
+				w.Src.Bin.AddMedia(Media.Make("view.mp4", 1));
+				int[] source0 = Pixels(w.Src.Service.Media, 0.0), source1 = Pixels(w.Src.Service.Media, 0.04);
+				w.SetSpeed(0.5);
+				// target frame 1 (0.04 s) is source time 0.02: frame 0 repeated, or frames 0 and 1 blended
+				Assert.Equal(source0, Pixels(w.TargetService.Media, 0.04));
+				w.Keyframes.SetRangeMethod(1, w.Src.Property.MarkInTimeCode, w.Src.Property.MarkOutTimeCode, TimeNormType.TimeCode);
+				int[] blended = Pixels(w.TargetService.Media, 0.04);
+				Assert.NotEqual(source0, blended);
+				Assert.NotEqual(source1, blended);
+
+				Gear.WatermarkSettings o = w.FF.Watermark;
+				o.ShowSpeed = TripleBoolean.TriTrue;
+				o.OnlyDifferSpeed = TripleBoolean.TriTrue;
+				w.FF.SetWatermark(o);
+				Assert.NotEqual(blended, Pixels(w.TargetService.Media, 0.04));
+				w.FF.ClearDefaultsWatermarkSettings();
+				Assert.Equal(blended, Pixels(w.TargetService.Media, 0.04));
+			}
+		}
+
 		[Fact]
 		public void QualityAndOverlayDefaultsAreSavedAndCleared()
 		{
