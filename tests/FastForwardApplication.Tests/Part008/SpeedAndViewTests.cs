@@ -1,0 +1,180 @@
+extern alias app008;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using app008::FastForwardApplication;
+using app008::melveLia.MedullaClr.MediaClr.Krypton;
+using app008::melveLia.MedullaClr.SDKClr.FastForwardClr;
+using app008::melveLia.MedullaClr.MediaClr.SlowMotionClr;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pSystemClr;
+using Xunit;
+
+namespace FastForwardApplication.Tests.Part008
+{
+	/// <summary>Speed, sub-frame method, quality and overlay settings, playback and time code, through the window.</summary>
+	[Collection("Part008 window")]
+	public class SpeedAndViewTests
+	{
+		private static void TypeAndReturn(Scene008 s, string text)
+		{
+			ComboBox box = Scene008.View<ComboBox>(s.Get<KryptonRibbonGroupComboBox>("speedRibbonGroupComboBox"));
+			box.Text = text;
+			Scene008.Call(box, "OnKeyUp", new KeyEventArgs(Keys.Return));
+			Scene008.Pump(50);
+		}
+
+		private static Scene008 StartWithClip(double seconds = 2)
+		{
+			Scene008 s = new Scene008();
+			s.Start(s.Clip("clip.mp4", seconds));
+			Assert.True(Scene008.PumpUntil(() => s.Get<MediaPropertyComponent>("targetMediaProperty").Online));
+			return s;
+		}
+
+		[Fact]
+		public void SpeedByPercentTextAndByTheListAndABadTextChangesNothing()
+		{
+			using (Scene008 s = StartWithClip(2))
+			{
+				var keyframes = s.Get<FastForwardMediaEditConstSpeedKeyframeServiceComponentClr>("fastForwardMediaEditConstSpeedKeyframeService");
+				var target = s.Get<MediaPropertyComponent>("targetMediaProperty");
+				TypeAndReturn(s, "50 %");
+				Assert.Equal(0.5, s.Get<double>("LastAppliedSpeed"), 6);
+				Assert.Equal(0.5, s.Get<SlowMotionColorLegendControl>("slowMotionColorLegend").SelectedSpeed, 6);
+				Assert.All(keyframes.GetRanges(), r => Assert.Equal(0.5, r.Speed, 6));
+				Assert.True(Scene008.PumpUntil(() => Math.Abs(target.MediaDuration - 4.0) < 0.1), "target duration " + target.MediaDuration);
+
+				ComboBox box = Scene008.View<ComboBox>(s.Get<KryptonRibbonGroupComboBox>("speedRibbonGroupComboBox"));
+				box.SelectedIndex = box.Items.IndexOf("200.0 %");
+				Assert.Equal(2.0, s.Get<double>("LastAppliedSpeed"), 6);
+
+				TypeAndReturn(s, "fast please");
+				Assert.Equal(2.0, s.Get<double>("LastAppliedSpeed"), 6);
+			}
+		}
+
+		[Fact]
+		public void TheSpeedSystemSwitchesTheListToFramesPerSecond()
+		{
+			using (Scene008 s = StartWithClip(1))
+			{
+				TypeAndReturn(s, "50 %");
+				s.Click(s.Get<KryptonRibbonGroupClusterButton>("fpsRibbonGroupClusterButton"));
+				var gear = s.Get<FastForwardProjectGearComponentClr>("fastForwardProjectGear");
+				Assert.Equal(FastForwardProjectGearComponentClr.SpeedSystemType.FrameRate, gear.PreferredSpeedSystem);
+				Assert.True(s.Get<KryptonRibbonGroupClusterButton>("fpsRibbonGroupClusterButton").Checked);
+				Assert.False(s.Get<KryptonRibbonGroupClusterButton>("percentSpeedRibbonGroupClusterButton").Checked);
+				ComboBox box = Scene008.View<ComboBox>(s.Get<KryptonRibbonGroupComboBox>("speedRibbonGroupComboBox"));
+				Assert.All(box.Items.Cast<string>(), item => Assert.EndsWith(FastForwardProjectGearComponentClr.FpsUnitText, item));
+				Assert.EndsWith(FastForwardProjectGearComponentClr.FpsUnitText, box.Text);
+			}
+		}
+
+		[Fact]
+		public void TheTargetDurationSetsTheSpeed()
+		{
+			using (Scene008 s = StartWithClip(2))
+			{
+				s.Click(s.Get<KryptonRibbonGroupButton>("editTimeRibbonGroupButton")); // opens the duration editor
+				Control editor = s.Get<EditTimeToolStripItem>("EditTimeToolStripItem").Control;
+				TextBox duration = Scene008.Find<TextBox>(Scene008.Find<TimeCodeEditControl>(editor, "targetTimeCodeEdit"), "textBox");
+				Assert.Equal("2.000", duration.Text);
+				duration.Text = "8.000";
+				var apply = Scene008.Find<ComponentFactory.Krypton.Toolkit.KryptonButton>(editor, "applyButton");
+				Assert.True(apply.Enabled);
+				s.Click(apply);
+				var keyframes = s.Get<FastForwardMediaEditConstSpeedKeyframeServiceComponentClr>("fastForwardMediaEditConstSpeedKeyframeService");
+				double speed = s.Get<EditTimeToolStripItem>("EditTimeToolStripItem").Speed; // the source range (to its last frame) over 8 s
+				Assert.InRange(speed, 0.24, 0.25);
+				Assert.All(keyframes.GetRanges(), r => Assert.Equal(speed, r.Speed, 6));
+				Assert.Equal(speed, s.Get<SlowMotionColorLegendControl>("slowMotionColorLegend").SelectedSpeed, 6);
+				Assert.Equal(string.Format("{0:0.0} %", speed * 100), Scene008.View<ComboBox>(s.Get<KryptonRibbonGroupComboBox>("speedRibbonGroupComboBox")).Text);
+			}
+		}
+
+		[Fact]
+		public void TheSubFrameMethodButtonsSetTheMethodOfTheMarkedRange()
+		{
+			using (Scene008 s = StartWithClip(1))
+			{
+				var keyframes = s.Get<FastForwardMediaEditConstSpeedKeyframeServiceComponentClr>("fastForwardMediaEditConstSpeedKeyframeService");
+				s.Click(s.Get<KryptonRibbonGroupClusterButton>("methodBlendRibbonGroupClusterButton"));
+				Assert.All(keyframes.GetRanges(), r => Assert.Equal(1, r.Method));
+				s.Click(s.Get<KryptonRibbonGroupClusterButton>("methodOptFlow0RibbonGroupClusterButton"));
+				Assert.All(keyframes.GetRanges(), r => Assert.Equal(2, r.Method));
+				s.Click(s.Get<KryptonRibbonGroupClusterButton>("methodAutoRibbonGroupClusterButton"));
+				Assert.All(keyframes.GetRanges(), r => Assert.Equal(0, r.Method));
+			}
+		}
+
+		[Fact]
+		public void QualitySettingsOfPlaybackAreChosenAndTheCheckBoxesWriteWhatTheyShow()
+		{
+			using (Scene008 s = StartWithClip(1))
+			{
+				var gear = s.Get<FastForwardProjectGearComponentClr>("fastForwardProjectGear");
+				s.Click(s.Get<KryptonRibbonGroupButton>("playbackPerformanceRibbonButton"));
+				Control settings = s.Get<QualitySettingsToolStripItem>("PlaybackQualitySettingsToolStripItem").Control;
+				var chooser = Scene008.Find<PerformanceChooserControl>(settings, "opticalFlowPerformanceChooser");
+				var optical = Scene008.Find<ComponentFactory.Krypton.Toolkit.KryptonCheckBox>(settings, "enableOpticalFlowCheckBox");
+				if (!optical.Checked) s.Click(optical);
+				Assert.Equal(TripleBoolean.TriFalse, gear.PlaybackQualitySettings.DisableOpticalFlow);
+				Assert.True(chooser.Enabled);
+
+				Scene008.Call(chooser, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, chooser.Padding.Left + 28 + 5, chooser.Padding.Top + 5, 0)); // step 2
+				Assert.Equal(2, chooser.Value);
+				Assert.Equal(FastForwardParam.QualityProfile_D, gear.PlaybackQualitySettings.OpticalFlowProfile);
+
+				s.Click(optical); // off: optical flow disabled
+				Assert.False(optical.Checked);
+				Assert.Equal(TripleBoolean.TriTrue, gear.PlaybackQualitySettings.DisableOpticalFlow);
+				Assert.False(chooser.Enabled);
+			}
+		}
+
+		[Fact]
+		public void StatusOverlaySettingsGoToTheProjectGear()
+		{
+			using (Scene008 s = StartWithClip(1))
+			{
+				var gear = s.Get<FastForwardProjectGearComponentClr>("fastForwardProjectGear");
+				s.Click(s.Get<KryptonRibbonGroupButton>("previewWatermarkRibbonGroupButton"));
+				Control settings = s.Get<WatermarkSettingsToolStripItem>("WatermarkSettingsToolStripItem").Control;
+				var showSpeed = Scene008.Find<ComponentFactory.Krypton.Toolkit.KryptonCheckBox>(settings, "showSpeedCheckBox");
+				bool before = showSpeed.Checked;
+				s.Click(showSpeed);
+				Assert.Equal(before ? TripleBoolean.TriFalse : TripleBoolean.TriTrue, gear.Watermark.ShowSpeed);
+			}
+		}
+
+		[Fact]
+		public void PlayStepAndTimeCode()
+		{
+			using (Scene008 s = StartWithClip(2))
+			{
+				var target = s.Get<MediaPropertyComponent>("targetMediaProperty");
+				var source = s.Get<MediaPropertyComponent>("sourceMediaProperty");
+				var play = s.Get<PlayCtrlControl>("playCtrlControl");
+				s.Click(Scene008.Find<Button>(play, "stepForwardButton"));
+				Assert.Equal(0.04, target.MediaTimeCode.Time, 3);
+				TimeCodeEditControl timeCode = s.Get<TimeCodeEditControl>("timeCodeEdit");
+				Assert.Equal("00:00:00:01", timeCode.Text);
+
+				TextBox box = Scene008.Find<TextBox>(timeCode, "textBox");
+				box.Text = "00:00:01:00";
+				Scene008.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+				Assert.Equal(1.0, target.MediaTimeCode.Time, 3);
+
+
+				var playback = s.Get<MediaPlaybackComponent>("mediaPlayback");
+				s.Click(Scene008.Find<Button>(play, "playButton"));
+				Assert.True(playback.Playing);
+				Assert.True(Scene008.PumpUntil(() => target.MediaTimeCode.Time > 1.2));
+				s.Click(Scene008.Find<Button>(play, "playButton"));
+				Assert.False(playback.Playing);
+			}
+		}
+	}
+}
