@@ -341,7 +341,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			{
 				try
 				{
-					media = new FastForwardTargetMedia(source, unit ?? new FastForwardClipUnit(), CreateOverlay);
+					media = new FastForwardTargetMedia(source, unit ?? new FastForwardClipUnit(), CreateOverlay, ViewerQualitySettings);
 				}
 				catch (Exception ex)
 				{
@@ -554,6 +554,12 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			return s;
 		}
 
+		/// <summary>The settings the viewer renders with: the playback ones while playing, else those of the still frame.</summary>
+		private PruposeQualitySettings ViewerQualitySettings()
+		{
+			return (MediaPlayback != null && MediaPlayback.Playing) ? PlaybackCaretQualitySettings : PreviewCaretQualitySettings;
+		}
+
 		[Browsable(false)]
 		public PruposeQualitySettings PreviewQualitySettings
 		{
@@ -594,6 +600,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		{
 			mQuality[purpose] = settings;
 			OnQualityProfilesModified(EventArgs.Empty);
+			OnCaretEngineModified(EventArgs.Empty);
 		}
 
 		public void SaveDefaultsQualitySettings(Guid purpose)
@@ -740,7 +747,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				display[FastForwardParam.TranscodeDisplay_OpticalFlowQuality] = new string('\u2605', stars) + new string('\u2606', QualityProfileCount() - stars);
 			}
 			return new FastForwardClipTranscoder(source, target, unit, CreateOverlay(), QualityOf(profile),
-				tryoutMode ? TryoutExportSeconds : 0.0, display);
+				ExportCaretQualitySettings.DisableOpticalFlow != TripleBoolean.TriTrue, tryoutMode ? TryoutExportSeconds : 0.0, display);
 		}
 
 		#endregion

@@ -106,6 +106,12 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		/// <summary>The target frame number n as BGRA pixels (width x height; 0: the source size).</summary>
 		public byte[] RenderFrame(FastForwardClipUnit unit, long n, int width, int height, FastForwardOverlay overlay)
 		{
+			return RenderFrame(unit, n, width, height, overlay, true);
+		}
+
+		/// <summary>As above; without optical flow (quality settings) its ranges are rendered by frame repeat.</summary>
+		public byte[] RenderFrame(FastForwardClipUnit unit, long n, int width, int height, FastForwardOverlay overlay, bool opticalFlow)
+		{
 			if (width <= 0 || height <= 0)
 			{
 				width = Width;
@@ -122,7 +128,8 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				return null;
 			}
 			byte[] result = (byte[])a.Clone();
-			if (range.Method != 0 && weight > 1e-3 && index + 1 < SourceFrameCount)
+			bool blend = range.Method == 1 || (range.Method == 2 && opticalFlow);
+			if (blend && weight > 1e-3 && index + 1 < SourceFrameCount)
 			{
 				byte[] b = SourceFrame(index + 1, width, height);
 				if (b != null)
@@ -233,13 +240,16 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		private readonly FastForwardRenderer mRenderer;
 		private readonly FastForwardClipUnit mUnit;
 		private readonly Func<FastForwardOverlay> mOverlay;
+		private readonly Func<FastForwardProjectGearComponentClr.PruposeQualitySettings> mQuality;
 		private readonly VideoStreamInfo mInfo;
 
-		public FastForwardTargetMedia(ISuperMedia source, FastForwardClipUnit unit, Func<FastForwardOverlay> overlay)
+		public FastForwardTargetMedia(ISuperMedia source, FastForwardClipUnit unit, Func<FastForwardOverlay> overlay,
+			Func<FastForwardProjectGearComponentClr.PruposeQualitySettings> quality)
 		{
 			mSource = source;
 			mUnit = unit;
 			mOverlay = overlay;
+			mQuality = quality;
 			mRenderer = new FastForwardRenderer(source.Path);
 			VideoStreamInfo s = source.VideoStreamInf;
 			mInfo = new VideoStreamInfo();
@@ -280,7 +290,13 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				n = Math.Max(0, Math.Min(mRenderer.TargetFrameCount(mUnit) - 1, n));
 				int w = size.Width > 0 ? size.Width : mRenderer.Width;
 				int h = size.Height > 0 ? size.Height : mRenderer.Height;
-				byte[] data = mRenderer.RenderFrame(mUnit, n, w, h, mOverlay());
+				// the render profile of the viewer's purpose: A full size, B half, C and below a quarter (even sizes)
+				FastForwardProjectGearComponentClr.PruposeQualitySettings quality = mQuality();
+				int profile = FastForwardProjectGearComponentClr.QualityProfileIndexOf(quality.RenderProfile);
+				int divide = profile <= 0 ? 1 : (profile == 1 ? 2 : 4);
+				w = Math.Max(2, w / divide & ~1);
+				h = Math.Max(2, h / divide & ~1);
+				byte[] data = mRenderer.RenderFrame(mUnit, n, w, h, mOverlay(), quality.DisableOpticalFlow != melveLia.pSystemClr.TripleBoolean.TriTrue);
 				if (data == null)
 				{
 					return null;
@@ -315,15 +331,17 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		private readonly FastForwardOverlay mOverlay;
 		private readonly Dictionary<Guid, object> mOptions;
 		private readonly int mQuality;
+		private readonly bool mOpticalFlow;
 		private readonly double mLimitSeconds;
 		private FastForwardRenderer mRenderer;
 		private FFmpegEncoder mEncoder;
 		private long mFirst, mEnd, mNext;
 
 		public FastForwardClipTranscoder(MediaClip source, MediaClip target, FastForwardClipUnit unit, FastForwardOverlay overlay,
-			int quality, double limitSeconds, Dictionary<Guid, object> options) : base(source, target)
+			int quality, bool opticalFlow, double limitSeconds, Dictionary<Guid, object> options) : base(source, target)
 		{
 			mUnit = unit;
+			mOpticalFlow = opticalFlow;
 			mOverlay = overlay;
 			mQuality = quality;
 			mLimitSeconds = limitSeconds;
@@ -375,7 +393,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			{
 				return false;
 			}
-			byte[] data = mRenderer.RenderFrame(mUnit, mNext, mRenderer.Width, mRenderer.Height, mOverlay);
+			byte[] data = mRenderer.RenderFrame(mUnit, mNext, mRenderer.Width, mRenderer.Height, mOverlay, mOpticalFlow);
 			if (data == null)
 			{
 				throw new Exception("FastForward render failed at frame " + mNext);
