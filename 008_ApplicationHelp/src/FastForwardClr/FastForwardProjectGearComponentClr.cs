@@ -308,6 +308,10 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		/// <summary>The speed ranges of the caret clip were changed: the target is built again.</summary>
 		public void CaretClipUnitModified()
 		{
+			if (mProjectGear != null && mProjectGear.Project != null)
+			{
+				mProjectGear.Project.Touch();
+			}
 			UpdateCaretEngine();
 			UpdateExportClipIdentity(CaretClip);
 		}
