@@ -211,9 +211,15 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.Equal(0.8, r[2].Start, 6);
 
 				// another clip has ranges of its own; the first keeps its ranges
+				double firstDuration = w.Target.MediaDurationTimeCode.Time;
+				Assert.Equal(0.8 + 1.2 / 0.25, firstDuration, 2);
 				w.Src.Bin.AddMedia(Media.Make("m2.mp4", 1));
 				Assert.Single(w.Keyframes.GetRanges());
+				Assert.Equal(1.0, w.Target.MediaDurationTimeCode.Time, 2);
 				Assert.Equal(4, w.FF.ClipUnitFor(first).Ranges.Length);
+				w.Src.Bin.CaretClip = first;
+				Assert.True(FastForwardApplication.Tests.Part008.Scene008.PumpUntil(() => w.Target.MediaDurationTimeCode.Time > 2.0, 5000));
+				Assert.Equal(firstDuration, w.Target.MediaDurationTimeCode.Time, 2);
 			}
 		}
 
