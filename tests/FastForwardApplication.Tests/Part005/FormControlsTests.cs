@@ -280,6 +280,41 @@ namespace FastForwardApplication.Tests.Part005
 			}
 		}
 
+		[Fact]
+		public void BinListViewTakesDroppedFilesAndColoursClipsByExportState()
+		{
+			using (var s = new Scene005())
+			using (var target = new MediaBinComponent())
+			using (var export = new MediaExportBinServiceComponent())
+			{
+				export.SourceClipsLinkedTo = MediaExportBinServiceComponent.BinClipsLinking.BinClips;
+				export.SourceMediaBin = s.Bin;
+				export.TargetMediaBin = target;
+				var sources = new MediaBinListViewControl { MediaBinService = s.Bin, ExportBinService = export, ExportTextColor = Color.Red };
+				var targets = new MediaBinListViewControl { ExportBinService = export, Style = MediaBinListViewStyle.Target,
+					ClipsLinkedTo = MediaBinListViewControl.BinClipLinking.Clip, GrayTextColor = Color.DarkGray };
+				s.Form.Controls.Add(sources);
+				s.Form.Controls.Add(targets);
+
+				var files = new System.Collections.Specialized.StringCollection { s.Clip("d.mp4", 1), Path.Combine(s.Dir, "notes.txt") };
+				var data = new DataObject();
+				data.SetFileDropList(files);
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(sources, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				Assert.Equal(new[] { "d.mp4" }, Texts(sources)); // only what can be loaded
+				Assert.Equal(Color.Red, sources.Items[0].ForeColor); // not exported yet
+
+				MediaClip source = s.Bin.BinClips[0];
+				MediaClip done = export.NewTranscodeTargetClipFrom(source, Path.Combine(s.Dir, "d-out.mp4"));
+				target.BinClips.Add(done);
+				export.TranscodeFinished(source, done);
+				export.OnTranscodeRequiredChanged(EventArgs.Empty);
+				Assert.Equal(sources.ForeColor, sources.Items[0].ForeColor);
+				Assert.Equal(new[] { "d-out.mp4" }, Texts(targets));
+				Assert.Equal(Color.DarkGray, targets.Items[0].ForeColor); // its file is not there
+			}
+		}
+
 		static string[] Texts(ListView list)
 		{
 			var r = new List<string>();
@@ -331,6 +366,34 @@ namespace FastForwardApplication.Tests.Part005
 				Assert.True(supplied.IsDisposed);
 				Assert.True(s.Form.Enabled);
 				Assert.Equal(1, target.BinClips.Count);
+			}
+		}
+
+		[Fact]
+		public void ClosingTheProgressFormAbortsTheTranscode()
+		{
+			using (var s = new Scene005())
+			using (var target = new MediaBinComponent())
+			using (var transcode = new MediaTranscodeServiceComponent())
+			using (var progress = new MediaTranscodeProgressComponent())
+			{
+				transcode.AutoLoadPersistentSettings = false;
+				transcode.SourceMediaBin = s.Bin;
+				transcode.SourceClipsLinkedTo = MediaTranscodeServiceComponent.BinClipsLinking.CaretClip;
+				transcode.TargetMediaBin = target;
+				transcode.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.SystemTemp;
+				transcode.NewFileNameExtension = "ff005abort";
+				transcode.AskDeleteFile = false;
+				transcode.DefaultTranscoder = MediaTranscodeServiceComponent.DefaultTranscoderType.Simple;
+				progress.MediaTranscodeService = transcode;
+				transcode.StatusChanged += (o, e) => { if (transcode.StopEnabled && progress.ProgressForm != null) progress.ProgressForm.Close(); };
+
+				s.Bin.AddMedia(s.Clip("y.mp4", 2));
+				Assert.True(Scene005.PumpUntil(() => s.Property.Online));
+				Assert.False(transcode.Start());
+				Assert.Equal(MediaTranscodeServiceComponent.ProcessStatus.Aborted, transcode.CurrentStatus);
+				Assert.Null(progress.ProgressForm);
+				Assert.Equal(0, target.BinClips.Count);
 			}
 		}
 	}
