@@ -196,13 +196,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     IMediaClipCollection mClips;
 
     /// <summary>The listed clips.</summary>
-    [Browsable(false)]
-    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public IMediaClipCollection Clips
+    IMediaClipCollection Clips
     {
       [DebuggerStepThrough]
       get {return mClips;}
-      private set
+      set
       {
         if(mClips != value)
         {
@@ -340,9 +338,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     #region Items
     int DisableNotifyCount;
 
-    [Browsable(false)]
-    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public MediaClip[] SelectedMediaClips
+    MediaClip[] SelectedMediaClips
     {
       get
       {
@@ -451,7 +447,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     }
 
     /// <summary>Makes the selected rows the selected clips of the bin, the focused one its caret clip.</summary>
-    public void ApplySelectionToBin()
+    void ApplySelectionToBin()
     {
       MediaBinComponent bin = SelectionBin;
       if(bin == null || IsDisposed)
