@@ -188,11 +188,13 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 					if (mSourceMediaProperty != null)
 					{
 						mSourceMediaProperty.MediaChanged -= mSourceMediaProperty_MediaChanged;
+						mSourceMediaProperty.MarkRangeChanged -= mSourceMediaProperty_MarkRangeChanged;
 					}
 					mSourceMediaProperty = value;
 					if (mSourceMediaProperty != null)
 					{
 						mSourceMediaProperty.MediaChanged += mSourceMediaProperty_MediaChanged;
+						mSourceMediaProperty.MarkRangeChanged += mSourceMediaProperty_MarkRangeChanged;
 					}
 					UpdateCaretEngine();
 				}
@@ -357,12 +359,31 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				MediaPlayback.Stop();
 			}
 			SetTargetMedia(media);
+			UpdateTargetMarks();
 			OnCaretEngineModified(EventArgs.Empty);
+		}
+
+		/// <summary>The marked range of the source, carried into the target's time: the target marks what will play of it.</summary>
+		private void UpdateTargetMarks()
+		{
+			if (mTargetMedia == null || mTargetMediaProperty == null || !mTargetMediaProperty.Online || mSourceMediaProperty == null)
+			{
+				return;
+			}
+			FastForwardClipUnit unit = CaretClipUnit ?? new FastForwardClipUnit();
+			Rational step = mTargetMediaProperty.FrameDuration;
+			mTargetMediaProperty.MarkInTimeCode = TimeCode.FromRoundSeconds(unit.TargetTimeFromSource(mSourceMediaProperty.MarkInTimeCode.Time), step);
+			mTargetMediaProperty.MarkOutTimeCode = TimeCode.FromRoundSeconds(unit.TargetTimeFromSource(mSourceMediaProperty.MarkOutTimeCode.Time), step);
 		}
 
 		private void mSourceMediaProperty_MediaChanged(object sender, EventArgs e)
 		{
 			UpdateCaretEngine();
+		}
+
+		private void mSourceMediaProperty_MarkRangeChanged(object sender, EventArgs e)
+		{
+			UpdateTargetMarks();
 		}
 
 		private void mProjectGear_ProjectChanged(object sender, EventArgs e)

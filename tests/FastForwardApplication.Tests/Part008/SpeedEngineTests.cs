@@ -187,6 +187,9 @@ namespace FastForwardApplication.Tests.Part008
 				w.SetSpeed(0.5);
 
 				Assert.Equal(2.8, w.Target.MediaDurationTimeCode.Time, 2);
+				// the target marks the lengthened range
+				Assert.Equal(0.4, w.Target.MarkInTimeCode.Time, 2);
+				Assert.Equal(2.0, w.Target.MarkOutTimeCode.Time, 2);
 				Assert.Equal(0.2, w.TimeMap.TargetTimeFromSource(0.2), 6);
 				Assert.Equal(0.4 + 1.6 + 0.4, w.TimeMap.TargetTimeFromSource(1.6), 6);
 				double[] speeds = w.Keyframes.GetRanges().Select(r => r.Speed).ToArray();
