@@ -108,6 +108,8 @@ namespace FastForwardApplication.Tests.Part001
 				s.Pm.CurrentProjectModifiedChanged += (o, e) => modifiedChanges++;
 
 				Assert.True(s.Pm.InteractiveNewProject());
+				s.Pm.ProjectFileName = s.Dir + Path.DirectorySeparatorChar;   // the dialogs start in the test folder, no file yet
+				Assert.Equal("", s.Pm.ProjectFileName);
 				s.Pm.TouchCurrentProject();
 				Assert.True(s.Pm.CurrentProjectModified);
 				using (ChooseFile(a)) {
