@@ -36,7 +36,7 @@ namespace FastForwardApplication.Tests.Part006
 				upload.MediaBin = src.Bin;
 				upload.UploaderScanPath = Path.Combine(Media.Dir, "Uploaders");
 				upload.ValidateUploaders();
-				Assert.Equal(1, upload.Uploaders.Count);
+				Assert.Single(upload.Uploaders);
 				Assert.Equal(tool, upload.Uploaders[0].ToolPath);
 
 				upload.StartUploading();

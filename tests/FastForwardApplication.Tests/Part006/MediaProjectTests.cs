@@ -69,7 +69,7 @@ namespace FastForwardApplication.Tests.Part006
 				Assert.Null(gear.ObtainProjectClipObject(clipB, typeof(string)));
 
 				names.ClipUnitManager = null;
-				Assert.Equal(0, units.Services.Count);
+				Assert.Empty(units.Services);
 			}
 		}
 
