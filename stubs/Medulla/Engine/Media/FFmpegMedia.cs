@@ -99,6 +99,15 @@ namespace MedullaEngine.Media
 			return true;
 		}
 
+		/// <summary>The last reference to the media is gone: its decoders stop their ffmpeg processes (they start again if used).</summary>
+		protected override void OnFinalRelease()
+		{
+			foreach (FFmpegMediaStream s in mStreams)
+			{
+				s.CloseDecoders();
+			}
+		}
+
 		/// <summary>The first stream of a kind ("video" or "audio"), or null.</summary>
 		public FFmpegMediaStream GetStream(bool video)
 		{
@@ -252,10 +261,39 @@ namespace MedullaEngine.Media
 			get { return mValues; }
 		}
 
+		private readonly List<WeakReference> mDecoders = new List<WeakReference>();
+
 		/// <summary>A new CPU frame decoder of this (video) stream.</summary>
 		public FFmpegVideoCpuFrameDecoder CreateCpuFrameDecoder()
 		{
-			return IsVideo ? new FFmpegVideoCpuFrameDecoder(this) : null;
+			if (!IsVideo)
+			{
+				return null;
+			}
+			FFmpegVideoCpuFrameDecoder decoder = new FFmpegVideoCpuFrameDecoder(this);
+			lock (mDecoders)
+			{
+				mDecoders.RemoveAll(w => !w.IsAlive);
+				mDecoders.Add(new WeakReference(decoder));
+			}
+			return decoder;
+		}
+
+		internal void CloseDecoders()
+		{
+			List<WeakReference> decoders;
+			lock (mDecoders)
+			{
+				decoders = new List<WeakReference>(mDecoders);
+			}
+			foreach (WeakReference w in decoders)
+			{
+				FFmpegVideoCpuFrameDecoder d = w.Target as FFmpegVideoCpuFrameDecoder;
+				if (d != null)
+				{
+					d.Close();
+				}
+			}
 		}
 	}
 
