@@ -155,6 +155,30 @@ namespace FastForwardApplication.Tests.Part004
 		}
 
 		[Fact]
+		public void PlaybackThreadCallsDecodeAtSizeAndDrawIntoADeviceContext()
+		{
+			using (SuperMedia clip = SuperMedia.FromPath(media.Path("rgb.mp4")))
+			using (ComObject threadMedia = ComObject.FromIUnknown(((ISuperMedia)clip).Media, typeof(IMedia).GUID))
+			using (ComObject decoder = MedullaMedia.GetVidCpuFrameDecoderFromMedia(threadMedia))
+			using (ComObject frame = MedullaMedia.GetVideoFrameFormDecoder(decoder, 2.5, MediaParam.MediaFormat_BGR_UNIT8, MediaParam.MediaPurpose_Playback, new Size(32, 24)))
+			using (Bitmap target = new Bitmap(100, 100))
+			{
+				MedullaMedia.TryLockUnlockFrame(frame);
+				VideoFrameInfo info = MedullaMedia.GetVideoFrameInfo(frame);
+				Assert.Equal(new Size(32, 24), info.Size);
+				Assert.Equal(62L, info.TimeCode.FrameNumber);
+				using (Graphics g = Graphics.FromImage(target))
+				{
+					IntPtr hdc = g.GetHdc();
+					MedullaMedia.DrawBitmap(frame, MedullaMedia.DeinterlaceModeType.None, hdc, new Rectangle(10, 10, 50, 50));
+					g.ReleaseHdc(hdc);
+				}
+				AssertColour(target.GetPixel(35, 35), 0, 0, 255);
+				Assert.Equal(0, target.GetPixel(80, 80).A);
+			}
+		}
+
+		[Fact]
 		public void FrameWorkerRendersAPushedFrameIntoTheDisplaySize()
 		{
 			using (MediaFrameWorkerComponentClr worker = new MediaFrameWorkerComponentClr())
