@@ -73,10 +73,10 @@ namespace melveLia.MedullaClr.MediaClr.SlowMotionClr
 				if (mEditConstSpeedKeyframeService != value)
 				{
 					if (mEditConstSpeedKeyframeService != null)
-						mEditConstSpeedKeyframeService.Modified -= Linked_Redraw;
+						mEditConstSpeedKeyframeService.Modified -= mEditConstSpeedKeyframeService_Modified;
 					mEditConstSpeedKeyframeService = value;
 					if (mEditConstSpeedKeyframeService != null)
-						mEditConstSpeedKeyframeService.Modified += Linked_Redraw;
+						mEditConstSpeedKeyframeService.Modified += mEditConstSpeedKeyframeService_Modified;
 				}
 			}
 		}
@@ -147,6 +147,14 @@ namespace melveLia.MedullaClr.MediaClr.SlowMotionClr
 		private void Linked_Modified(object sender, EventArgs e)
 		{
 			UpdateSelectedSpeed();
+			Invalidate();
+		}
+
+		private void mEditConstSpeedKeyframeService_Modified(object sender, EventArgs e)
+		{
+			// the editor knows the speed it set: the selected speed follows without the event
+			if (mSourceMediaProperty != null && mSourceMediaProperty.Online)
+				mSelectedSpeed = SpeedAt(Ranges, mSourceMediaProperty.MarkInTimeCode.Time);
 			Invalidate();
 		}
 

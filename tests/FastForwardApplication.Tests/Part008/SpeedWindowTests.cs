@@ -7,6 +7,7 @@ using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using Xunit;
+using app008::melveLia.MedullaClr.MediaClr.SlowMotionClr;
 using app008::melveLia.MedullaClr.SDKClr.FastForwardClr;
 using Keyframes = app008::melveLia.MedullaClr.SDKClr.FastForwardClr.FastForwardMediaEditConstSpeedKeyframeServiceComponentClr;
 
@@ -41,6 +42,32 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.True(Scene008.PumpUntil(() => target.MediaTimeCode.Time > 0.5, 5000));
 				playback.Stop();
 				Assert.Same(s.Get<MediaServiceComponent>("targetMediaService").Media, s.Get<FrameViewControl>("frameView").Media);
+			}
+		}
+
+		[Fact]
+		public void ARangeClickedInTheSpeedTimelineIsMarkedAndItsSpeedShown()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("ruler.mp4"));
+				MediaPropertyComponent source = s.Get<MediaPropertyComponent>("sourceMediaProperty");
+				Assert.True(Scene008.PumpUntil(() => s.Get<MediaPropertyComponent>("targetMediaProperty").Online));
+				source.MarkInTimeCode = TimeCode.FromRoundSeconds(1.0, source.FrameDuration);
+				ComboBox box = Scene008.View<ComboBox>(s.Get<KryptonRibbonGroupComboBox>("speedRibbonGroupComboBox"));
+				box.Text = "25 %";
+				Scene008.Call(box, "OnKeyUp", new KeyEventArgs(Keys.Return));
+
+				SlowMotionColorRulerControl ruler = s.Get<SlowMotionColorRulerControl>("slowMotionColorRuler");
+				Scene008.Call(ruler, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, ruler.ClientSize.Width / 4, 40, 0));
+				Assert.Equal(0.0, source.MarkInTimeCode.Time, 3);
+				Assert.Equal(1.0, source.MarkOutTimeCode.Time, 3);
+				Assert.Equal(1.0, ruler.SelectedSpeed);
+				Assert.Equal("100.0 %", box.Text);
+
+				Scene008.Call(ruler, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, ruler.ClientSize.Width * 3 / 4, 40, 0));
+				Assert.Equal(1.0, source.MarkInTimeCode.Time, 3);
+				Assert.Equal("25.0 %", box.Text);
 			}
 		}
 	}
