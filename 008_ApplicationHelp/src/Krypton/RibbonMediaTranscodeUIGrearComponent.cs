@@ -562,7 +562,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         {
             if (LoadStartupMedia && CommandLineArgs != null)
             {
-                ImportMedia(CommandLineArgs);
+                // after the window has opened (importing may ask the user something)
+                string[] files = CommandLineArgs;
+                ApplicationMainForm.BeginInvoke(new MethodInvoker(() => ImportMedia(files)));
             }
             if (HelpProvider != null && !String.IsNullOrEmpty(HelpFileName))
             {

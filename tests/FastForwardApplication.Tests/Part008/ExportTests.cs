@@ -79,7 +79,7 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.True(File.Exists(file));
 				Assert.StartsWith(Path.GetTempPath().TrimEnd('/'), file);
 				Assert.Contains("-tryout", Path.GetFileName(file));
-				Assert.Equal(MediaTranscodeServiceComponent.EncodeProfileText(MediaTranscodeProfile.HighQuality), quality);
+				Assert.Equal(app008::FastForwardApplication.Localize.ListOption_High_5C2ADF6DE71047BF9DE1A33BF94AE0F9, quality);
 				File.Delete(file);
 			}
 		}
