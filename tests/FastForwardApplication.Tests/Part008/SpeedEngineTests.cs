@@ -325,6 +325,13 @@ namespace FastForwardApplication.Tests.Part008
 				string target = w.TargetBin.BinClips[0].FileName;
 				Assert.Equal(Path.Combine(Media.Dir, "fast-ReSpeedr.mp4"), target);
 				Assert.Equal(1.0, DurationOf(target), 1);
+
+				// the export bin sees when the speeds of an exported clip change
+				w.Transcode.UpdateTranscodeRequired();
+				Assert.False(w.Transcode.TranscodeRequired);
+				w.SetSpeed(1.5);
+				w.Transcode.UpdateTranscodeRequired();
+				Assert.True(w.Transcode.TranscodeRequired);
 			}
 		}
 
