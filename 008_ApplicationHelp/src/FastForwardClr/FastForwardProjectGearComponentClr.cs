@@ -205,7 +205,23 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		public MediaPropertyComponent TargetMediaProperty
 		{
 			get { return mTargetMediaProperty; }
-			set { mTargetMediaProperty = value; }
+			set
+			{
+				if (mTargetMediaProperty != null) mTargetMediaProperty.MediaTimeChanged -= mTargetMediaProperty_MediaTimeChanged;
+				mTargetMediaProperty = value;
+				if (mTargetMediaProperty != null) mTargetMediaProperty.MediaTimeChanged += mTargetMediaProperty_MediaTimeChanged;
+			}
+		}
+
+		/// <summary>The source follows the viewer (the target): its time is the source time of the target's time, for the range buttons and the analysis.</summary>
+		private void mTargetMediaProperty_MediaTimeChanged(object sender, EventArgs e)
+		{
+			if (mTargetMedia == null || mSourceMediaProperty == null || !mSourceMediaProperty.Online)
+			{
+				return;
+			}
+			FastForwardClipUnit unit = CaretClipUnit ?? new FastForwardClipUnit();
+			mSourceMediaProperty.MediaTimeCode = TimeCode.FromRoundSeconds(unit.SourceTimeFromTarget(mTargetMediaProperty.MediaTimeCode.Time), mSourceMediaProperty.FrameDuration);
 		}
 
 		[Category("Linking")]
@@ -360,6 +376,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			}
 			SetTargetMedia(media);
 			UpdateTargetMarks();
+			if (mTargetMediaProperty != null) mTargetMediaProperty_MediaTimeChanged(this, EventArgs.Empty);
 			OnCaretEngineModified(EventArgs.Empty);
 		}
 

@@ -150,7 +150,7 @@ namespace FastForwardApplication.Tests.Part008
 		}
 
 		[Fact]
-		public void PlayStepAndTimeCode()
+		public void PlayStepTimeCodeAndMarkRange()
 		{
 			using (Scene008 s = StartWithClip(2))
 			{
@@ -167,11 +167,21 @@ namespace FastForwardApplication.Tests.Part008
 				Scene008.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
 				Assert.Equal(1.0, target.MediaTimeCode.Time, 3);
 
+				TypeAndReturn(s, "50 %"); // the source follows the viewer through the speed: target 2 s is source 1 s
+				box.Text = "00:00:02:00";
+				Scene008.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+				Assert.Equal(2.0, target.MediaTimeCode.Time, 3);
+				Assert.Equal(1.0, source.MediaTimeCode.Time, 3);
+				Scene008.Call(s.Get<RangeButtonControl>("markRangeButton"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 3, 5, 0));
+				Assert.Equal(1.0, source.MarkInTimeCode.Time, 3);
+				Scene008.Call(s.Get<RangeButtonControl>("markRangeButton"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 50, 5, 0));
+				Assert.Equal(1.04, source.MarkOutTimeCode.Time, 3); // the end of the current frame
+
 
 				var playback = s.Get<MediaPlaybackComponent>("mediaPlayback");
 				s.Click(Scene008.Find<Button>(play, "playButton"));
 				Assert.True(playback.Playing);
-				Assert.True(Scene008.PumpUntil(() => target.MediaTimeCode.Time > 1.2));
+				Assert.True(Scene008.PumpUntil(() => target.MediaTimeCode.Time > 2.2));
 				s.Click(Scene008.Find<Button>(play, "playButton"));
 				Assert.False(playback.Playing);
 			}
