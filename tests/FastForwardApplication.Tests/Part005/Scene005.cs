@@ -28,6 +28,8 @@ namespace FastForwardApplication.Tests.Part005
 		public readonly FrameViewControl View = new FrameViewControl();
 		public readonly Form Form = new Form();
 
+		private readonly int WasInDesigner = melveLia.MedullaClr.Medulla._IsInDesigner;
+
 		public Scene005()
 		{
 			melveLia.MedullaClr.Medulla._IsInDesigner = -1; // a program, not the designer (the test host has no entry assembly)
@@ -113,6 +115,7 @@ namespace FastForwardApplication.Tests.Part005
 			Playback.Dispose();
 			Property.Dispose();
 			Service.Dispose();
+			melveLia.MedullaClr.Medulla._IsInDesigner = WasInDesigner;
 			try { Directory.Delete(Dir, true); } catch (IOException) { }
 		}
 	}
