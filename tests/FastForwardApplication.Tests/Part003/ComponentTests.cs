@@ -204,6 +204,13 @@ namespace FastForwardApplication.Tests.Part003
 			Assert.ThrowsAny<Exception>(() => worker.Start());
 		}
 
+		sealed class FormContext : SynchronizationContext
+		{
+			readonly Control mControl;
+			public FormContext(Control control) { mControl = control; }
+			public override void Post(SendOrPostCallback d, object state) { mControl.BeginInvoke(d, state); }
+		}
+
 		[Fact]
 		public void FinishCommandIsRaisedOnTheUiThread()
 		{
@@ -216,8 +223,10 @@ namespace FastForwardApplication.Tests.Part003
 					uiThread = Thread.CurrentThread.ManagedThreadId;
 					using (var form = new Form())
 					{
-						WindowsFormsSynchronizationContext.AutoInstall = true;
-						SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+						// this thread's own UI context, as on Windows (Mono's WindowsFormsSynchronizationContext posts through
+						// one control of whichever thread used it first, which in a full run is another test's thread)
+						form.CreateControl();
+						SynchronizationContext.SetSynchronizationContext(new FormContext(form));
 						var finish = new MedullaCommandComponentClr();
 						finish.Filter = MedullaCommandComponentClr.FilterType.ClrHostReady;
 						finish.BeginInit();
