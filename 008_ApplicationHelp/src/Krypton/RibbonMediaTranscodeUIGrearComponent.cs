@@ -22,8 +22,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     {
         public enum TryoutBehavior
         {
+            /// <summary>No tryout: exports are made in full.</summary>
             None,
-            TryOutAllowed,
+            /// <summary>While the product is not unlocked, exports are made in tryout mode.</summary>
             TryOutOnly,
         }
 

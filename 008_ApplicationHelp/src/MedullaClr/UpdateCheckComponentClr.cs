@@ -176,11 +176,7 @@ namespace melveLia.MedullaClr
             {
                 MessageBox.Show(String.Format("This version ({0}) is up to date.", ProgramVersion), title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            Finished?.Invoke(this, EventArgs.Empty);
         }
-
-        /// <summary>A check has finished.</summary>
-        public event EventHandler Finished;
 
         /// <summary>The last address handed to the system's browser.</summary>
         [Browsable(false)]
