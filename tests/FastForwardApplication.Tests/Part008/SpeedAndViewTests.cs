@@ -25,6 +25,17 @@ namespace FastForwardApplication.Tests.Part008
 			Scene008.Pump(50);
 		}
 
+		private static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string name)
+		{
+			foreach (ToolStripItem item in items)
+			{
+				if (item.Name == name) return (ToolStripMenuItem)item;
+				ToolStripMenuItem found = item is ToolStripMenuItem menu ? MenuItem(menu.DropDownItems, name) : null;
+				if (found != null) return found;
+			}
+			return null;
+		}
+
 		private static Scene008 StartWithClip(double seconds = 2)
 		{
 			Scene008 s = new Scene008();
@@ -146,6 +157,20 @@ namespace FastForwardApplication.Tests.Part008
 				bool before = showSpeed.Checked;
 				s.Click(showSpeed);
 				Assert.Equal(before ? TripleBoolean.TriFalse : TripleBoolean.TriTrue, gear.Watermark.ShowSpeed);
+			}
+		}
+
+		[Fact]
+		public void TheViewerOptionsMenuSetsTheFieldDisplay()
+		{
+			using (Scene008 s = StartWithClip(1))
+			{
+				var view = s.Get<melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl>("frameView");
+				ContextMenuStrip options = view.ContextMenuStrip;
+				Assert.NotNull(options);
+				Scene008.Call(options, "OnOpening", new System.ComponentModel.CancelEventArgs());
+				MenuItem(options.Items, "topFieldToolStripMenuItem").PerformClick();
+				Assert.Equal(melveLia.MedullaClr.MediaClr.MedullaMedia.DeinterlaceModeType.OnlyTopField, view.DisplayFieldType);
 			}
 		}
 
