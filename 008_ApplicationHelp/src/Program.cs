@@ -27,11 +27,19 @@ namespace FastForwardApplication
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
             }
+            // the UI language: -language xx, -disable-language xx, or the Culture value in the registry
+            melveLia.pSystemClr.Localize.ApplyCulture();
             const string updateServerOption = "--update-server=";
             List<string> files = new List<string>();
-            foreach (string arg in args ?? new string[0])
+            args = args ?? new string[0];
+            for (int i = 0; i < args.Length; i++)
             {
-                if (arg.StartsWith(updateServerOption, StringComparison.Ordinal))
+                string arg = args[i];
+                if (arg == "-language" || arg == "-disable-language")
+                {
+                    i++;
+                }
+                else if (arg.StartsWith(updateServerOption, StringComparison.Ordinal))
                 {
                     melveLia.MedullaClr.UpdateCheckComponentClr.UpdateServer = arg.Substring(updateServerOption.Length);
                 }
