@@ -22,8 +22,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     {
         public enum TryoutBehavior
         {
-            /// <summary>No tryout: exports are made in full.</summary>
-            None,
             /// <summary>While the product is not unlocked, exports are made in tryout mode.</summary>
             TryOutOnly,
         }
@@ -296,7 +294,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
                     attrs = typeof(RibbonMediaTranscodeUIGrearComponent).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
                 }
                 string name = attrs.Length > 0 ? ((AssemblyProductAttribute)attrs[0]).Product : FormAbout.AssemblyTitle;
-                if (Tryout != TryoutBehavior.None && !FormUnlock.IsUnlocked(ApplicationService))
+                if (!FormUnlock.IsUnlocked(ApplicationService))
                 {
                     name += " (Tryout)";
                 }
@@ -308,7 +306,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         [Browsable(false)]
         public bool TryoutMode
         {
-            get { return Tryout != TryoutBehavior.None && !FormUnlock.IsUnlocked(ApplicationService); }
+            get { return !FormUnlock.IsUnlocked(ApplicationService); }
         }
 
         #endregion
