@@ -228,14 +228,8 @@ namespace melveLia.MedullaClr.MediaClr
 
 		private static Rational Reduced(long num, long den)
 		{
-			long a = Math.Abs(num), b = Math.Abs(den);
-			while (b != 0L)
-			{
-				long r = a % b;
-				a = b;
-				b = r;
-			}
-			return a == 0L ? Rational.From(num, den) : Rational.From(num / a, den / a);
+			long divisor = Rational.GreatestCommonDivisor(num, den);
+			return divisor == 0L ? Rational.From(num, den) : Rational.From(num / divisor, den / divisor);
 		}
 
 		private static FFmpegVideoCpuFrame EngineFrame(object frame)

@@ -59,7 +59,7 @@ namespace melveLia.MedullaClr.MediaClr
 		return new Rational(num, den);
 	}
 
-	static long GreatestCommonDivisor(long a, long b) {
+	internal static long GreatestCommonDivisor(long a, long b) {
 		while (b != 0L) {
 			long rest = a % b;
 			a = b;
