@@ -10,18 +10,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls.Properties
     /// </summary>
     internal class Resources
     {
-        static byte[] mBlankCursor;
-
         internal static byte[] BlankCursor
         {
-            get
-            {
-                if (mBlankCursor == null)
-                {
-                    mBlankCursor = CreateBlankCursor(32, 32);
-                }
-                return mBlankCursor;
-            }
+            get { return CreateBlankCursor(32, 32); }
         }
 
         static byte[] CreateBlankCursor(int width, int height)
