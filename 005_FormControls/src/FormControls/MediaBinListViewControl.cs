@@ -357,13 +357,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
       BeginUpdate();
       try
       {
-        IMediaClipCollection clips = Clips;
-        int count = clips != null ? ((IContainerCollection<MediaClip>)clips).Count : 0;
+        IContainerCollection<MediaClip> clips = Clips;
+        int count = clips != null ? clips.Count : 0;
         while(Items.Count > count)
           Items.RemoveAt(Items.Count - 1);
         for(int i = 0; i < count; i++)
         {
-          MediaClip clip = ((IContainerCollection<MediaClip>)clips)[i];
+          MediaClip clip = clips[i];
           ListViewItem item;
           if(i < Items.Count)
           {
