@@ -101,16 +101,6 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			return mRanges[mRanges.Count - 1];
 		}
 
-		public double SpeedAt(double sourceTime)
-		{
-			return RangeAt(sourceTime).Speed;
-		}
-
-		public int MethodAt(double sourceTime)
-		{
-			return RangeAt(sourceTime).Method;
-		}
-
 		/// <summary>Target time of a source time.</summary>
 		public double TargetTimeFromSource(double sourceTime)
 		{

@@ -106,20 +106,10 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			return data;
 		}
 
-		/// <summary>The target frame number n as BGRA pixels (width x height; 0: the source size).</summary>
-		public byte[] RenderFrame(FastForwardClipUnit unit, long n, int width, int height, FastForwardOverlay overlay)
-		{
-			return RenderFrame(unit, n, width, height, overlay, true);
-		}
-
-		/// <summary>As above; without optical flow (quality settings) its ranges are rendered by frame repeat.</summary>
+		/// <summary>The target frame number n as BGRA pixels (width x height); without optical flow (quality settings) its
+		/// optical-flow ranges are rendered by frame repeat.</summary>
 		public byte[] RenderFrame(FastForwardClipUnit unit, long n, int width, int height, FastForwardOverlay overlay, bool opticalFlow)
 		{
-			if (width <= 0 || height <= 0)
-			{
-				width = Width;
-				height = Height;
-			}
 			double sourceTime = unit.SourceTimeFromTarget(n / Rate);
 			MediaConstSpeedRange range = unit.RangeAt(sourceTime);
 			double position = sourceTime * Rate;
