@@ -31,11 +31,17 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             return applicationService.GetApplicationObject(typeof(IProductActivaten)) as IProductActivaten;
         }
 
+        /// <summary>How the product is licensed (a tryout without a product activation).</summary>
+        public static LicenseKind LicensedAs(ApplicationServiceComponent applicationService)
+        {
+            IProductActivaten activation = ProductActivationOf(applicationService);
+            return activation != null ? activation.LicensedAs : LicenseKind.Tryout;
+        }
+
         /// <summary>True if the product is licensed (more than a tryout).</summary>
         public static bool IsUnlocked(ApplicationServiceComponent applicationService)
         {
-            IProductActivaten activation = ProductActivationOf(applicationService);
-            return activation != null && activation.LicensedAs != LicenseKind.Tryout;
+            return LicensedAs(applicationService) != LicenseKind.Tryout;
         }
 
         private readonly ApplicationServiceComponent mApplicationService;
@@ -78,9 +84,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
         private void UpdateState()
         {
-            IProductActivaten activation = ProductActivationOf(mApplicationService);
-            stateLabel.Text = "Licensed as: " + (activation != null ? activation.LicensedAs : LicenseKind.Tryout);
-            activateButton.Enabled = activation != null;
+            stateLabel.Text = "Licensed as: " + LicensedAs(mApplicationService);
+            activateButton.Enabled = ProductActivationOf(mApplicationService) != null;
         }
 
         /// <summary>Passes the serial number to the product activation; true if it unlocked the product.</summary>
@@ -133,12 +138,11 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(360, 130);
             object[] copyright = ProductAssembly.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-            IProductActivaten activation = FormUnlock.ProductActivationOf(applicationService);
             Label label = new Label();
             label.SetBounds(12, 12, 336, 76);
             label.Text = AssemblyTitle + "\nVersion " + ProductAssembly.GetName().Version +
                 (copyright.Length > 0 ? "\n" + ((AssemblyCopyrightAttribute)copyright[0]).Copyright : "") +
-                "\nLicensed as: " + (activation != null ? activation.LicensedAs : LicenseKind.Tryout);
+                "\nLicensed as: " + FormUnlock.LicensedAs(applicationService);
             Button okButton = new Button { Text = FastForwardApplication.Localize.Standard_OK_4B30E11389C74079AD88185F4EF21BAC, DialogResult = DialogResult.OK };
             okButton.SetBounds(260, 96, 88, 26);
             AcceptButton = okButton;

@@ -294,7 +294,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
                     attrs = typeof(RibbonMediaTranscodeUIGrearComponent).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
                 }
                 string name = attrs.Length > 0 ? ((AssemblyProductAttribute)attrs[0]).Product : FormAbout.AssemblyTitle;
-                if (!FormUnlock.IsUnlocked(ApplicationService))
+                if (TryoutMode)
                 {
                     name += " (Tryout)";
                 }
