@@ -274,8 +274,6 @@ namespace melveLia.Medulla
 		}
 
 		public void SetHandler(Engine.CommandHandler handler) { Object.Handler = handler; }
-		public void Register() { Engine.CommandService.Register(Object); }
-		public void Unregister() { Engine.CommandService.Unregister(Object); }
 	}
 
 	internal unsafe struct IValueUndoService
@@ -342,9 +340,6 @@ namespace melveLia.Medulla
 			get { return (Engine.ObjectStack)Native.Target(mHandle); }
 		}
 
-		public int GetCount() { return Object.Count; }
-		public void Clear() { Object.Clear(); }
-
 		public IUnknown* TryPopLast()
 		{
 			object item;
@@ -362,12 +357,6 @@ namespace melveLia.Medulla
 	{
 		public IntPtr lpVtbl;
 		public IntPtr mHandle;
-
-		public IUnknown* TryPop()
-		{
-			object item;
-			return ((Engine.IPop)Native.Target(mHandle)).TryPop(out item) ? Native.New<IUnknown>(item) : null;
-		}
 	}
 }
 

@@ -16,7 +16,6 @@ namespace melveLia.MedullaClr
 				mCommand = Native.New<IMedullaCommand>( new MedullaEngine.Command( mCmdID ) );
 				mHandler = new MedullaEngine.CommandHandler( NativeCommand );
 				mCommand->SetHandler( mHandler );
-				mCommand->Register();
 			}
 		}
 
@@ -24,7 +23,6 @@ namespace melveLia.MedullaClr
 		{
 			if( mCommand != null )
 			{
-				mCommand->Unregister();
 				mCommand->SetHandler( null );
 				( (IUnknown *)mCommand )->Release();
 				mCommand = null;

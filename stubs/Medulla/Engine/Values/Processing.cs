@@ -1,4 +1,4 @@
-// Stand-in for the native Medulla engine (C++): command dispatch (IMedullaCommand and the command service), the
+// Stand-in for the native Medulla engine (C++): commands (IMedullaCommand), the
 // single-thread processing task (ISTProcessingTask, ITaskPerformST) with its stack (IStack/IPush/IPop) and interface
 // dictionary (IDictionaryGUID), and the task status interfaces (ITaskAbortable, ITaskStatus, ITaskProgressable).
 // Replaces the native objects behind 003's MedullaCommandComponentClr, MedullaProcessingWorkerComponentClr and
@@ -28,12 +28,6 @@ namespace MedullaEngine
 		void GetProgress(out long current, out long maximum);
 	}
 
-	/// <summary>Native IPop.</summary>
-	public interface IPop
-	{
-		bool TryPop(out object item);
-	}
-
 	/// <summary>Handler of a command: returns an HRESULT (0 = handled, 1 = not handled).</summary>
 	public delegate int CommandHandler(object cmdSettings, object args, out object result);
 
@@ -60,57 +54,10 @@ namespace MedullaEngine
 		}
 	}
 
-	/// <summary>The engine's command service: commands registered by CmdID, executed by id.</summary>
-	public static class CommandService
-	{
-		private static readonly List<Command> sCommands = new List<Command>();
-
-		public static void Register(Command cmd)
-		{
-			lock (sCommands)
-			{
-				sCommands.Add(cmd);
-			}
-		}
-
-		public static void Unregister(Command cmd)
-		{
-			lock (sCommands)
-			{
-				sCommands.Remove(cmd);
-			}
-		}
-
-		/// <summary>Invokes every command registered with that id; returns how many handled it (HR 0).</summary>
-		public static int Execute(Guid cmdID, object args)
-		{
-			List<Command> targets;
-			lock (sCommands)
-			{
-				targets = sCommands.FindAll(c => c.CmdID == cmdID);
-			}
-			int handled = 0;
-			foreach (Command c in targets)
-			{
-				object result;
-				if (c.Invoke(args, out result) == 0)
-				{
-					handled++;
-				}
-			}
-			return handled;
-		}
-	}
-
 	/// <summary>Native IStack (IPush/IPop): last in, first out, thread-safe.</summary>
-	public class ObjectStack : MediaComObject, IPop
+	public class ObjectStack : MediaComObject
 	{
 		private readonly List<object> mItems = new List<object>();
-
-		public int Count
-		{
-			get { lock (mItems) { return mItems.Count; } }
-		}
 
 		public void Push(object item)
 		{
@@ -145,45 +92,11 @@ namespace MedullaEngine
 				return ok;
 			}
 		}
-
-		public void Clear()
-		{
-			lock (mItems)
-			{
-				mItems.Clear();
-			}
-		}
 	}
 
-	/// <summary>Native IDictionaryGUID: objects by Guid.</summary>
+	/// <summary>Native IDictionaryGUID: the task's interface dictionary (nothing reads or fills it here).</summary>
 	public class DictionaryGUID : MediaComObject
 	{
-		private readonly Dictionary<Guid, object> mItems = new Dictionary<Guid, object>();
-
-		public void Set(Guid key, object value)
-		{
-			lock (mItems)
-			{
-				mItems[key] = value;
-			}
-		}
-
-		public object Get(Guid key)
-		{
-			lock (mItems)
-			{
-				object v;
-				return mItems.TryGetValue(key, out v) ? v : null;
-			}
-		}
-
-		public bool Remove(Guid key)
-		{
-			lock (mItems)
-			{
-				return mItems.Remove(key);
-			}
-		}
 	}
 
 	/// <summary>What a processing task performs on each source (its performer class is created by CLSID).</summary>
@@ -222,13 +135,6 @@ namespace MedullaEngine
 
 		/// <summary>-1: no limit; otherwise at most that many sources wait (older ones are dropped), 0: only the newest.</summary>
 		public int MaxPendings { get; set; }
-
-		public int PerformedCount { get; private set; }
-
-		public bool Started
-		{
-			get { return mThread != null; }
-		}
 
 		public bool Pending
 		{
@@ -335,7 +241,6 @@ namespace MedullaEngine
 				lock (mLock)
 				{
 					mBusy = false;
-					PerformedCount++;
 				}
 				Command finish = FinishCommand;
 				if (finish != null && target != null)

@@ -3,7 +3,7 @@
 //
 // MedullaEngine.ValueSet - how to use it (engine side):
 //   var vs = new ValueSet();                         // an empty set
-//   vs.SetSINT32(key, 5); vs.GetSINT32(key);         // typed values by Guid: SINT8/16/32/64, FLOAT32/64, Bool (SINT8),
+//   vs.SetSINT32(key, 5); vs.GetSINT32(key);         // typed values by Guid: SINT8/32, FLOAT64, Bool (SINT8),
 //   vs.SetString(key, "x"); vs.SetGuid(key, g);      //   UniString (UTF-16), GUID; any other type: SetData(key, type, bytes)
 //   vs.SetValueSet(key, other); vs.GetValueSet(key); // nested value sets (type ValueTypes.Container)
 //   vs.SetObject(key, type, obj); vs.GetObject(key); // any engine object (a DataStream, a media object, ...)
@@ -202,14 +202,8 @@ namespace MedullaEngine
 		public sbyte GetSINT8(Guid key) { byte[] d = GetData(key, ValueTypes.SINT8); return d == null ? (sbyte)0 : (sbyte)d[0]; }
 		public void SetBool(Guid key, bool v) { SetSINT8(key, (sbyte)(v ? 1 : 0)); }
 		public bool GetBool(Guid key) { return GetSINT8(key) != 0; }
-		public void SetSINT16(Guid key, short v) { SetData(key, ValueTypes.SINT16, BitConverter.GetBytes(v)); }
-		public short GetSINT16(Guid key) { byte[] d = GetData(key, ValueTypes.SINT16); return d == null ? (short)0 : BitConverter.ToInt16(d, 0); }
 		public void SetSINT32(Guid key, int v) { SetData(key, ValueTypes.SINT32, BitConverter.GetBytes(v)); }
 		public int GetSINT32(Guid key) { byte[] d = GetData(key, ValueTypes.SINT32); return d == null ? 0 : BitConverter.ToInt32(d, 0); }
-		public void SetSINT64(Guid key, long v) { SetData(key, ValueTypes.SINT64, BitConverter.GetBytes(v)); }
-		public long GetSINT64(Guid key) { byte[] d = GetData(key, ValueTypes.SINT64); return d == null ? 0L : BitConverter.ToInt64(d, 0); }
-		public void SetFLOAT32(Guid key, float v) { SetData(key, ValueTypes.FLOAT32, BitConverter.GetBytes(v)); }
-		public float GetFLOAT32(Guid key) { byte[] d = GetData(key, ValueTypes.FLOAT32); return d == null ? 0f : BitConverter.ToSingle(d, 0); }
 		public void SetFLOAT64(Guid key, double v) { SetData(key, ValueTypes.FLOAT64, BitConverter.GetBytes(v)); }
 		public double GetFLOAT64(Guid key) { byte[] d = GetData(key, ValueTypes.FLOAT64); return d == null ? 0.0 : BitConverter.ToDouble(d, 0); }
 		public void SetGuid(Guid key, Guid v) { SetData(key, ValueTypes.GUID, v.ToByteArray()); }

@@ -63,14 +63,6 @@ namespace MedullaEngine
 			}
 		}
 
-		public static bool IsRegistered(Guid clsid)
-		{
-			lock (sFactories)
-			{
-				return sFactories.ContainsKey(clsid);
-			}
-		}
-
 		/// <summary>A new object of that class, or null if the class is unknown.</summary>
 		public static object Create(Guid clsid)
 		{
