@@ -137,8 +137,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
     void MediaBinService_BinClipsChanged(object sender, EventArgs e)
     {
+      // the rows follow the listed collection's own Modifiled (or the Clips setter when the bin took a new one)
       UpdateClipsLinking();
-      UpdateItems();
     }
 
     void MediaBinService_SelectedClipsChanged(object sender, EventArgs e)
