@@ -110,18 +110,7 @@ namespace MedullaEngine.Media
 			{
 				return;
 			}
-			try
-			{
-				if (!mProcess.HasExited)
-				{
-					mProcess.Kill();
-				}
-				mProcess.WaitForExit(2000);
-			}
-			catch (Exception)
-			{
-			}
-			mProcess.Dispose();
+			FFmpegTools.Stop(mProcess);
 			mProcess = null;
 			try
 			{

@@ -391,18 +391,7 @@ namespace MedullaEngine.Media
 		{
 			if (mProcess != null)
 			{
-				try
-				{
-					if (!mProcess.HasExited)
-					{
-						mProcess.Kill();
-					}
-					mProcess.WaitForExit(2000);
-				}
-				catch (Exception)
-				{
-				}
-				mProcess.Dispose();
+				FFmpegTools.Stop(mProcess);
 				mProcess = null;
 			}
 		}

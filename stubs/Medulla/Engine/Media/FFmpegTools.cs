@@ -34,6 +34,23 @@ namespace MedullaEngine.Media
 			return p;
 		}
 
+		/// <summary>Kills a started program if it still runs (waiting up to 2 s for it) and disposes it.</summary>
+		public static void Stop(Process p)
+		{
+			try
+			{
+				if (!p.HasExited)
+				{
+					p.Kill();
+				}
+				p.WaitForExit(2000);
+			}
+			catch (Exception)
+			{
+			}
+			p.Dispose();
+		}
+
 		/// <summary>Runs a program to its end; returns its exit code and standard output (null if it can't start).</summary>
 		public static int Run(string program, string arguments, out string output)
 		{
