@@ -12,13 +12,11 @@ namespace MedullaEngine.Media
 		public const int S_FALSE = 1;
 		public const int E_FAIL = unchecked((int)0x80004005);
 
-		private FFmpegMedia mSource;
 		private FFmpegVideoCpuFrameDecoder mDecoder;
 		private FFmpegEncoder mEncoder;
 		private long mFirstFrame;
 		private long mFrameCount;
 		private long mDone;
-		private bool mFinished;
 
 		// export parameters
 		public string SourcePath;
@@ -49,14 +47,15 @@ namespace MedullaEngine.Media
 		/// <summary>Opens the source and starts the encoder.</summary>
 		public int Prepare()
 		{
+			FFmpegMedia source;
 			string error;
-			if (!FFmpegMedia.TryOpen(SourcePath, out mSource, out error))
+			if (!FFmpegMedia.TryOpen(SourcePath, out source, out error))
 			{
 				Error = error;
 				return E_FAIL;
 			}
-			FFmpegMediaStream video = mSource.GetStream(true);
-			FFmpegMediaStream audio = mSource.GetStream(false);
+			FFmpegMediaStream video = source.GetStream(true);
+			FFmpegMediaStream audio = source.GetStream(false);
 			double start = Math.Max(0.0, StartTime);
 			mEncoder = new FFmpegEncoder();
 			mEncoder.VideoEncoder = VideoEncoder;
@@ -141,7 +140,6 @@ namespace MedullaEngine.Media
 			int rc = mEncoder.Finish();
 			mEncoder = null;
 			CloseSource();
-			mFinished = true;
 			return rc == 0 ? S_OK : E_FAIL;
 		}
 
@@ -157,11 +155,6 @@ namespace MedullaEngine.Media
 			return S_OK;
 		}
 
-		public bool Finished
-		{
-			get { return mFinished; }
-		}
-
 		private void CloseSource()
 		{
 			if (mDecoder != null)
@@ -169,7 +162,6 @@ namespace MedullaEngine.Media
 				mDecoder.Close();
 				mDecoder = null;
 			}
-			mSource = null;
 		}
 
 		public void Dispose()
