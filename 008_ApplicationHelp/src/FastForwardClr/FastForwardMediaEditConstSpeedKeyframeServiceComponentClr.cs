@@ -10,74 +10,26 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 	/// (0 auto / frame repeat, 1 frame blend, 2 optical flow) of a range.
 	/// </summary>
 	[ToolboxItem(true)]
-	public class FastForwardMediaEditConstSpeedKeyframeServiceComponentClr : Component, IMediaEditConstSpeedKeyframeService
+	public class FastForwardMediaEditConstSpeedKeyframeServiceComponentClr : FastForwardCaretClipServiceComponentClr, IMediaEditConstSpeedKeyframeService
 	{
-		private FastForwardProjectGearComponentClr mProjectGear;
-
-		public event EventHandler Modified;
-
 		public FastForwardMediaEditConstSpeedKeyframeServiceComponentClr()
 		{
 		}
 
-		public FastForwardMediaEditConstSpeedKeyframeServiceComponentClr(System.ComponentModel.IContainer container)
+		public FastForwardMediaEditConstSpeedKeyframeServiceComponentClr(System.ComponentModel.IContainer container) : base(container)
 		{
-			container.Add(this);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				ProjectGear = null;
-			}
-			base.Dispose(disposing);
-		}
-
-		[Category("Linking")]
-		public FastForwardProjectGearComponentClr ProjectGear
-		{
-			get { return mProjectGear; }
-			set
-			{
-				if (mProjectGear != value)
-				{
-					if (mProjectGear != null)
-					{
-						mProjectGear.CaretEngineModified -= mProjectGear_CaretEngineModified;
-					}
-					mProjectGear = value;
-					if (mProjectGear != null)
-					{
-						mProjectGear.CaretEngineModified += mProjectGear_CaretEngineModified;
-					}
-				}
-			}
-		}
-
-		private void mProjectGear_CaretEngineModified(object sender, EventArgs e)
-		{
-			OnModified(EventArgs.Empty);
-		}
-
-		public void OnModified(EventArgs e)
-		{
-			if (Modified != null)
-			{
-				Modified(this, e);
-			}
 		}
 
 		private bool Change(TimeCode from, TimeCode to, Func<FastForwardClipUnit, double, double, bool> change)
 		{
-			FastForwardClipUnit unit = (mProjectGear != null) ? mProjectGear.CaretClipUnit : null;
+			FastForwardClipUnit unit = CaretClipUnit;
 			if (unit == null || TimeCode.IsDisabledOrInvalid(from) || TimeCode.IsDisabledOrInvalid(to))
 			{
 				return false;
 			}
 			// a range to the end of the clip goes on after it (the ranges stay whole when the clip gets longer)
 			double end = to.Time;
-			MediaPropertyComponent source = mProjectGear.SourceMediaProperty;
+			MediaPropertyComponent source = ProjectGear.SourceMediaProperty;
 			if (source != null && source.Online && to >= source.MediaEndTimeCode)
 			{
 				end = double.PositiveInfinity;
@@ -86,7 +38,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			{
 				return false;
 			}
-			mProjectGear.CaretClipUnitModified();
+			ProjectGear.CaretClipUnitModified();
 			return true;
 		}
 
@@ -104,7 +56,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 
 		public MediaConstSpeedRange[] GetRanges()
 		{
-			FastForwardClipUnit unit = (mProjectGear != null) ? mProjectGear.CaretClipUnit : null;
+			FastForwardClipUnit unit = CaretClipUnit;
 			return unit != null ? unit.Ranges : new MediaConstSpeedRange[0];
 		}
 	}

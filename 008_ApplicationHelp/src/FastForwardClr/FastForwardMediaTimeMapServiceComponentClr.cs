@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using melveLia.MedullaClr.MediaClr;
 
@@ -6,62 +5,19 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 {
 	/// <summary>Maps the source time of the caret clip to the time of its speed-changed target and back.</summary>
 	[ToolboxItem(true)]
-	public class FastForwardMediaTimeMapServiceComponentClr : Component, IMediaTimeMapService
+	public class FastForwardMediaTimeMapServiceComponentClr : FastForwardCaretClipServiceComponentClr, IMediaTimeMapService
 	{
-		private FastForwardProjectGearComponentClr mProjectGear;
-
-		public event EventHandler Modified;
-
 		public FastForwardMediaTimeMapServiceComponentClr()
 		{
 		}
 
-		public FastForwardMediaTimeMapServiceComponentClr(System.ComponentModel.IContainer container)
+		public FastForwardMediaTimeMapServiceComponentClr(System.ComponentModel.IContainer container) : base(container)
 		{
-			container.Add(this);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				ProjectGear = null;
-			}
-			base.Dispose(disposing);
-		}
-
-		[Category("Linking")]
-		public FastForwardProjectGearComponentClr ProjectGear
-		{
-			get { return mProjectGear; }
-			set
-			{
-				if (mProjectGear != value)
-				{
-					if (mProjectGear != null)
-					{
-						mProjectGear.CaretEngineModified -= mProjectGear_CaretEngineModified;
-					}
-					mProjectGear = value;
-					if (mProjectGear != null)
-					{
-						mProjectGear.CaretEngineModified += mProjectGear_CaretEngineModified;
-					}
-				}
-			}
-		}
-
-		private void mProjectGear_CaretEngineModified(object sender, EventArgs e)
-		{
-			if (Modified != null)
-			{
-				Modified(this, EventArgs.Empty);
-			}
 		}
 
 		private FastForwardClipUnit Unit
 		{
-			get { return ((mProjectGear != null) ? mProjectGear.CaretClipUnit : null) ?? new FastForwardClipUnit(); }
+			get { return CaretClipUnit ?? new FastForwardClipUnit(); }
 		}
 
 		public double TargetTimeFromSource(double sourceTime)
