@@ -77,15 +77,14 @@ namespace MedullaEngine
 		private static readonly byte[] Magic = { (byte)'M', (byte)'V', (byte)'S', (byte)'1' };
 		private readonly List<SerializerPage> mStack = new List<SerializerPage>();
 
-		public ValueSerializer(SerializerPage root, bool writing)
+		public ValueSerializer(SerializerPage root)
 		{
 			mStack.Add(root);
-			Writing = writing;
 		}
 
 		public static ValueSerializer CreateWriter()
 		{
-			return new ValueSerializer(new SerializerPage(), true);
+			return new ValueSerializer(new SerializerPage());
 		}
 
 		public static ValueSerializer CreateReader(byte[] data)
@@ -97,11 +96,9 @@ namespace MedullaEngine
 				{
 					throw new InvalidDataException("Not a Medulla value serialization");
 				}
-				return new ValueSerializer(SerializerPage.Load(r), false);
+				return new ValueSerializer(SerializerPage.Load(r));
 			}
 		}
-
-		public bool Writing { get; private set; }
 
 		public SerializerPage Root
 		{

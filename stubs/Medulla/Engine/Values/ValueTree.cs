@@ -36,8 +36,6 @@ namespace MedullaEngine
 		/// <summary>Revision of the master presets held by this tree.</summary>
 		public int Revision { get; set; }
 
-		public event EventHandler StructureModified;
-
 		public IList<Node> Nodes
 		{
 			get { return mNodes; }
@@ -51,16 +49,6 @@ namespace MedullaEngine
 		public void Clear()
 		{
 			mNodes.Clear();
-			Changed();
-		}
-
-		private void Changed()
-		{
-			EventHandler h = StructureModified;
-			if (h != null)
-			{
-				h(this, EventArgs.Empty);
-			}
 		}
 
 		public void SetItemObject(Guid parentKey, Guid nodeKey, Guid type, object obj)
@@ -70,7 +58,6 @@ namespace MedullaEngine
 			{
 				n = new Node { Key = nodeKey, Parent = parentKey };
 				mNodes.Add(n);
-				Changed();
 			}
 			if (obj == null)
 			{
@@ -192,7 +179,6 @@ namespace MedullaEngine
 					result.Add(key);
 				}
 			}
-			Changed();
 			return result.ToArray();
 		}
 	}
