@@ -16,18 +16,11 @@ namespace melveLia.MedullaClr
 
 		public static unsafe ComObject Create(Guid clsid, [MarshalAs(UnmanagedType.U1)] bool throwOnError)
 		{
-			object obj = MedullaEngine.ClassRegistry.Create(clsid);
-			IUnknown* p = Native.New<IUnknown>(obj);
-			if (p == null)
+			ComObject result = Module1.WrapObject(MedullaEngine.ClassRegistry.Create(clsid));
+			if (result == null && throwOnError)
 			{
-				if (throwOnError)
-				{
-					throw Medulla.NewExceptionHR(-2147221164, "ComObject.Create " + clsid.ToString());
-				}
-				return null;
+				throw Medulla.NewExceptionHR(-2147221164, "ComObject.Create " + clsid.ToString());
 			}
-			ComObject result = new ComObject((IntPtr)p);
-			p->Release();
 			return result;
 		}
 

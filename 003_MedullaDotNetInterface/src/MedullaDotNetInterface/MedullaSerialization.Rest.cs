@@ -48,18 +48,12 @@ namespace melveLia.MedullaClr
 			{
 				throw new NullReferenceException("data");
 			}
-			IUnknown* p = Native.New<IUnknown>(new MedullaEngine.DataStream((byte[])data.Clone()));
-			ComObject result = Module1.WrapComObject(p);
-			p->Release();
-			return result;
+			return Module1.WrapObject(new MedullaEngine.DataStream((byte[])data.Clone()));
 		}
 
 		public unsafe ComObject SaveToObject()
 		{
-			IUnknown* p = Native.New<IUnknown>(new MedullaEngine.DataStream(this.Serializer->ToBytes()));
-			ComObject result = Module1.WrapComObject(p);
-			p->Release();
-			return result;
+			return Module1.WrapObject(new MedullaEngine.DataStream(this.Serializer->ToBytes()));
 		}
 
 		public static unsafe MedullaSerialization BinaryLoadFromObject(ComObject obj)
@@ -152,10 +146,7 @@ namespace melveLia.MedullaClr
 			{
 				throw Medulla.NewExceptionHR(-2147467263, "object is not serializable");
 			}
-			IUnknown* p = Native.New<IUnknown>(MedullaEngine.ValueSerializer.AutoSave(value));
-			ComObject result = Module1.WrapComObject(p);
-			p->Release();
-			return result;
+			return Module1.WrapObject(MedullaEngine.ValueSerializer.AutoSave(value));
 		}
 
 		public static unsafe ComObject AutoLoadObject(ComObject obj)
@@ -169,13 +160,7 @@ namespace melveLia.MedullaClr
 			{
 				throw Medulla.NewExceptionHR(-2147467262, "not a data stream");
 			}
-			IUnknown* p = Native.New<IUnknown>(MedullaEngine.ValueSerializer.AutoLoad(stream));
-			ComObject result = Module1.WrapComObject(p);
-			if (p != null)
-			{
-				p->Release();
-			}
-			return result;
+			return Module1.WrapObject(MedullaEngine.ValueSerializer.AutoLoad(stream));
 		}
 
 		private void DisposeManaged()
