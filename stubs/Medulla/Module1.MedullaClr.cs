@@ -17,7 +17,6 @@ namespace melveLia
 	{
 		private static readonly Dictionary<int, IntPtr> sHrTexts = new Dictionary<int, IntPtr>();
 		private static bool sDragging;
-		private static bool sDragShown;
 
 		internal static Guid ToGuid(_GUID* guid)
 		{
@@ -26,9 +25,9 @@ namespace melveLia
 			return new Guid(bytes);
 		}
 
+		/// <summary>The stand-in engine has no debug output that the flags would switch.</summary>
 		internal static int SetDebugFlags(uint flags)
 		{
-			MedullaEngine.EngineDebug.Flags = flags;
 			return 0;
 		}
 
@@ -124,24 +123,20 @@ namespace melveLia
 		internal static void ImageList_EndDrag()
 		{
 			sDragging = false;
-			sDragShown = false;
 		}
 
 		internal static int ImageList_DragEnter(HWND__* hwndLock, int x, int y)
 		{
-			sDragShown = sDragging;
 			return sDragging ? 1 : 0;
 		}
 
 		internal static int ImageList_DragLeave(HWND__* hwndLock)
 		{
-			sDragShown = false;
 			return 1;
 		}
 
 		internal static int ImageList_DragShowNolock(int fShow)
 		{
-			sDragShown = sDragging && fShow != 0;
 			return sDragging ? 1 : 0;
 		}
 

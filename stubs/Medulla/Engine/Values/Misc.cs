@@ -1,8 +1,7 @@
 // Stand-in for the native Medulla engine (C++): small engine objects that 003 (melveLia.MedullaClr) holds through
 // pointers: the GUID enumerator (IEnumeratorGUID), the single value editor (IValueEditor), the master bootstrap
 // (IMasterBootstrap: engine start and plug-in scan folders), the device interaction (IMedullaDeviceInteraction: no
-// input devices here), the persistent environment archive (CPersistentEnvarc) and the debug flags. Replaces those
-// native objects.
+// input devices here) and the persistent environment archive (CPersistentEnvarc). Replaces those native objects.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -167,11 +166,5 @@ namespace MedullaEngine
 				return Read().TryGetValue(key.ToString(), out v) ? v : null;
 			}
 		}
-	}
-
-	/// <summary>The engine's debug flags (SetDebugFlags).</summary>
-	public static class EngineDebug
-	{
-		public static uint Flags;
 	}
 }
