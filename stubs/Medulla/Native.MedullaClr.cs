@@ -290,7 +290,6 @@ namespace melveLia.Medulla
 		public bool CanRedo() { return Object.CanRedo; }
 		public bool Undo() { return Object.Undo(); }
 		public bool Redo() { return Object.Redo(); }
-		public void Clear() { Object.Clear(); }
 		public void AddChangedHandler(EventHandler h) { Object.Changed += h; }
 		public void RemoveChangedHandler(EventHandler h) { Object.Changed -= h; }
 	}

@@ -33,16 +33,6 @@ namespace MedullaEngine
 			get { return mRedo.Count > 0; }
 		}
 
-		public string UndoName
-		{
-			get { return CanUndo ? mUndo[mUndo.Count - 1].Name : null; }
-		}
-
-		public string RedoName
-		{
-			get { return CanRedo ? mRedo[mRedo.Count - 1].Name : null; }
-		}
-
 		private void OnChanged()
 		{
 			EventHandler h = Changed;
@@ -86,13 +76,6 @@ namespace MedullaEngine
 			OnChanged();
 			return true;
 		}
-
-		public void Clear()
-		{
-			mUndo.Clear();
-			mRedo.Clear();
-			OnChanged();
-		}
 	}
 
 	public class UndoSectionRecorder : MediaComObject
@@ -108,11 +91,6 @@ namespace MedullaEngine
 		}
 
 		public UndoService Service { get; private set; }
-
-		public bool Recording
-		{
-			get { return mTarget != null; }
-		}
 
 		public void Begin(ValueSet target, string name)
 		{

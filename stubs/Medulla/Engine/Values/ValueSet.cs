@@ -8,8 +8,7 @@
 //   vs.SetValueSet(key, other); vs.GetValueSet(key); // nested value sets (type ValueTypes.Container)
 //   vs.SetObject(key, type, obj); vs.GetObject(key); // any engine object (a DataStream, a media object, ...)
 //   vs.Contains(key, type)  (type Guid.Empty = any type), vs.Remove(key), vs.GetKeys(), vs.Count
-//   vs.Inherit = parent;   // values missing here are read from the parent set (inheritance)
-//   vs.ModifiedCounter     // counts every change; vs.Modified event; vs.TouchModified()
+//   vs.ModifiedCounter     // counts every change; vs.TouchModified()
 // It is a COM object of the engine (MediaComObject): vs.NewReference() gives a counted IUnknown pointer,
 // MediaComObject.FromUnknown/FromComObject find it again. Thread-safe (one lock per set).
 using System;
@@ -66,12 +65,6 @@ namespace MedullaEngine
 		/// <summary>Type of the set itself.</summary>
 		public Guid Type { get; set; }
 
-		/// <summary>Parent set: values not found in this set are looked up there.</summary>
-		public ValueSet Inherit { get; set; }
-
-		/// <summary>Raised after every change (also by TouchModified).</summary>
-		public event EventHandler Modified;
-
 		public Guid ClassID
 		{
 			get { return Clsids.ValueSet; }
@@ -90,11 +83,6 @@ namespace MedullaEngine
 		public void TouchModified()
 		{
 			mModifiedCounter++;
-			EventHandler h = Modified;
-			if (h != null)
-			{
-				h(this, EventArgs.Empty);
-			}
 		}
 
 		public Guid[] GetKeys()
@@ -105,18 +93,14 @@ namespace MedullaEngine
 			}
 		}
 
-		/// <summary>The value stored under key here or in the inherited sets; null if none.</summary>
+		/// <summary>The value stored under key; null if none.</summary>
 		public Value Find(Guid key)
 		{
 			Value v;
 			lock (mLock)
 			{
-				if (mValues.TryGetValue(key, out v))
-				{
-					return v;
-				}
+				return mValues.TryGetValue(key, out v) ? v : null;
 			}
-			return Inherit != null ? Inherit.Find(key) : null;
 		}
 
 		public bool Contains(Guid key, Guid type)
@@ -134,16 +118,6 @@ namespace MedullaEngine
 					return;
 				}
 				mOrder.Remove(key);
-			}
-			TouchModified();
-		}
-
-		public void Clear()
-		{
-			lock (mLock)
-			{
-				mValues.Clear();
-				mOrder.Clear();
 			}
 			TouchModified();
 		}
@@ -233,7 +207,6 @@ namespace MedullaEngine
 		{
 			ValueSet copy = new ValueSet();
 			copy.Type = Type;
-			copy.Inherit = Inherit;
 			foreach (Guid key in GetKeys())
 			{
 				Value v;
@@ -331,28 +304,6 @@ namespace MedullaEngine
 			}
 			obj.Load(reader);
 			return obj;
-		}
-
-		public byte[] ToBytes()
-		{
-			using (MemoryStream ms = new MemoryStream())
-			{
-				using (BinaryWriter w = new BinaryWriter(ms))
-				{
-					Save(w);
-				}
-				return ms.ToArray();
-			}
-		}
-
-		public static ValueSet FromBytes(byte[] data)
-		{
-			ValueSet vs = new ValueSet();
-			using (BinaryReader r = new BinaryReader(new MemoryStream(data)))
-			{
-				vs.Load(r);
-			}
-			return vs;
 		}
 	}
 }
