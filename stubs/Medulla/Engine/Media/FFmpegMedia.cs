@@ -45,11 +45,6 @@ namespace MedullaEngine.Media
 
 		public bool IsStill { get; private set; }
 
-		public IList<FFmpegMediaStream> Streams
-		{
-			get { return mStreams; }
-		}
-
 		public override ValueSet Values
 		{
 			get { return mValues; }
@@ -230,7 +225,6 @@ namespace MedullaEngine.Media
 			{
 				SampleRate = (int)FFmpegMedia.Number(s, "sample_rate");
 				SampleFormat = FFmpegMedia.Text(s, "sample_fmt") ?? "";
-				Channels = (int)FFmpegMedia.Number(s, "channels");
 				Duration = duration;
 			}
 		}
@@ -254,7 +248,6 @@ namespace MedullaEngine.Media
 		public long FrameCount { get; private set; }
 		public int SampleRate { get; private set; }
 		public string SampleFormat { get; private set; }
-		public int Channels { get; private set; }
 
 		public override ValueSet Values
 		{

@@ -105,12 +105,6 @@ namespace MedullaEngine
 			get { return mStack[0]; }
 		}
 
-		/// <summary>Number of open pages (the root counts).</summary>
-		public int Depth
-		{
-			get { return mStack.Count; }
-		}
-
 		/// <summary>The innermost open page.</summary>
 		public SerializerPage Top
 		{

@@ -36,11 +36,6 @@ namespace MedullaEngine
 		/// <summary>Revision of the master presets held by this tree.</summary>
 		public int Revision { get; set; }
 
-		public IList<Node> Nodes
-		{
-			get { return mNodes; }
-		}
-
 		public Node Find(Guid key)
 		{
 			return mNodes.Find(n => n.Key == key);
