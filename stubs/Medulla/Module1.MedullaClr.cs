@@ -146,16 +146,21 @@ namespace melveLia
 			return p == null ? null : new ComObject((IntPtr)p);
 		}
 
-		/// <summary>A ComObject of an engine object (null for null).</summary>
-		internal static ComObject WrapObject(object engineObject)
+		/// <summary>A ComObject that takes over one counted reference of a native object (null for null).</summary>
+		internal static ComObject AttachComObject(IUnknown* p)
 		{
-			IUnknown* p = Native.New<IUnknown>(engineObject);
 			ComObject result = WrapComObject(p);
 			if (p != null)
 			{
 				p->Release();
 			}
 			return result;
+		}
+
+		/// <summary>A ComObject of an engine object (null for null).</summary>
+		internal static ComObject WrapObject(object engineObject)
+		{
+			return AttachComObject(Native.New<IUnknown>(engineObject));
 		}
 
 		/// <summary>Debug dump of a native value set: its keys, types and values, indented.</summary>

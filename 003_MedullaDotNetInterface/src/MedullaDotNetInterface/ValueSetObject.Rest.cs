@@ -299,13 +299,7 @@ namespace melveLia.MedullaClr
 			{
 				return this.mInheritValues.GetValue(id);
 			}
-			IUnknown* obj = this.NativeValueSet->GetObject(id);
-			ComObject result = Module1.WrapComObject(obj);
-			if (obj != null)
-			{
-				obj->Release();
-			}
-			return result;
+			return Module1.AttachComObject(this.NativeValueSet->GetObject(id));
 		}
 
 		public unsafe override Guid[] GetKeys()

@@ -77,13 +77,7 @@ namespace melveLia.MedullaClr
 
     public unsafe ComObject GetItemObject(System.Guid parentKey, System.Guid nodeKey, System.Guid type)
     {
-      IUnknown* obj = this.Tree->GetItemObject(parentKey, nodeKey, type);
-      ComObject result = Module1.WrapComObject(obj);
-      if (obj != null)
-      {
-        obj->Release();
-      }
-      return result;
+      return Module1.AttachComObject(this.Tree->GetItemObject(parentKey, nodeKey, type));
     }
 
     public unsafe bool HasItemObject(System.Guid parentKey, System.Guid nodeKey, System.Guid type)

@@ -70,13 +70,7 @@ namespace melveLia.MedullaClr
 			{
 				return null;
 			}
-			IUnknown *target = mTargetStack->TryPopLast();
-			ComObject result = Medulla.WrapComObject( target );
-			if( target != null )
-			{
-				target->Release();
-			}
-			return result;
+			return Module1.AttachComObject( mTargetStack->TryPopLast() );
 		}
 
 		private void PrvDispose()
