@@ -16,7 +16,6 @@ namespace MedullaEngine.Media
 		public string TargetPath { get; private set; }
 		public int Width { get; private set; }
 		public int Height { get; private set; }
-		public long FramesWritten { get; private set; }
 
 		/// <summary>Video encoder name (libx264, libx265, prores_ks, mjpeg ...).</summary>
 		public string VideoEncoder = "libx264";
@@ -66,7 +65,6 @@ namespace MedullaEngine.Media
 			a.Append(FFmpegTools.Quote(targetPath));
 			mProcess = FFmpegTools.Start(FFmpegTools.FFmpegPath, a.ToString(), true);
 			mInput = mProcess.StandardInput.BaseStream;
-			FramesWritten = 0;
 		}
 
 		/// <summary>Starts an encoder of the audio of a source range only (no frames are written).</summary>
@@ -77,14 +75,12 @@ namespace MedullaEngine.Media
 				+ "-i " + FFmpegTools.Quote(sourcePath) + " -vn -c:a " + AudioEncoder + " " + FFmpegTools.Quote(targetPath);
 			mProcess = FFmpegTools.Start(FFmpegTools.FFmpegPath, a, true);
 			mInput = mProcess.StandardInput.BaseStream;
-			FramesWritten = 0;
 		}
 
 		/// <summary>Writes one frame of Width x Height BGRA pixels (rows of Width*4 bytes).</summary>
 		public void WriteFrame(byte[] bgra)
 		{
 			mInput.Write(bgra, 0, Width * Height * 4);
-			FramesWritten++;
 		}
 
 		/// <summary>Ends the stream and waits for the file; returns ffmpeg's exit code.</summary>
