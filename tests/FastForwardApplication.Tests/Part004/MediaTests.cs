@@ -33,7 +33,7 @@ namespace FastForwardApplication.Tests.Part004
 
 		private void Make(string name, string args)
 		{
-			using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y " + args + " \"" + Path(name) + "\"") { UseShellExecute = false }))
+			using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-nostdin -v error -y " + args + " \"" + Path(name) + "\"") { UseShellExecute = false }))
 			{
 				p.WaitForExit();
 				Assert.Equal(0, p.ExitCode);

@@ -27,7 +27,7 @@ namespace FastForwardApplication.Tests.Part006
 		{
 			string path = Path.Combine(Dir, name);
 			string args = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-				"-v error -y -f lavfi -i testsrc=size={0}x{1}:rate={2} -t {3} -pix_fmt yuv420p \"{4}\"", w, h, rate, seconds, path);
+				"-nostdin -v error -y -f lavfi -i testsrc=size={0}x{1}:rate={2} -t {3} -pix_fmt yuv420p \"{4}\"", w, h, rate, seconds, path);
 			if (name.Contains("%"))
 				args = args.Replace("-pix_fmt yuv420p ", "");
 			using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", args) { UseShellExecute = false }))

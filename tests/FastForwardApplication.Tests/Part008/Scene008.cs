@@ -54,7 +54,7 @@ namespace FastForwardApplication.Tests.Part008
 			string file = Path.Combine(Dir, name);
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			var psi = new ProcessStartInfo("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-				"-v error -y -f lavfi -i {0} -t {1} -pix_fmt yuv420p \"{2}\"", source, seconds, file));
+				"-nostdin -v error -y -f lavfi -i {0} -t {1} -pix_fmt yuv420p \"{2}\"", source, seconds, file));
 			psi.UseShellExecute = false;
 			using (Process p = Process.Start(psi))
 			{

@@ -17,7 +17,8 @@ namespace MedullaEngine.Media
 
 		private static HashSet<string> sEncoders;
 
-		/// <summary>Starts a program with redirected standard streams (stderr is drained in the background).</summary>
+		/// <summary>Starts a program with redirected standard streams (stderr is drained in the background). Its input is
+		/// closed unless the caller writes it, so that ffmpeg never reads the terminal (a background job would stop).</summary>
 		public static Process Start(string program, string arguments, bool redirectInput)
 		{
 			ProcessStartInfo psi = new ProcessStartInfo(program, arguments);
@@ -25,12 +26,16 @@ namespace MedullaEngine.Media
 			psi.CreateNoWindow = true;
 			psi.RedirectStandardOutput = true;
 			psi.RedirectStandardError = true;
-			psi.RedirectStandardInput = redirectInput;
+			psi.RedirectStandardInput = true;
 			Process p = new Process();
 			p.StartInfo = psi;
 			p.ErrorDataReceived += delegate { };
 			p.Start();
 			p.BeginErrorReadLine();
+			if (!redirectInput)
+			{
+				p.StandardInput.Close();
+			}
 			return p;
 		}
 
