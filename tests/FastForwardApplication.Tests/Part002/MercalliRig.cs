@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -70,10 +69,7 @@ namespace FastForwardApplication.Tests.Part002
 		public string MakeClip(string name)
 		{
 			string path = Path.Combine(Folder, name);
-			ProcessStartInfo psi = new ProcessStartInfo("ffmpeg", "-nostdin -v error -y -f lavfi -i testsrc=size=64x48:rate=25 -t 2 -pix_fmt yuv420p \"" + path + "\"");
-			psi.UseShellExecute = false;
-			using (Process p = Process.Start(psi))
-				p.WaitForExit();
+			Ffmpeg.Run("-f lavfi -i testsrc=size=64x48:rate=25 -t 2 -pix_fmt yuv420p \"" + path + "\"");
 			return path;
 		}
 

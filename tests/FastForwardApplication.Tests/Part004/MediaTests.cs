@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -33,11 +32,7 @@ namespace FastForwardApplication.Tests.Part004
 
 		private void Make(string name, string args)
 		{
-			using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-nostdin -v error -y " + args + " \"" + Path(name) + "\"") { UseShellExecute = false }))
-			{
-				p.WaitForExit();
-				Assert.Equal(0, p.ExitCode);
-			}
+			Assert.Equal(0, Ffmpeg.Run(args + " \"" + Path(name) + "\""));
 		}
 
 		public void Dispose()

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using melveLia.MedullaClr.MediaClr.Service;
 
@@ -27,11 +26,10 @@ namespace FastForwardApplication.Tests.Part006
 		{
 			string path = Path.Combine(Dir, name);
 			string args = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-				"-nostdin -v error -y -f lavfi -i testsrc=size={0}x{1}:rate={2} -t {3} -pix_fmt yuv420p \"{4}\"", w, h, rate, seconds, path);
+				"-f lavfi -i testsrc=size={0}x{1}:rate={2} -t {3} -pix_fmt yuv420p \"{4}\"", w, h, rate, seconds, path);
 			if (name.Contains("%"))
 				args = args.Replace("-pix_fmt yuv420p ", "");
-			using (Process p = Process.Start(new ProcessStartInfo("ffmpeg", args) { UseShellExecute = false }))
-				p.WaitForExit();
+			Ffmpeg.Run(args);
 			return path;
 		}
 

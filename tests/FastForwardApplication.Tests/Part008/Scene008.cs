@@ -53,13 +53,8 @@ namespace FastForwardApplication.Tests.Part008
 		{
 			string file = Path.Combine(Dir, name);
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			var psi = new ProcessStartInfo("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-				"-nostdin -v error -y -f lavfi -i {0} -t {1} -pix_fmt yuv420p \"{2}\"", source, seconds, file));
-			psi.UseShellExecute = false;
-			using (Process p = Process.Start(psi))
-			{
-				p.WaitForExit();
-			}
+			Ffmpeg.Run(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+				"-f lavfi -i {0} -t {1} -pix_fmt yuv420p \"{2}\"", source, seconds, file));
 			Assert.True(File.Exists(file), "ffmpeg made no " + name);
 			return file;
 		}
