@@ -629,12 +629,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         {
             if (DisableNotifyCount == 0 && MediaTranscodeService != null)
             {
-                if (RibbonExportIntoDirCheckbox.Checked && String.IsNullOrEmpty(MediaTranscodeService.TargetDirectoryPath) && !ChooseExportFolder())
+                bool intoDir = RibbonExportIntoDirCheckbox.Checked; // the chosen folder's change re-syncs the box from the old mode
+                if (intoDir && String.IsNullOrEmpty(MediaTranscodeService.TargetDirectoryPath) && !ChooseExportFolder())
                 {
                     RibbonExportIntoDirCheckbox.Checked = false;
                     return;
                 }
-                MediaTranscodeService.TargetPathMode = RibbonExportIntoDirCheckbox.Checked
+                MediaTranscodeService.TargetPathMode = intoDir
                     ? MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath : MediaTranscodeServiceComponent.TargetPathModeType.IntoSourcePath;
             }
             UpdateExportControls();

@@ -508,7 +508,7 @@ namespace FastForwardApplication
 
             if (!fastForwardProjectGear.TryParseSpeed(text, ref speed, ref speedSystem))
             {
-                SystemSounds.Beep.Play();
+                if (Type.GetType("Mono.Runtime") == null) SystemSounds.Beep.Play(); // Mono's player never ends without a sound card (a busy thread each beep)
                 return;
             }
             if (speedSystem == FastForwardProjectGearComponentClr.SpeedSystemType.Default)
