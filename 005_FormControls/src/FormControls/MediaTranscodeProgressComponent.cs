@@ -226,39 +226,56 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     #endregion
 
     #region DefaultProgressForm
-    class DefaultProgressForm : Form, IProgressForm
+    /// <summary>The progress form; an application's form may add lines (a name and a value each) below the file name.</summary>
+    public class DefaultProgressForm : Form, IProgressForm
     {
       Label textLabel;
       ProgressBar totalProgressBar;
       ProgressBar localProgressBar;
-      Button cancelButton;
+      protected Button cancelButton;
+      protected Label[] valueLabels;
 
-      public DefaultProgressForm()
+      public DefaultProgressForm(params string[] lines)
       {
         textLabel = new Label();
         totalProgressBar = new ProgressBar();
         localProgressBar = new ProgressBar();
         cancelButton = new Button();
+        valueLabels = new Label[lines.Length];
         SuspendLayout();
 
         textLabel.AutoEllipsis = true;
         textLabel.Location = new Point(12, 12);
         textLabel.Size = new Size(360, 20);
 
-        localProgressBar.Location = new Point(12, 38);
+        int y = 36;
+        for(int i = 0; i < lines.Length; i++, y += 22)
+        {
+          Label label = new Label();
+          label.Text = lines[i];
+          label.SetBounds(12, y, 170, 20);
+          valueLabels[i] = new Label();
+          valueLabels[i].Text = "-";
+          valueLabels[i].Name = "value" + i;
+          valueLabels[i].SetBounds(186, y, 186, 20);
+          Controls.Add(label);
+          Controls.Add(valueLabels[i]);
+        }
+
+        localProgressBar.Location = new Point(12, y + 2);
         localProgressBar.Size = new Size(360, 14);
         localProgressBar.Maximum = 1000;
 
-        totalProgressBar.Location = new Point(12, 58);
+        totalProgressBar.Location = new Point(12, y + 22);
         totalProgressBar.Size = new Size(360, 20);
         totalProgressBar.Maximum = 1000;
 
-        cancelButton.Location = new Point(297, 88);
+        cancelButton.Location = new Point(297, y + 52);
         cancelButton.Size = new Size(75, 24);
         cancelButton.Text = "Cancel";
         cancelButton.Click += cancelButton_Click;
 
-        ClientSize = new Size(384, 124);
+        ClientSize = new Size(384, y + 88);
         Controls.Add(textLabel);
         Controls.Add(localProgressBar);
         Controls.Add(totalProgressBar);
@@ -276,7 +293,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         Close();
       }
 
-      public void UpdateProgress(MediaTranscodeServiceComponent service)
+      public virtual void UpdateProgress(MediaTranscodeServiceComponent service)
       {
         if(service == null)
           return;

@@ -259,7 +259,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     }
 
     /// <summary>The progress form of a transcoding, with extra lines the transcoder fills (by key).</summary>
-    public class FormTranscode : Form, MediaTranscodeProgressComponent.IProgressForm
+    public class FormTranscode : MediaTranscodeProgressComponent.DefaultProgressForm
     {
         public enum DataType
         {
@@ -283,70 +283,24 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         }
 
         private readonly DisplayItem[] mItems;
-        private readonly Label[] mValueLabels;
-        private readonly Label fileLabel = new Label();
-        private readonly ProgressBar localProgressBar = new ProgressBar();
-        private readonly ProgressBar totalProgressBar = new ProgressBar();
-        private readonly Button cancelButton = new Button();
 
-        public FormTranscode(DisplayItem[] items)
+        public FormTranscode(DisplayItem[] items) : base(Array.ConvertAll(items, item => item.Label))
         {
-            // the first items first
-            List<DisplayItem> ordered = new List<DisplayItem>(items ?? new DisplayItem[0]);
-            ordered.Sort((a, b) => a.Type.CompareTo(b.Type));
-            mItems = ordered.ToArray();
-            mValueLabels = new Label[mItems.Length];
-
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            Text = "0%";
-
-            fileLabel.SetBounds(12, 12, 360, 20);
-            fileLabel.AutoEllipsis = true;
-            int y = 36;
-            for (int i = 0; i < mItems.Length; i++)
-            {
-                Label label = new Label { Text = mItems[i].Label, AutoSize = false };
-                label.SetBounds(12, y, 170, 20);
-                mValueLabels[i] = new Label { Text = "-", AutoSize = false, Name = "value" + i };
-                mValueLabels[i].SetBounds(186, y, 186, 20);
-                Controls.Add(label);
-                Controls.Add(mValueLabels[i]);
-                y += 22;
-            }
-            localProgressBar.SetBounds(12, y + 4, 360, 14);
-            localProgressBar.Maximum = 1000;
-            totalProgressBar.SetBounds(12, y + 24, 360, 20);
-            totalProgressBar.Maximum = 1000;
-            cancelButton.SetBounds(284, y + 54, 88, 26);
+            mItems = items;
             cancelButton.Text = FastForwardApplication.Localize.Button_Cancel_689B830B3168400789A26FCD30F786E5;
-            cancelButton.Click += (sender, e) => Close();
-            ClientSize = new Size(384, y + 90);
-            Controls.AddRange(new Control[] { fileLabel, localProgressBar, totalProgressBar, cancelButton });
         }
 
-        public void UpdateProgress(MediaTranscodeServiceComponent service)
+        public override void UpdateProgress(MediaTranscodeServiceComponent service)
         {
-            if (service == null)
-            {
-                return;
-            }
-            MediaClip clip = service.CurrentTranscodingSourceClip;
-            fileLabel.Text = clip != null ? System.IO.Path.GetFileName(clip.OutputFileName) : "";
-            for (int i = 0; i < mItems.Length; i++)
+            base.UpdateProgress(service);
+            for (int i = 0; service != null && i < mItems.Length; i++)
             {
                 object value = service.GetTranscoderExtraObject(mItems[i].Key);
                 if (value != null)
                 {
-                    mValueLabels[i].Text = value.ToString();
+                    valueLabels[i].Text = value.ToString();
                 }
             }
-            localProgressBar.Value = Math.Max(0, Math.Min(1000, (int)(service.ProgressLocal * 1000)));
-            totalProgressBar.Value = Math.Max(0, Math.Min(1000, (int)(service.ProgressTotal * 1000)));
-            Text = String.Format("{0:0}%", service.ProgressTotal * 100);
-            cancelButton.Enabled = service.StopEnabled;
         }
     }
 }
