@@ -202,12 +202,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
                 }
                 else
                 {
-                    double seconds;
-                    if (!TryParseSmpte(text, mMediaProperty.FrameRate.Rate, out seconds))
+                    TimeCode tc;
+                    if (!MedullaMedia.TryParseSmpteTimeCode(out tc, text, mMediaProperty.FrameRate))
                     {
                         return false;
                     }
-                    mMediaProperty.MediaTimeCode = mMediaProperty.ClipTimeCode(TimeCode.FromRoundSeconds(seconds, frameDuration));
+                    mMediaProperty.MediaTimeCode = mMediaProperty.ClipTimeCode(tc);
                 }
                 return true;
             }
@@ -218,7 +218,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         }
 
         /// <summary>"h:mm:ss.fff" without the leading zero parts.</summary>
-        public static string ShortClockText(double seconds)
+        private static string ShortClockText(double seconds)
         {
             TimeSpan t = TimeSpan.FromSeconds(Math.Max(0, Math.Round(seconds, 3)));
             if (t.TotalHours >= 1)
@@ -229,7 +229,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         }
 
         /// <summary>Reads "ss.fff", "m:ss.fff" or "h:mm:ss.fff" (a comma is taken as the point).</summary>
-        public static bool TryParseShortClock(string text, out double seconds)
+        private static bool TryParseShortClock(string text, out double seconds)
         {
             seconds = 0;
             if (String.IsNullOrEmpty(text)) return false;
@@ -242,24 +242,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
                 if (i < parts.Length - 1 && value != Math.Floor(value)) return false;
                 seconds = seconds * 60 + value;
             }
-            return true;
-        }
-
-        /// <summary>Reads SMPTE time code "hh:mm:ss:ff" (or ';' before the frames); fewer parts are the lower ones.</summary>
-        public static bool TryParseSmpte(string text, double frameRate, out double seconds)
-        {
-            seconds = 0;
-            if (String.IsNullOrEmpty(text) || frameRate <= 0) return false;
-            string[] parts = text.Trim().Replace(';', ':').Replace('.', ':').Split(':');
-            if (parts.Length > 4) return false;
-            long[] values = new long[4];
-            for (int i = 0; i < parts.Length; i++)
-            {
-                long value;
-                if (!Int64.TryParse(parts[i], NumberStyles.None, CultureInfo.InvariantCulture, out value)) return false;
-                values[4 - parts.Length + i] = value;
-            }
-            seconds = values[0] * 3600 + values[1] * 60 + values[2] + values[3] / Math.Round(frameRate);
             return true;
         }
 

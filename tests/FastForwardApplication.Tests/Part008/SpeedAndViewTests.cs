@@ -191,6 +191,9 @@ namespace FastForwardApplication.Tests.Part008
 				box.Text = "00:00:01:00";
 				Scene008.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
 				Assert.Equal(1.0, target.MediaTimeCode.Time, 3);
+				box.Text = "1:2:3:4:5"; // not a time code: the time stays and is shown again
+				Scene008.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+				Assert.Equal("00:00:01:00", box.Text);
 
 				TypeAndReturn(s, "50 %"); // the source follows the viewer through the speed: target 2 s is source 1 s
 				box.Text = "00:00:02:00";

@@ -156,6 +156,19 @@ namespace FastForwardApplication.Tests.Part008
 		}
 
 		[Fact]
+		public void AnUnreachableUpdateServerIsNotedWithoutAskingTheUser()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start("--update-server=http://127.0.0.1:9");
+				var checker = s.Get<UpdateCheckComponentClr>("updateChecker");
+				Assert.True(Scene008.PumpUntil(() => checker.LastError != null));
+				Assert.Null(checker.LatestVersion);
+				Assert.Empty(s.Dialogs);
+			}
+		}
+
+		[Fact]
 		public void ActivationIsRefusedAndTheProgramStaysATryout()
 		{
 			using (Scene008 s = new Scene008().Start())
