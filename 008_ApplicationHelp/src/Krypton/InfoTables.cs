@@ -57,13 +57,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             mValues[key].Visible = mNames[key].Visible = visible;
         }
 
-        /// <summary>The value shown in a row.</summary>
-        public string ValueOf(string key)
-        {
-            Label label;
-            return mValues.TryGetValue(key, out label) ? label.Text : null;
-        }
-
         public override Size GetPreferredSize(Size proposedSize)
         {
             Size size = table.GetPreferredSize(proposedSize);

@@ -761,13 +761,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             OpenFile(title, file);
         }
 
-        /// <summary>The last file handed to the system to open (tutorial or help).</summary>
-        [Browsable(false)]
-        public string LastOpenedFile { get; private set; }
-
         private void OpenFile(string title, string file)
         {
-            LastOpenedFile = file;
             try
             {
                 Process.Start(new ProcessStartInfo(file) { UseShellExecute = true });

@@ -178,20 +178,16 @@ namespace melveLia.MedullaClr
             }
         }
 
-        /// <summary>The last address handed to the system's browser.</summary>
-        [Browsable(false)]
-        public string LastOpenedAddress { get; private set; }
-
         private void OpenAddress(string address)
         {
-            LastOpenedAddress = ResolveAddress(address);
+            address = ResolveAddress(address);
             try
             {
-                Process.Start(new ProcessStartInfo(LastOpenedAddress) { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo(address) { UseShellExecute = true });
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\n\n" + LastOpenedAddress, "Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ex.Message + "\n\n" + address, "Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
     }

@@ -46,8 +46,9 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.Contains("-tryout", Path.GetFileName(mov));
 				Assert.True(service.TryoutMode);
 				Assert.Equal(1, Count(s.Get<MediaBinComponent>("mediaBinTarget").BinClips));
-				Assert.Equal("1", s.Get<MediaExportInfoTableControl>("mediaExportInfoTable").ValueOf("Exported"));
-				Assert.Equal("MOV", s.Get<MediaExportInfoTableControl>("mediaExportInfoTable").ValueOf("Container"));
+				var table = s.Get<MediaExportInfoTableControl>("mediaExportInfoTable");
+				Assert.Equal("1", Scene008.Find<Label>(table, "valueExported").Text);
+				Assert.Equal("MOV", Scene008.Find<Label>(table, "valueContainer").Text);
 
 				s.Click(s.Get<KryptonRibbonGroupClusterButton>("exportRibbonGroupClusterButtonMP4"));
 				s.Click(start);

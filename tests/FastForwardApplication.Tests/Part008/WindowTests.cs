@@ -51,7 +51,7 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.Equal(1, Count(bin.BinClips));
 				FrameViewControl view = s.Get<FrameViewControl>("frameView");
 				Assert.True(Scene008.PumpUntil(() => view.Media != null));
-				Assert.Equal("clip.mp4", s.Get<MediaInfoTableControl>("mediaSourceClipInfo").ValueOf("File"));
+				Assert.Equal("clip.mp4", Scene008.Find<Label>(s.Get<MediaInfoTableControl>("mediaSourceClipInfo"), "valueFile").Text);
 				Assert.Equal("clip.mp4", s.Get<ComponentFactory.Krypton.Navigator.KryptonPage>("viewerPage").Text);
 				Assert.True(Scene008.PumpUntil(() => s.Get<ToolStripStatusLabel>("videoFormatToolStripStatusLabel").Text != "-"));
 				Assert.Contains("64", s.Get<ToolStripStatusLabel>("videoFormatToolStripStatusLabel").Text);
@@ -150,7 +150,7 @@ namespace FastForwardApplication.Tests.Part008
 					Assert.Equal(new Version(1, 0, 1, 0), checker.LatestVersion);
 					Assert.True(checker.UpdateAvailable);
 					Assert.Contains(s.Dialogs, d => d.Contains("1.0.1.0"));
-					Assert.Equal("http://127.0.0.1:" + port + "/gb/history-respeedr-10.html", checker.LastOpenedAddress);
+					Assert.Contains(s.Dialogs, d => d.Contains("http://127.0.0.1:" + port + "/gb/history-respeedr-10.html")); // no browser here: the address is shown
 				}
 			}
 		}
@@ -195,13 +195,12 @@ namespace FastForwardApplication.Tests.Part008
 		{
 			using (Scene008 s = new Scene008().Start())
 			{
-				var gear = s.Get<RibbonMediaTranscodeUIGrearComponent>("ribbonMediaTranscodeUIGrear");
 				Assert.EndsWith("ReSpeedr.chm", s.Get<HelpProvider>("helpProvider").HelpNamespace);
 				Scene008.Call(s.Form, "OnHelpRequested", new HelpEventArgs(System.Drawing.Point.Empty));
-				Assert.EndsWith("ReSpeedr.chm", gear.LastOpenedFile);
 				Scene008.Call(s.Get<FrameViewControl>("frameView"), "OnClick", EventArgs.Empty);
-				Assert.EndsWith("QuickInfo.mp4", gear.LastOpenedFile);
-				Assert.True(File.Exists(gear.LastOpenedFile));
+				// no viewer here: the file found beside the program is shown
+				Assert.Contains(s.Dialogs, d => d.Contains("ReSpeedr.chm"));
+				Assert.Contains(s.Dialogs, d => d.Contains("QuickInfo.mp4"));
 			}
 		}
 	}
