@@ -55,7 +55,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         {
             mApplicationService = applicationService;
 
-            Text = "Activate " + OfflineProductName;
+            Text = FastForwardApplication.Localize.Standard_Activate_854533BE3CA24510A6D7A54F3ACCB232 + " " + OfflineProductName;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
@@ -70,7 +70,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             resultLabel.SetBounds(12, 72, 396, 50);
             resultLabel.Name = "resultLabel";
             activateButton.SetBounds(226, 132, 88, 26);
-            activateButton.Text = "Activate";
+            activateButton.Text = FastForwardApplication.Localize.Standard_Activate_854533BE3CA24510A6D7A54F3ACCB232;
             activateButton.Name = "activateButton";
             activateButton.Click += activateButton_Click;
             closeButton.SetBounds(320, 132, 88, 26);
@@ -187,7 +187,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             rateComboBox.Name = "rateComboBox";
             foreach (Rational rate in TargetClipProperties.StdVideoRates)
             {
-                rateComboBox.Items.Add(String.Format("{0:0.###} fps", rate.Rate));
+                rateComboBox.Items.Add(String.Format("{0:0.###} {1}", rate.Rate, FastForwardApplication.Localize.Unit_ShortFps_230AB11961204AB98A3C794A47E61755));
             }
             okButton.SetBounds(186, 84, 88, 26);
             okButton.Text = FastForwardApplication.Localize.Standard_OK_4B30E11389C74079AD88185F4EF21BAC;

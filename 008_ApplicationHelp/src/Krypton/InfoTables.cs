@@ -87,7 +87,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             AddRow("VideoCodec", "Codec");
             AddRow("Duration", FastForwardApplication.Localize.Standard_Duration_7B3E9B1EF8BE4F6CA095EF92397CD918);
             AddRow("FieldOrder", "Field order");
-            AddRow("Range", "Range");
+            AddRow("Range", Localize.Status_Range_2B65AA649A0C40B78336AC0E73AB6C3E);
             AddRow("AudioCodec", "Audio codec");
             AddRow("AudioFormat", "Audio format");
             UpdateTable();

@@ -363,7 +363,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             if (Ribbon != null && Ribbon.RibbonTabs.Count > 0)
             {
                 // the ribbon's application button is hidden: activation, about and update check get a group of the first tab
-                RibbonUnlockButton = new KryptonRibbonGroupButton { TextLine1 = "Activate ..." };
+                RibbonUnlockButton = new KryptonRibbonGroupButton { TextLine1 = FastForwardApplication.Localize.Standard_Activate_854533BE3CA24510A6D7A54F3ACCB232 + " ..." };
                 RibbonAboutButton = new KryptonRibbonGroupButton { TextLine1 = "About ..." };
                 RibbonUpdateCheckButton = new KryptonRibbonGroupButton { TextLine1 = "Check for update" };
                 RibbonUnlockButton.Click += RibbonUnlockButton_Click;
