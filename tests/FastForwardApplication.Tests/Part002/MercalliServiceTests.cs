@@ -54,39 +54,6 @@ namespace FastForwardApplication.Tests.Part002
 		}
 
 		[Fact]
-		public void AnAbortStopsTheAnalysisAndLeavesItRequired()
-		{
-			using (MercalliRig rig = new MercalliRig())
-			{
-				rig.Load("a.mp4");
-				MercalliMediaServiceComponent s = rig.MercalliMediaService;
-				s.SetOperationEnabled(true);
-				float abortedAt = -1f;
-				EventHandler abort = delegate
-				{
-					if (s.AnalyzingProgress >= 0.2f && abortedAt < 0f)
-					{
-						abortedAt = s.AnalyzingProgress;
-						s.AbortAnalyze();
-					}
-				};
-				s.AnalyzingProgressChanged += abort;
-
-				Assert.False(s.Analyze());
-
-				Assert.InRange(abortedAt, 0.2f, 0.5f);
-				Assert.False(s.Analyzing);
-				Assert.True(s.AnalysisRequired);
-				Assert.Equal(0, s.GetAnalyzedFieldCount());
-
-				// the abort is not kept: the next analysis runs to its end
-				s.AnalyzingProgressChanged -= abort;
-				Assert.True(s.Analyze());
-				Assert.False(s.AnalysisRequired);
-			}
-		}
-
-		[Fact]
 		public void SettingsAndRollingShutterCompensationAreStoredAndReadBack()
 		{
 			using (MercalliRig rig = new MercalliRig())

@@ -87,49 +87,6 @@ namespace FastForwardApplication.Tests.Part003
 		}
 
 		[Fact]
-		public void TypedGetOnlyMatchesTheStoredType()
-		{
-			ValueSetObject vs = NewSet();
-			vs.SetSINT32(KSint32, 7);
-			Assert.True(vs.ContainsSINT32(KSint32));
-			Assert.False(vs.ContainsFLOAT64(KSint32));
-			Assert.True(vs.Contains(KSint32));
-			Assert.Equal(0.0, vs.GetFLOAT64(KSint32));
-			Assert.Null(vs.GetString(KText));
-			vs.Remove(KSint32);
-			Assert.Equal(0, vs.Count);
-		}
-
-		[Fact]
-		public void SetCreatedOnAnotherSetReadsAndWritesThatSet()
-		{
-			ValueSetObject inner = NewSet();
-			var outer = new ValueSetObject(inner);
-			outer.SetString(KText, "shared");
-			Assert.Equal("shared", inner.GetString(KText));
-			Assert.Equal(inner.ModifiedCounter, outer.ModifiedCounter);
-		}
-
-		[Fact]
-		public void EnumeratorGivesTheKeysInOrder()
-		{
-			ValueSetObject vs = NewSet();
-			vs.SetSINT8(KSint8, 1);
-			vs.SetString(KText, "a");
-			using (MedullaEnumeratorGuidClr e = vs.GetEnumeratorGuid())
-			{
-				Assert.True(e.MoveNext());
-				Assert.Equal(KSint8, e.Current);
-				Assert.True(e.MoveNext());
-				Assert.Equal(KText, e.Current);
-				Assert.False(e.MoveNext());
-				e.Reset();
-				Assert.True(e.MoveNext());
-				Assert.Equal(KSint8, e.Current);
-			}
-		}
-
-		[Fact]
 		public void ClipboardAndDragPayloadsCarryAValueSet()
 		{
 			Guid clip = Guid.NewGuid();

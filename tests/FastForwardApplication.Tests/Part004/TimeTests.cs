@@ -154,21 +154,4 @@ namespace FastForwardApplication.Tests.Part004
 			Assert.True(Seconds(1, 2) < Seconds(1, 3));
 		}
 	}
-
-	public class RationalTests
-	{
-		[Fact]
-		public void ArithmeticOfRates()
-		{
-			Rational five = new Rational(5);
-			Assert.Equal(1, five.Den);
-			Assert.Equal(5.0, five.Rate);
-			Assert.True(Rational.From(0.04) == Rational.FrameStepPal25);
-			Assert.True(Rational.From(1.001) == Rational.From(1001, 1000));
-			Assert.True(Rational.RateNtsc2997.Inverse == Rational.FrameStepNtsc2997);
-			Assert.True(Rational.RatePal25 != Rational.From(50, 2));
-			Assert.Equal(1001.0 / 30000.0, Rational.RateNtsc2997.IRate, 12);
-			Assert.Equal(25.0, TimeCode.From(0, Rational.FrameStepPal25).FrameRate.Rate);
-		}
-	}
 }

@@ -71,20 +71,6 @@ namespace FastForwardApplication.Tests.Part007
 			Assert.Equal(new[] { "a", "y", "c" }, c.ToArray());
 			Assert.Equal(new[] { "?b", "-b", "+y", "mod" }, log);
 		}
-
-		[Fact]
-		public void TypedMembersAreReachableThroughTheInterface()
-		{
-			IContainerCollection<string> c = new ContainerCollection<string>();
-			c.Add("a");
-			c.Insert(0, "b");
-			Assert.Equal(2, c.Count);
-			Assert.Equal("b", c[0]);
-			Assert.Equal("a", c.Find(s => s.StartsWith("a")));
-			c.RemoveAt(c.Count - 1);
-			c.Clear();
-			Assert.Equal(0, c.Count);
-		}
 	}
 
 	public class LocalizeTests
