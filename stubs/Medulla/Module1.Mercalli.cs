@@ -2,7 +2,7 @@
 // calls: compiled into 002. It replaces the left-out 002_bin/src/Module1.cs (C++/CLI glue): the native types 002 holds
 // through pointers (CDeshaker, _GUID, InheritBool_Enum) and the `Module1` members its files call, answered by the Mercalli
 // deshaker of the engine stand-in (stubs/Medulla/Engine/Mercalli). The short names (alh, alc, ...) are those of the
-// decompiled call sites; their meaning follows the call sites (gaps-002-004.md 3.3), not the guessed names in Module1.cs.
+// decompiled call sites; their meaning follows the call sites, not the guessed names in Module1.cs.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

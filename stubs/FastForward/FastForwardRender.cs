@@ -1,4 +1,4 @@
-// The render part of the FastForward engine. The product's FastForwardClr wrapped a native render engine (C++, with GPU
+// Stand-in for the render part of the FastForward engine. The product's FastForwardClr wrapped a native render engine (C++, with GPU
 // optical flow) that is not here; these classes do its work on the CPU over the Medulla engine stand-in's frame decoder
 // and encoder (stubs/Medulla/Engine/Media: ffmpeg): frame repeat and frame blend; optical flow is rendered as blend.
 using System;
