@@ -57,13 +57,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             mValues[key].Visible = mNames[key].Visible = visible;
         }
 
-        /// <summary>The value shown in a row.</summary>
-        public string ValueOf(string key)
-        {
-            Label label;
-            return mValues.TryGetValue(key, out label) ? label.Text : null;
-        }
-
         public override Size GetPreferredSize(Size proposedSize)
         {
             Size size = table.GetPreferredSize(proposedSize);
@@ -94,7 +87,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             AddRow("VideoCodec", "Codec");
             AddRow("Duration", FastForwardApplication.Localize.Standard_Duration_7B3E9B1EF8BE4F6CA095EF92397CD918);
             AddRow("FieldOrder", "Field order");
-            AddRow("Range", "Range");
+            AddRow("Range", Localize.Status_Range_2B65AA649A0C40B78336AC0E73AB6C3E);
             AddRow("AudioCodec", "Audio codec");
             AddRow("AudioFormat", "Audio format");
             UpdateTable();
