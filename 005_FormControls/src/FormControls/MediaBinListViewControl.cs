@@ -1,7 +1,6 @@
 #region Usings
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -568,7 +567,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
       DataObject dataObj = e.Data as DataObject;
       if(dataObj != null && dataObj.ContainsFileDropList() && SelectionBin != null && Style == MediaBinListViewStyle.Source)
       {
-        foreach(string s in dataObj.GetFileDropList())
+        foreach(string s in dataObj.GetData(DataFormats.FileDrop) as string[])
         {
           if(MediaServiceComponent.QuickCanLoadCheck(s))
           {
@@ -586,10 +585,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
       if(dataObj != null && dataObj.ContainsFileDropList())
       {
         Medulla.VerboseEvent("MediaBinListViewControl FileDropList");
-        StringCollection sc = dataObj.GetFileDropList();
-        string[] files = new string[sc.Count];
-        sc.CopyTo(files, 0);
-        AddFiles(files);
+        AddFiles(dataObj.GetData(DataFormats.FileDrop) as string[]);
       }
     }
     #endregion

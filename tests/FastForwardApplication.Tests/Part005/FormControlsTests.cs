@@ -296,11 +296,12 @@ namespace FastForwardApplication.Tests.Part005
 				s.Form.Controls.Add(sources);
 				s.Form.Controls.Add(targets);
 
-				var files = new System.Collections.Specialized.StringCollection { s.Clip("d.mp4", 1), Path.Combine(s.Dir, "notes.txt") };
-				var data = new DataObject();
-				data.SetFileDropList(files);
-				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(sources, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				// a drop from another X11 program as Mono delivers it: the names as string[] (GetFileDropList throws)
+				var data = new DataObject(DataFormats.FileDrop, new[] { s.Clip("d.mp4", 1), Path.Combine(s.Dir, "notes.txt") });
+				var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+				typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sources, new object[] { drag });
+				Assert.Equal(DragDropEffects.Copy, drag.Effect); // the drop is taken
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sources, new object[] { drag });
 				Assert.Equal(new[] { "d.mp4" }, Texts(sources)); // only what can be loaded
 				Assert.Equal(Color.Red, sources.Items[0].ForeColor); // not exported yet
 

@@ -71,9 +71,11 @@ namespace FastForwardApplication.Tests.Part008
 				gear.ImportFolderMedia(Path.Combine(s.Dir, "folder"));
 				Assert.Equal(2, Count(bin.BinClips));
 
-				DataObject data = new DataObject();
-				data.SetFileDropList(new System.Collections.Specialized.StringCollection { dropped });
-				Scene008.Call(s.Get<FrameViewControl>("frameView"), "OnDragDrop", new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+				// as Mono delivers a drop from another X11 program: the names as string[] (GetFileDropList throws)
+				var drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
+				Scene008.Call(s.Get<FrameViewControl>("frameView"), "OnDragOver", drag);
+				Assert.Equal(DragDropEffects.Copy, drag.Effect);
+				Scene008.Call(s.Get<FrameViewControl>("frameView"), "OnDragDrop", drag);
 				Assert.Equal(3, Count(bin.BinClips));
 			}
 		}

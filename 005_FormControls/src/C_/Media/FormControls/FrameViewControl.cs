@@ -2392,7 +2392,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             DataObject dataObj = e.Data as DataObject ;
             if(dataObj != null && this.MediaBinService != null ){
                 if(dataObj.ContainsFileDropList()){
-                    StringCollection sc = dataObj.GetFileDropList()  ;
+                    string[] sc = dataObj.GetData(DataFormats.FileDrop) as string[]  ;
                     e.Effect = DragDropEffects.None ;
                     foreach (string s in sc){
                         if(MediaServiceComponent.QuickCanLoadCheck(s)){
@@ -2416,7 +2416,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     Medulla.VerboseEvent("FrameViewControl FileDropList") ;
                     List<string> fnList = new List<string>();
 
-                    StringCollection sc = dataObj.GetFileDropList() ;
+                    string[] sc = dataObj.GetData(DataFormats.FileDrop) as string[] ;
                     foreach(string fn in sc){
                         bool canLoad = MediaServiceComponent.QuickCanLoadCheck(fn) ;
                         Medulla.VerboseWriteLine("QuickCanLoadCheck: "+fn+" " + canLoad.ToString() ) ;
