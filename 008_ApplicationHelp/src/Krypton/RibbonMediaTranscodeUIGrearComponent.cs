@@ -674,11 +674,17 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
         private void MediaTranscodeService_EndTranscoding(object sender, EventArgs e)
         {
-            // the exports are listed in the export bin
-            if (MediaBinTargetListView != null && MediaBinTargetListView.Parent is ComponentFactory.Krypton.Navigator.KryptonPage page
-                && page.Parent is ComponentFactory.Krypton.Navigator.KryptonNavigator navigator)
+            // the exports are listed in the export bin: its page is selected in the navigator that holds it
+            if (MediaBinTargetListView != null && MediaBinTargetListView.Parent is ComponentFactory.Krypton.Navigator.KryptonPage page)
             {
-                navigator.SelectedPage = page;
+                for (Control c = page.Parent; c != null; c = c.Parent)
+                {
+                    if (c is ComponentFactory.Krypton.Navigator.KryptonNavigator navigator)
+                    {
+                        navigator.SelectedPage = page;
+                        break;
+                    }
+                }
             }
             UpdateExportControls();
         }

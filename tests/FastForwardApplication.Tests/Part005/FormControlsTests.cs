@@ -311,7 +311,7 @@ namespace FastForwardApplication.Tests.Part005
 				export.TranscodeFinished(source, done);
 				export.OnTranscodeRequiredChanged(EventArgs.Empty);
 				Assert.Equal(sources.ForeColor, sources.Items[0].ForeColor);
-				Assert.Equal(new[] { "d-out.mp4" }, Texts(targets));
+				Assert.Equal(new[] { "d.mp4" }, Texts(targets)); // the export of d.mp4
 				Assert.Equal(Color.DarkGray, targets.Items[0].ForeColor); // its file is not there
 			}
 		}

@@ -2,7 +2,9 @@ extern alias app008;
 using System;
 using System.IO;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Workspace;
 using app008::melveLia.MedullaClr.MediaClr.Krypton;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
@@ -53,6 +55,27 @@ namespace FastForwardApplication.Tests.Part008
 				s.Click(start);
 				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(folder, "*.mp4").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
 				Assert.Contains("-tryout", Path.GetFileName(Directory.GetFiles(folder, "*.mp4")[0]));
+			}
+		}
+
+		[Fact]
+		public void ExportIsListedInTheOutputBinLikeAnImportedClipOnItsPageBroughtForward()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("clip.mp4", 1));
+				var service = s.Get<MediaTranscodeServiceComponent>("mediaTranscodeService");
+				var start = s.Get<KryptonRibbonGroupButton>("startExportRibbonGroupButton");
+				Assert.True(Scene008.PumpUntil(() => start.Enabled));
+				s.Click(start);
+				var list = s.Get<MediaBinListViewControl>("mediaBinTargetListView");
+				Assert.True(Scene008.PumpUntil(() => list.Items.Count == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
+				ListViewItem row = list.Items[0];
+				Assert.Contains("-tryout", row.SubItems[3].Text);
+				Assert.Equal("00:00:01:00", row.SubItems[1].Text);
+				Assert.Equal("64 x 48", row.SubItems[2].Text);
+				Assert.Equal(list.ForeColor, row.ForeColor); // up to date: not grey
+				Assert.Same(s.Get<KryptonPage>("targetMediaBinPage"), s.Get<KryptonWorkspaceCell>("kryptonWorkspaceCell2").SelectedPage);
 			}
 		}
 

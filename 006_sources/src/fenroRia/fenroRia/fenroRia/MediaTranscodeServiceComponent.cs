@@ -2224,6 +2224,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                                     if (IOService.FileExists(ProcessingTranscoder.TargetFileName))
                                     {
                                         this.PerformTargetFileAction(transcoderTasks[i]);
+                                        ProcessingTranscoder.TargetClip.Status = ValidateVideoStreamInf(ProcessingTranscoder.TargetClip) ? MediaClip.StatusType.Ready : MediaClip.StatusType.Error;
 
                                         this.OnFinishedClipTranscoder(new MediaTranscodeServiceComponent.FinishedClipTranscoderEventArgs(ProcessingTranscoder.SourceClip, ProcessingTranscoder.TargetClip));
                                         if (ExportClipRequest != null)

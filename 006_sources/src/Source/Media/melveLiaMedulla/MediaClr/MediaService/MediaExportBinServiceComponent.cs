@@ -325,6 +325,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
       } else {
         result = new MediaClip(targetFileName);
       }
+      result.OutputFileName = Path.ChangeExtension(sourceClip.OutputFileName, Path.GetExtension(targetFileName));
       sourceClip.CopyPropertiesTo(result.Properties);
       return result;
     }
