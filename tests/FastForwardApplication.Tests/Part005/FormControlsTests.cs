@@ -296,11 +296,12 @@ namespace FastForwardApplication.Tests.Part005
 				s.Form.Controls.Add(sources);
 				s.Form.Controls.Add(targets);
 
-				var files = new System.Collections.Specialized.StringCollection { s.Clip("d.mp4", 1), Path.Combine(s.Dir, "notes.txt") };
-				var data = new DataObject();
-				data.SetFileDropList(files);
-				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(sources, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+				// a drop from another X11 program as Mono delivers it: the names as string[] (GetFileDropList throws)
+				var data = new DataObject(DataFormats.FileDrop, new[] { s.Clip("d.mp4", 1), Path.Combine(s.Dir, "notes.txt") });
+				var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+				typeof(Control).GetMethod("OnDragOver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sources, new object[] { drag });
+				Assert.Equal(DragDropEffects.Copy, drag.Effect); // the drop is taken
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sources, new object[] { drag });
 				Assert.Equal(new[] { "d.mp4" }, Texts(sources)); // only what can be loaded
 				Assert.Equal(Color.Red, sources.Items[0].ForeColor); // not exported yet
 
@@ -310,7 +311,7 @@ namespace FastForwardApplication.Tests.Part005
 				export.TranscodeFinished(source, done);
 				export.OnTranscodeRequiredChanged(EventArgs.Empty);
 				Assert.Equal(sources.ForeColor, sources.Items[0].ForeColor);
-				Assert.Equal(new[] { "d-out.mp4" }, Texts(targets));
+				Assert.Equal(new[] { "d.mp4" }, Texts(targets)); // the export of d.mp4
 				Assert.Equal(Color.DarkGray, targets.Items[0].ForeColor); // its file is not there
 			}
 		}
