@@ -1,6 +1,7 @@
 extern alias app008;
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
@@ -38,9 +39,19 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.Equal(MediaTranscodeProfile.HighQuality, service.Profile);
 				string folder = Path.Combine(s.Dir, "exports");
 				Directory.CreateDirectory(folder);
-				service.TargetDirectoryPath = folder; // what the folder dialog gives
-				s.Click(s.Get<KryptonRibbonGroupCheckBox>("exportIntoDirRibbonGroupCheckBox"));
+				s.OnDialog = f => // the tick asks for the folder
+				{
+					var dialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as FolderBrowserDialog;
+					if (dialog == null) return false;
+					dialog.SelectedPath = folder;
+					f.DialogResult = DialogResult.OK;
+					return true;
+				};
+				var intoDir = s.Get<KryptonRibbonGroupCheckBox>("exportIntoDirRibbonGroupCheckBox");
+				s.Click(intoDir);
+				Assert.Equal(folder, service.TargetDirectoryPath);
 				Assert.Equal(MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath, service.TargetPathMode);
+				Assert.True(intoDir.Checked);
 
 				s.Click(start);
 				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(folder, "*.mov").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));

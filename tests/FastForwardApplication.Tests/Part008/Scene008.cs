@@ -103,6 +103,7 @@ namespace FastForwardApplication.Tests.Part008
 			}
 			else
 			{
+				Assert.True(((Control)item).Enabled, "a user can't click a disabled " + ((Control)item).Name);
 				Call(item, "OnClick", EventArgs.Empty);
 			}
 			Pump(50);

@@ -1,5 +1,6 @@
 extern alias app008;
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
@@ -29,10 +30,17 @@ namespace FastForwardApplication.Tests.Part008
 
 				KryptonRibbonGroupComboBox speed = s.Get<KryptonRibbonGroupComboBox>("speedRibbonGroupComboBox");
 				ComboBox box = Scene008.View<ComboBox>(speed);
-				box.Text = "50 %";
+				foreach (string text in new[] { "", "1", "10", "100", "100 ", "100 f", "100 fp", "100 fps" }) // typed, then Return at once
+				{
+					box.Text = text;
+					Scene008.Call(box, "OnTextUpdate", EventArgs.Empty);
+				}
 				Scene008.Call(box, "OnKeyUp", new KeyEventArgs(Keys.Return));
-				Scene008.Pump(100);
-				Assert.Equal(4.0, target.MediaDurationTimeCode.Time, 2);
+				Scene008.Pump(300);
+				TimeSpan cpu = Process.GetCurrentProcess().TotalProcessorTime;
+				Scene008.Pump(500);
+				Assert.True((Process.GetCurrentProcess().TotalProcessorTime - cpu).TotalMilliseconds < 250, "the window keeps busy after the typing");
+				Assert.Equal(8.0, target.MediaDurationTimeCode.Time, 2);
 
 				s.Click(s.Get<KryptonRibbonGroupClusterButton>("methodBlendRibbonGroupClusterButton"));
 				Assert.Equal(new[] { 1 }, s.Get<Keyframes>("fastForwardMediaEditConstSpeedKeyframeService").GetRanges().Select(r => r.Method).ToArray());
