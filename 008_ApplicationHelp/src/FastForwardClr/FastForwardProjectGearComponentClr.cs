@@ -253,11 +253,13 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 					if (mProjectGear != null)
 					{
 						mProjectGear.ProjectChanged -= mProjectGear_ProjectChanged;
+						mProjectGear.TargetClipPropertyChanged -= mProjectGear_TargetClipPropertyChanged;
 					}
 					mProjectGear = value;
 					if (mProjectGear != null)
 					{
 						mProjectGear.ProjectChanged += mProjectGear_ProjectChanged;
+						mProjectGear.TargetClipPropertyChanged += mProjectGear_TargetClipPropertyChanged;
 					}
 				}
 			}
@@ -363,7 +365,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			{
 				try
 				{
-					media = new FastForwardTargetMedia(source, unit ?? new FastForwardClipUnit(), CreateOverlay, ViewerQualitySettings);
+					media = new FastForwardTargetMedia(source, unit ?? new FastForwardClipUnit(), mProjectGear.GetTargetClipProperties(CaretClip), CreateOverlay, ViewerQualitySettings);
 				}
 				catch (Exception ex)
 				{
@@ -408,6 +410,16 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			UpdateCaretEngine();
 		}
 
+		/// <summary>The target clip properties (time base, frame rate) of the editing clips changed: the target is built again.</summary>
+		private void mProjectGear_TargetClipPropertyChanged(object sender, EventArgs e)
+		{
+			UpdateCaretEngine();
+			foreach (MediaClip clip in mProjectGear.EditingClips)
+			{
+				UpdateExportClipIdentity(clip);
+			}
+		}
+
 		public void OnCaretEngineModified(EventArgs e)
 		{
 			if (CaretEngineModified != null)
@@ -424,7 +436,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				return;
 			}
 			FastForwardClipUnit unit = ClipUnitFor(clip) ?? new FastForwardClipUnit();
-			string id = unit.IdentityText + "|" + ExportQualitySettings.ToText() + "|" + Watermark.ToText();
+			string id = unit.IdentityText + "|" + ExportQualitySettings.ToText() + "|" + Watermark.ToText() + "|" + mProjectGear.GetTargetClipProperties(clip);
 			ExportBinService.SetTargetFileIdentity(clip, typeof(FastForwardProjectGearComponentClr).GUID, id, "FastForward");
 		}
 
@@ -788,7 +800,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				int stars = q.DisableOpticalFlow == TripleBoolean.TriTrue ? 0 : QualityProfileCount() - QualityProfileIndexOf(q.OpticalFlowProfile);
 				display[FastForwardParam.TranscodeDisplay_OpticalFlowQuality] = new string('\u2605', stars) + new string('\u2606', QualityProfileCount() - stars);
 			}
-			return new FastForwardClipTranscoder(source, target, unit, CreateOverlay(), QualityOf(profile),
+			return new FastForwardClipTranscoder(source, target, unit, mProjectGear.GetTargetClipProperties(source), CreateOverlay(), QualityOf(profile),
 				ExportCaretQualitySettings.DisableOpticalFlow != TripleBoolean.TriTrue, tryoutMode ? TryoutExportSeconds : 0.0, display);
 		}
 

@@ -26,7 +26,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		private readonly Queue<long> mCacheOrder = new Queue<long>();
 		private int mCacheWidth, mCacheHeight;
 
-		public FastForwardRenderer(string sourcePath)
+		public FastForwardRenderer(string sourcePath, TargetClipProperties target)
 		{
 			string error;
 			if (!FFmpegMedia.TryOpen(sourcePath, out mMedia, out error))
@@ -39,6 +39,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 				throw new Exception("Unsupported video format");
 			}
 			mDecoder = Stream.CreateCpuFrameDecoder();
+			TargetRate = TargetClipProperties.GetVideoRate(Rational.From(Stream.RateNum, Stream.RateDen), target.VideoRate, target.VideoTimeBase);
 		}
 
 		public FFmpegMediaStream Stream { get; private set; }
@@ -53,11 +54,14 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			get { return Stream.Height; }
 		}
 
-		/// <summary>Frames per second of the source (and of the target: the speed change keeps the rate).</summary>
+		/// <summary>Frames per second of the source.</summary>
 		public double Rate
 		{
 			get { return (double)Stream.RateNum / Stream.RateDen; }
 		}
+
+		/// <summary>Frames per second of the target, by the target clip properties' time base.</summary>
+		public Rational TargetRate { get; private set; }
 
 		public long SourceFrameCount
 		{
@@ -72,7 +76,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		/// <summary>Number of target frames of the clip played with the ranges of the unit.</summary>
 		public long TargetFrameCount(FastForwardClipUnit unit)
 		{
-			return Math.Max(1, (long)Math.Round(unit.TargetTimeFromSource(SourceDuration) * Rate));
+			return Math.Max(1, (long)Math.Round(unit.TargetTimeFromSource(SourceDuration) * TargetRate.Rate));
 		}
 
 		/// <summary>A source frame (BGRA), decoded once for neighbouring requests.</summary>
@@ -110,7 +114,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		/// optical-flow ranges are rendered by frame repeat.</summary>
 		public byte[] RenderFrame(FastForwardClipUnit unit, long n, int width, int height, FastForwardOverlay overlay, bool opticalFlow)
 		{
-			double sourceTime = unit.SourceTimeFromTarget(n / Rate);
+			double sourceTime = unit.SourceTimeFromTarget(n / TargetRate.Rate);
 			MediaConstSpeedRange range = unit.RangeAt(sourceTime);
 			double position = sourceTime * Rate;
 			long index = (long)Math.Floor(position + 1e-6);
@@ -225,7 +229,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 
 	/// <summary>
 	/// The speed-changed clip as a media of its own: the target media service holds it, so the target property, the viewer
-	/// and the target info show the clip as it will play (duration after the speeds, the rate of the source).
+	/// and the target info show the clip as it will play (duration after the speeds, the rate of the target clip properties).
 	/// </summary>
 	internal sealed class FastForwardTargetMedia : ISuperMedia
 	{
@@ -236,19 +240,19 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		private readonly Func<FastForwardProjectGearComponentClr.PruposeQualitySettings> mQuality;
 		private readonly VideoStreamInfo mInfo;
 
-		public FastForwardTargetMedia(ISuperMedia source, FastForwardClipUnit unit, Func<FastForwardOverlay> overlay,
+		public FastForwardTargetMedia(ISuperMedia source, FastForwardClipUnit unit, TargetClipProperties target, Func<FastForwardOverlay> overlay,
 			Func<FastForwardProjectGearComponentClr.PruposeQualitySettings> quality)
 		{
 			mSource = source;
 			mUnit = unit;
 			mOverlay = overlay;
 			mQuality = quality;
-			mRenderer = new FastForwardRenderer(source.Path);
+			mRenderer = new FastForwardRenderer(source.Path, target);
 			VideoStreamInfo s = source.VideoStreamInf;
 			mInfo = new VideoStreamInfo();
 			mInfo.Size = s.Size;
 			mInfo.TimeCodeOrigin = s.TimeCodeOrigin;
-			mInfo.FrameRate = s.FrameRate;
+			mInfo.FrameRate = mRenderer.TargetRate;
 			mInfo.PixelAspectRatio = s.PixelAspectRatio;
 			mInfo.MediaFormat = s.MediaFormat;
 			mInfo.FramePacking = s.FramePacking;
@@ -256,7 +260,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			mInfo.VariableRate = s.VariableRate;
 			mInfo.Interlaced = s.Interlaced;
 			mInfo.TopFieldFirst = s.TopFieldFirst;
-			Rational step = s.FrameRate.Inverse;
+			Rational step = mRenderer.TargetRate.Inverse;
 			mInfo.Duration = TimeCode.From(mRenderer.TargetFrameCount(unit) * step.Num, step);
 		}
 
@@ -279,7 +283,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		{
 			lock (mRenderer)
 			{
-				long n = (long)Math.Floor(tc.Time * mRenderer.Rate + 1e-6);
+				long n = (long)Math.Floor(tc.Time * mRenderer.TargetRate.Rate + 1e-6);
 				n = Math.Max(0, Math.Min(mRenderer.TargetFrameCount(mUnit) - 1, n));
 				int w = size.Width > 0 ? size.Width : mRenderer.Width;
 				int h = size.Height > 0 ? size.Height : mRenderer.Height;
@@ -321,6 +325,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 	internal sealed class FastForwardClipTranscoder : MediaClipTranscoder
 	{
 		private readonly FastForwardClipUnit mUnit;
+		private readonly TargetClipProperties mTarget;
 		private readonly FastForwardOverlay mOverlay;
 		private readonly Dictionary<Guid, object> mOptions;
 		private readonly int mQuality;
@@ -330,10 +335,11 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 		private FFmpegEncoder mEncoder;
 		private long mFirst, mEnd, mNext;
 
-		public FastForwardClipTranscoder(MediaClip source, MediaClip target, FastForwardClipUnit unit, FastForwardOverlay overlay,
-			int quality, bool opticalFlow, double limitSeconds, Dictionary<Guid, object> options) : base(source, target)
+		public FastForwardClipTranscoder(MediaClip source, MediaClip target, FastForwardClipUnit unit, TargetClipProperties targetProperties,
+			FastForwardOverlay overlay, int quality, bool opticalFlow, double limitSeconds, Dictionary<Guid, object> options) : base(source, target)
 		{
 			mUnit = unit;
+			mTarget = targetProperties;
 			mOpticalFlow = opticalFlow;
 			mOverlay = overlay;
 			mQuality = quality;
@@ -355,9 +361,9 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 
 		public override void Begin()
 		{
-			mRenderer = new FastForwardRenderer(SourceClip.GetFullFileName());
+			mRenderer = new FastForwardRenderer(SourceClip.GetFullFileName(), mTarget);
 			long count = mRenderer.TargetFrameCount(mUnit);
-			double rate = mRenderer.Rate;
+			double rate = mRenderer.TargetRate.Rate;
 			mFirst = 0;
 			mEnd = count;
 			// the source clip's cut range, carried into the target time
@@ -377,7 +383,7 @@ namespace melveLia.MedullaClr.SDKClr.FastForwardClr
 			mNext = mFirst;
 			mEncoder = new FFmpegEncoder();
 			mEncoder.Quality = mQuality;
-			mEncoder.Begin(TargetFileName, mRenderer.Width, mRenderer.Height, mRenderer.Stream.RateNum, mRenderer.Stream.RateDen);
+			mEncoder.Begin(TargetFileName, mRenderer.Width, mRenderer.Height, mRenderer.TargetRate.Num, mRenderer.TargetRate.Den);
 		}
 
 		public override bool NextFrame()

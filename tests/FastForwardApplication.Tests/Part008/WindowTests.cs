@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using app008::melveLia.MedullaClr.MediaClr.Krypton;
 using app008::FastForwardApplication;
@@ -93,11 +94,11 @@ namespace FastForwardApplication.Tests.Part008
 		}
 
 		[Fact]
-		public void TargetClipPropertiesDialogSetsTheFrameRate()
+		public void TargetClipPropertiesDialogSetsTheFrameRateOfTheTargetAndTheExport()
 		{
 			using (Scene008 s = new Scene008())
 			{
-				s.Start(s.Clip("clip.mp4"));
+				s.Start(s.Clip("clip.mp4", 1));
 				s.OnDialog = f =>
 				{
 					if (!(f is FormTargetClipProperties)) return false;
@@ -110,11 +111,14 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.True(Scene008.PumpUntil(() => button.Enabled));
 				s.Click(button);
 				Assert.Contains(s.Dialogs, d => d.Contains("Time base"));
-				var gear = s.Get<MediaProjectGearComponent>("mediaProjectGear");
-				MediaClip clip = ((IContainerCollection<MediaClip>)s.Get<MediaBinComponent>("mediaBinSource").BinClips)[0];
-				TargetClipProperties props = gear.GetTargetClipProperties(clip);
-				Assert.Equal(TargetClipTimeBaseMode.Custom, props.VideoTimeBase);
-				Assert.Equal(50.0, props.VideoRate.Rate, 3);
+				Control rate = s.Get<MediaInfoTableControl>("mediaTargetClipInfo").Controls.Find("valueVideoRate", true)[0];
+				Assert.True(Scene008.PumpUntil(() => rate.Text.StartsWith("50")), rate.Text);
+
+				var service = s.Get<MediaTranscodeServiceComponent>("mediaTranscodeService");
+				s.Click(s.Get<KryptonRibbonGroupButton>("startExportRibbonGroupButton"));
+				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(s.Dir, "*ReSpeedr.mp4").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
+				using (SuperMedia exported = SuperMedia.FromPath(Directory.GetFiles(s.Dir, "*ReSpeedr.mp4")[0]))
+					Assert.Equal(50.0, ((ISuperMedia)exported).VideoStreamInf.FrameRate.Rate, 3);
 			}
 		}
 
