@@ -30,6 +30,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             table.BackColor = Color.Transparent;
             Controls.Add(table);
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            AutoSize = true;
         }
 
         public void BeginInit() { }
@@ -68,6 +69,15 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         {
             Size size = table.GetPreferredSize(proposedSize);
             return new Size(size.Width + Padding.Horizontal, size.Height + Padding.Vertical);
+        }
+
+        /// <summary>A value wider than its column wraps onto more lines.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            int names = table.GetColumnWidths()[0];
+            foreach (Label value in mValues.Values) value.MaximumSize = new Size(Math.Max(1, table.ClientSize.Width - names - value.Margin.Horizontal), 0);
+            base.OnLayout(e);
         }
 
         protected abstract void UpdateTable();
@@ -169,7 +179,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             SetRow("VideoCodec", online ? p.VideoCodecText : null);
             SetRow("Duration", online ? p.MediaDurationText : null);
             SetRow("FieldOrder", online ? p.VideoFieldOrderText : null);
-            SetRow("Range", online ? p.MediaRangeText : null);
+            SetRow("Range", online ? p.MediaRangeText?.Substring(p.MediaRangeText.IndexOf(' ') + 1) : null); // the text begins with its label
             SetRow("AudioCodec", online ? p.AudioCodecText : null);
             SetRow("AudioFormat", online ? p.AudioFormatText : null);
         }

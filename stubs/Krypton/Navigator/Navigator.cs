@@ -1,5 +1,5 @@
 // Stands in for the Krypton toolkit's navigator (ComponentFactory.Krypton.Navigator), which no package registry serves.
-// KryptonNavigator shows a strip of page headers (image and text) and, below it, the selected KryptonPage.
+// KryptonNavigator shows a strip of page headers (image and text; more rows when they don't fit) and, below it, the selected KryptonPage.
 // The navigator's own buttons (close, context, previous, next) are not drawn; their display settings are kept.
 using System;
 using System.Collections.ObjectModel;
@@ -84,7 +84,7 @@ namespace ComponentFactory.Krypton.Navigator
 
         public KryptonNavigator()
         {
-            mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24, BackColor = StripColor, WrapContents = false, Padding = new Padding(2, 2, 0, 0) };
+            mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24, BackColor = StripColor, WrapContents = true, AutoSize = true, Padding = new Padding(2, 2, 0, 0) };
             mBody = new Panel { Dock = DockStyle.Fill };
             Controls.Add(mBody);
             Controls.Add(mHeader);

@@ -171,6 +171,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTriple StateCommon { get; }
         public bool AlwaysActive { get; set; } = true;
 
+        /// <summary>A "\r\r\n" (a soft line break) shows as one line break, as in a Windows edit control.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value?.Replace("\r\r\n", "\r\n"); }
+        }
+
         protected override void OnCreateControl()
         {
             if (!StateCommon.Back.Color1.IsEmpty) BackColor = StateCommon.Back.Color1;

@@ -2,6 +2,7 @@ extern alias app008;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
@@ -119,6 +120,25 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(s.Dir, "*ReSpeedr.mp4").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
 				using (SuperMedia exported = SuperMedia.FromPath(Directory.GetFiles(s.Dir, "*ReSpeedr.mp4")[0]))
 					Assert.Equal(50.0, ((ISuperMedia)exported).VideoStreamInf.FrameRate.Rate, 3);
+			}
+		}
+
+		[Fact]
+		public void InfoTextsAndTabTitlesAreReadableAtTheStartSize()
+		{
+			using (Scene008 s = new Scene008())
+			{
+				s.Start(s.Clip("clip.mp4", 12));
+				Control range = s.Get<MediaInfoTableControl>("mediaTargetClipInfo").Controls.Find("valueRange", true)[0];
+				Assert.True(Scene008.PumpUntil(() => range.Text.StartsWith("00:00:00:00 ")), range.Text); // without the label its row names
+				Assert.True(range.Right <= range.Parent.ClientSize.Width && range.Bottom <= range.Parent.ClientSize.Height);
+				var page = s.Get<ComponentFactory.Krypton.Navigator.KryptonPage>("targetMediaBinPage");
+				Control header = s.Get<Control>("kryptonWorkspaceCell2").Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(c => c.Text == page.Text && c != page);
+				Assert.True(header.Right <= header.Parent.ClientSize.Width);
+
+				s.Click(s.Get<KryptonRibbonGroupButton>("playbackPerformanceRibbonButton"));
+				Control info = Scene008.Find<Control>(s.Get<QualitySettingsToolStripItem>("PlaybackQualitySettingsToolStripItem").Control, "infoTextBox");
+				Assert.DoesNotContain("\r\r", info.Text);
 			}
 		}
 
