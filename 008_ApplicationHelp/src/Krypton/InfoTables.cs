@@ -172,7 +172,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             SetRow("VideoCodec", online ? p.VideoCodecText : null);
             SetRow("Duration", online ? p.MediaDurationText : null);
             SetRow("FieldOrder", online ? p.VideoFieldOrderText : null);
-            SetRow("Range", online ? p.MediaRangeText?.Substring(p.MediaRangeText.IndexOf(' ') + 1) : null); // the text begins with its label
+            SetRow("Range", online ? p.MediaRangeText?.Replace(Localize.Status_Range_2B65AA649A0C40B78336AC0E73AB6C3E + ": ", "") : null); // the text begins with its label
             SetRow("AudioCodec", online ? p.AudioCodecText : null);
             SetRow("AudioFormat", online ? p.AudioFormatText : null);
         }
