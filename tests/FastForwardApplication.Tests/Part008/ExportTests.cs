@@ -59,6 +59,10 @@ namespace FastForwardApplication.Tests.Part008
 				Assert.Contains("-tryout", Path.GetFileName(mov));
 				Assert.True(service.TryoutMode);
 				Assert.Equal(1, Count(s.Get<MediaBinComponent>("mediaBinTarget").BinClips));
+				var list = s.Get<MediaBinListViewControl>("mediaBinTargetListView"); // inspected like an imported clip, on its page
+				Assert.Equal(new[] { "00:00:01:00", "64 x 48", mov }, new[] { list.Items[0].SubItems[1].Text, list.Items[0].SubItems[2].Text, list.Items[0].SubItems[3].Text });
+				Assert.Equal(list.ForeColor, list.Items[0].ForeColor); // up to date: not grey
+				Assert.Same(s.Get<KryptonPage>("targetMediaBinPage"), s.Get<KryptonWorkspaceCell>("kryptonWorkspaceCell2").SelectedPage);
 				var table = s.Get<MediaExportInfoTableControl>("mediaExportInfoTable");
 				Assert.Equal("1", Scene008.Find<Label>(table, "valueExported").Text);
 				Assert.Equal("MOV", Scene008.Find<Label>(table, "valueContainer").Text);
@@ -67,27 +71,6 @@ namespace FastForwardApplication.Tests.Part008
 				s.Click(start);
 				Assert.True(Scene008.PumpUntil(() => Directory.GetFiles(folder, "*.mp4").Length == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
 				Assert.Contains("-tryout", Path.GetFileName(Directory.GetFiles(folder, "*.mp4")[0]));
-			}
-		}
-
-		[Fact]
-		public void ExportIsListedInTheOutputBinLikeAnImportedClipOnItsPageBroughtForward()
-		{
-			using (Scene008 s = new Scene008())
-			{
-				s.Start(s.Clip("clip.mp4", 1));
-				var service = s.Get<MediaTranscodeServiceComponent>("mediaTranscodeService");
-				var start = s.Get<KryptonRibbonGroupButton>("startExportRibbonGroupButton");
-				Assert.True(Scene008.PumpUntil(() => start.Enabled));
-				s.Click(start);
-				var list = s.Get<MediaBinListViewControl>("mediaBinTargetListView");
-				Assert.True(Scene008.PumpUntil(() => list.Items.Count == 1 && service.CurrentStatus != MediaTranscodeServiceComponent.ProcessStatus.Running, 60000));
-				ListViewItem row = list.Items[0];
-				Assert.Contains("-tryout", row.SubItems[3].Text);
-				Assert.Equal("00:00:01:00", row.SubItems[1].Text);
-				Assert.Equal("64 x 48", row.SubItems[2].Text);
-				Assert.Equal(list.ForeColor, row.ForeColor); // up to date: not grey
-				Assert.Same(s.Get<KryptonPage>("targetMediaBinPage"), s.Get<KryptonWorkspaceCell>("kryptonWorkspaceCell2").SelectedPage);
 			}
 		}
 
