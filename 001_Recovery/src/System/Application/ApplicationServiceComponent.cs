@@ -98,6 +98,7 @@ namespace melveLia.pApplication {
 					Application.Dispose();
 				}
 				Application = app;
+				OnApplicationChanged(EventArgs.Empty);
 			}
 		}
 
