@@ -1516,7 +1516,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (Initialized && !DesignMode && Media != null)
 			{
 				val = Media.VideoStreamInf;
-				if (!val.Equals(mVideoStreamInfo))
+				if (val != null && !val.Equals(mVideoStreamInfo))
 				{
 					mVideoStreamInfo = val;
 					NeedUpdateProperties = true;
