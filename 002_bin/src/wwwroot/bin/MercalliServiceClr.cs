@@ -266,7 +266,7 @@ public partial class MercalliProjectServiceComponent :
 		try
 		{
 			OnMercalliUnitChanged_DisableCount++;
-			if (CurrentProject != null && CaretClip != null)
+			if (CurrentMercalliProject != null && CaretClip != null)
 			{
 				object unit = CurrentMercalliProject.GetMercalliUnitFor(CaretClip.GID);
 				if (unit != null)
