@@ -13,7 +13,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 	public static readonly Rational Quadratic = From(1L, 1L);
 	public static readonly Rational One = From(1L, 1L);
-	public static readonly Rational Zero = From(0L, 0L);
+	public static readonly Rational Zero = From(0L, 1L);
 	public static readonly Rational RateNtsc2997 = From(30000L, 1001L);
 	public static readonly Rational RatePal25 = From(25L, 1L);
 	public static readonly Rational FrameStepNtsc2997 = From(1001L, 30000L);
@@ -724,7 +724,8 @@ namespace melveLia.MedullaClr.MediaClr
 
 	public RGBA32f ToTone() {
 		float average = (Red + Green + Blue) / 3.0f;
-		average = Math.Max(1f, average);
+		if (average <= 0f)
+			average = 1f;
 		return this / average;
 	}
 
