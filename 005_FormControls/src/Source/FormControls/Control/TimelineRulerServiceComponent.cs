@@ -47,6 +47,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
       TimeScrollbar = null;
       Ruler = null;
       Slave1 = null;
+      SyncDisplayMetricsFrom = null;
       AppKeys = null;
     }
     #endregion
@@ -497,8 +498,11 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
       {
         ++DisableNotifyCount;
         double scale = TimelineScale;
-        TimeScrollbar.End = (long)ScrollbarRangeEnd;
-        TimeScrollbar.Content = RulerDisplayWidth;
+        if (TimeScrollbar != null)
+        {
+          TimeScrollbar.End = (long)ScrollbarRangeEnd;
+          TimeScrollbar.Content = RulerDisplayWidth;
+        }
         if (Ruler != null)
           Ruler.NoniusScale = scale;
         if (Slave1 != null)
@@ -531,9 +535,10 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
 
         if (duration <= 0)
         {
-          TimeScrollbar.Position = 0;
+          if (TimeScrollbar != null)
+            TimeScrollbar.Position = 0;
         }
-        else
+        else if (TimeScrollbar != null)
         {
           if (center)
           {
@@ -543,8 +548,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
           {
             bool moved = false;
             double margin = viewLength * 0.25;
-            double clipIn = MediaProperty.ClippedInTimeCode.Time;
-            double clipOut = MediaProperty.ClippedOutTimeCode.Time;
+            double clipIn = MediaProperty != null ? MediaProperty.ClippedInTimeCode.Time : 0;
+            double clipOut = MediaProperty != null ? MediaProperty.ClippedOutTimeCode.Time : 0;
             double delta = 0;
             bool insideClip = currentTime >= clipIn && currentTime < clipOut;
 
