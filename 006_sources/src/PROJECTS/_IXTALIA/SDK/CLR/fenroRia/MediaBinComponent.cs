@@ -1020,7 +1020,10 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				DisableNotifyCount++;
 				foreach(string fileName in fileNames)
 				{
+					int countBefore = BinClips.Count;
 					PrivateAddMedia(insertIndex, fileName, selectClip, setCaret, TimeCode.Disabled, TimeCode.Disabled, ref binModified, ref selectedModified, ref caretModified);
+					if(insertIndex >= 0 && BinClips.Count > countBefore)
+						insertIndex++;
 					setCaret = false;
 				}
 			}
