@@ -354,7 +354,7 @@ if(MediaEncodeFormat.IndexOfAudioCodec(formats, this.AudioCodec)<0)
 	}
 
 formats = MediaEncodeFormat.GetVideoContainerFormats(this.Container);
-if(MediaEncodeFormat.IndexOfVideoCodec(formats, this.VideoCodec)<0)
+if(formats.Length>0 && MediaEncodeFormat.IndexOfVideoCodec(formats, this.VideoCodec)<0)
 	{
 	this.VideoCodec = formats[0].VideoCodec;
 	}
@@ -380,7 +380,7 @@ if(MediaEncodeFormat.IndexOfVideoCodec(formats, this.VideoCodec)<0)
 		}
 	}
 formats = MediaEncodeFormat.GetAudioContainerFormats(this.Container);
-if(MediaEncodeFormat.IndexOfAudioCodec(formats, this.AudioCodec)<0)
+if(formats.Length>0 && MediaEncodeFormat.IndexOfAudioCodec(formats, this.AudioCodec)<0)
 	{
 	this.AudioCodec = formats[0].AudioCodec;
 	}
