@@ -217,19 +217,17 @@ namespace melveLia.pSystemClr.ContainerClr
 		public void OrderedExchange(IEnumerable<T> items)
 		{
 			List<T> order = new List<T>();
+			List<T> rest = new List<T>(mItems);
 			foreach (T item in items)
 			{
-				if (mItems.Contains(item) && !order.Contains(item))
+				if (rest.Remove(item))
 				{
 					order.Add(item);
 				}
 			}
-			foreach (T item in mItems)
+			foreach (T item in rest)
 			{
-				if (!order.Contains(item))
-				{
-					order.Add(item);
-				}
+				order.Add(item);
 			}
 			bool changed = false;
 			for (int i = 0; i < order.Count; i++)
