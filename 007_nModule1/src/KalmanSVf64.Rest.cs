@@ -1,3 +1,4 @@
+using System;
 using melveLia.pMath;
 
 namespace melveLia.pMathClr
@@ -22,6 +23,10 @@ namespace melveLia.pMathClr
 		/// <summary>Feeds a measurement taken deltaTime after the previous one.</summary>
 		public unsafe void Update(double measurement, double deltaTime)
 		{
+			if (mKalman == null)
+			{
+				throw new ObjectDisposedException(GetType().Name);
+			}
 			mKalman->Update(measurement, deltaTime);
 		}
 	}

@@ -379,13 +379,21 @@ namespace melveLia.pMathClr
 
 		private unsafe void DeleteKalman()
 		{
-			Module1.delete((void*)mKalman);
+			if (mKalman != null)
+			{
+				Module1.delete((void*)mKalman);
+				mKalman = null;
+			}
 		}
 
 		public unsafe double Value
 		{
 			get
 			{
+				if (mKalman == null)
+				{
+					throw new ObjectDisposedException(GetType().Name);
+				}
 				double result = *Module1.rs(mKalman);
 				return result;
 			}
@@ -395,6 +403,10 @@ namespace melveLia.pMathClr
 		{
 			get
 			{
+				if (mKalman == null)
+				{
+					throw new ObjectDisposedException(GetType().Name);
+				}
 				double result = *Module1.rt(mKalman);
 				return result;
 			}
@@ -404,6 +416,10 @@ namespace melveLia.pMathClr
 		{
 			get
 			{
+				if (mKalman == null)
+				{
+					throw new ObjectDisposedException(GetType().Name);
+				}
 				double result = *Module1.ru(mKalman);
 				return result;
 			}
