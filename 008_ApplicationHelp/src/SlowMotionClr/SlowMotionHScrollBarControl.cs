@@ -145,11 +145,11 @@ namespace melveLia.MedullaClr.MediaClr.SlowMotionClr
 					SetView(mDragStart + d, mDragLength);
 					break;
 				case 2:
-					d = Math.Min(d, mDragLength - MinLength);
+					d = Math.Max(-mDragStart, Math.Min(d, mDragLength - MinLength));
 					SetView(mDragStart + d, mDragLength - d);
 					break;
 				case 3:
-					SetView(mDragStart, mDragLength + d);
+					SetView(mDragStart, Math.Min(mDragLength + d, 1.0 - mDragStart));
 					break;
 			}
 		}

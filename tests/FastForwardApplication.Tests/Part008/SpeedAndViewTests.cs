@@ -175,6 +175,26 @@ namespace FastForwardApplication.Tests.Part008
 		}
 
 		[Fact]
+		public void DraggingAnEndOfTheTimelineSliderPastTheTrackKeepsTheOtherEnd()
+		{
+			using (Scene008 s = StartWithClip(1))
+			{
+				var bar = s.Get<SlowMotionHScrollBarControl>("slowMotionHScrollBar");
+				int width = bar.Width;
+				foreach (int end in new[] { 0, 1 })
+				{
+					bar.SetView(0.3, 0.4);
+					int x = (int)Math.Round((0.3 + 0.4 * end) * width);
+					Scene008.Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
+					Scene008.Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x + (2 * end - 1) * width, 5, 0));
+					Scene008.Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+					Assert.Equal(end == 0 ? 0.0 : 0.3, bar.ViewStart, 6);
+					Assert.Equal(end == 0 ? 0.7 : 1.0, bar.ViewStart + bar.ViewLength, 6);
+				}
+			}
+		}
+
+		[Fact]
 		public void PlayStepTimeCodeAndMarkRange()
 		{
 			using (Scene008 s = StartWithClip(2))
