@@ -1,7 +1,7 @@
-// Stand-in for the maker's licence (activation) server, which product activation v2 (PAV2ServiceComponentClr, 008)
+// Stand-in for the maker's licence (activation) server, which product activation v2 (PAV2ServiceComponentClr, FastForwardApplication)
 // asks to confirm a serial number. The server is not reachable here, so this stand-in answers as a server that
 // does not know the serial: it ALWAYS refuses. No key, serial or setting unlocks the program; it stays a tryout.
-// Compiled into 008 (FastForwardApplication) by its project file.
+// Compiled into FastForwardApplication by its project file.
 namespace melveLia.MedullaClr
 {
     internal static class LicenceServer

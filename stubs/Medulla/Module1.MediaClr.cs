@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++): the `Module1` members (C++/CLI module glue) that
-// melveLia.MedullaClr.MediaClr (004) calls as `global::Module1.x`; compiled into 004. The MediaClr module's own Module1
+// melveLia.MedullaClr.MediaClr calls as `global::Module1.x`; compiled into it. The MediaClr module's own Module1
 // is not in the repository; these are its calls, answered by the engine stand-in.
 using System;
 using System.Runtime.InteropServices;

@@ -1,6 +1,6 @@
-// Stand-in for the native Medulla engine (C++) and Win32, the part of it that melveLia.MedullaClr (003) calls through
-// Module1: compiled into 003. It replaces the members of 003's C++/CLI glue (src/NTC_melveLia_Medulla/Module1-native.cs
-// and Module1-token.cs, which stay out of the build) that 003's files call: GUID and string conversion, the engine's
+// Stand-in for the native Medulla engine (C++) and Win32, the part of it that melveLia.MedullaClr calls through
+// Module1: compiled into it. It replaces the members of its C++/CLI glue (src/Module1-native.cs
+// and Module1-token.cs, which stay out of the build) that its files call: GUID and string conversion, the engine's
 // debug flags and HRESULT texts, COM wrapping and the value set debug dump, and the user32/comctl32 calls. There is no
 // user32 or comctl32 under Mono: window questions are answered from Windows Forms (active form, focused control,
 // parent control, double-click time); the drag image list keeps its state but draws no image.

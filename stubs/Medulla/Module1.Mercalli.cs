@@ -1,5 +1,5 @@
-// Stand-in for the native Medulla engine (C++), the part of it that melveLia.Medulla.SDK.Mercalli.MercalliServiceClr (002)
-// calls: compiled into 002. It replaces the left-out 002_bin/src/Module1.cs (C++/CLI glue): the native types 002 holds
+// Stand-in for the native Medulla engine (C++), the part of it that melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
+// calls: compiled into it. It replaces the left-out src/Module1.cs (C++/CLI glue): the native types it holds
 // through pointers (CDeshaker, _GUID, InheritBool_Enum) and the `Module1` members its files call, answered by the Mercalli
 // deshaker of the engine stand-in (stubs/Medulla/Engine/Mercalli). The short names (alh, alc, ...) are those of the
 // decompiled call sites; their meaning follows the call sites, not the guessed names in Module1.cs.

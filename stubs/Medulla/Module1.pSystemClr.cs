@@ -1,5 +1,5 @@
-// Stand-in for the native Medulla engine (C++), the part of it that melveLia.pSystemClr (007) calls:
-// compiled into 007. Debug output, timers and the native Kalman filter (cp) that KalmanSVf64 wraps.
+// Stand-in for the native Medulla engine (C++), the part of it that melveLia.pSystemClr calls:
+// compiled into it. Debug output, timers and the native Kalman filter (cp) that KalmanSVf64 wraps.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;

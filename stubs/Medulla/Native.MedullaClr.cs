@@ -1,9 +1,9 @@
-// Stand-in for the native Medulla engine (C++), the part of it that melveLia.MedullaClr (003) holds through pointers:
-// compiled into 003. It replaces the engine's native interfaces (IValueSet, IValueTree, IValueEditor, IValueSerializer,
+// Stand-in for the native Medulla engine (C++), the part of it that melveLia.MedullaClr holds through pointers:
+// compiled into it. It replaces the engine's native interfaces (IValueSet, IValueTree, IValueEditor, IValueSerializer,
 // IMedullaCommand, ISTProcessingTask, the undo service, ...) and the Win32/COM types (IUnknown, _GUID, HWND__, HDC__,
 // _IMAGELIST). Each native pointee type has the layout of the engine's COM object block [vtable, GCHandle]
 // (MedullaEngine.Media.MediaComObject): a pointer to it is a counted IUnknown pointer of the engine object, and its
-// methods forward to the engine object (stubs/Medulla/Engine/Values), so 003's code reads like the C++ it came from:
+// methods forward to the engine object (stubs/Medulla/Engine/Values), so its code reads like the C++ it came from:
 // mValueSet->GetCount(). Engine objects are made with Native.New<T>(obj) (one reference) and let go with Release().
 using System;
 using System.Runtime.InteropServices;

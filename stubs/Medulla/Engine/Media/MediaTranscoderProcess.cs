@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++): its transcoder process (IMediaTranscoderProcess, CMediaExportParam) that
-// MediaSimpleTranscoderClr (004) drives frame by frame. Source frames come from the FFmpeg frame decoder, the target is
+// MediaSimpleTranscoderClr (melveLia.MedullaClr.MediaClr) drives frame by frame. Source frames come from the FFmpeg frame decoder, the target is
 // written by FFmpegEncoder (raw BGRA frames into ffmpeg); the source's audio of the same range is muxed in.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the native Medulla engine (C++): small engine objects that 003 (melveLia.MedullaClr) holds through
+// Stand-in for the native Medulla engine (C++): small engine objects that melveLia.MedullaClr holds through
 // pointers: the GUID enumerator (IEnumeratorGUID), the single value editor (IValueEditor), the master bootstrap
 // (IMasterBootstrap: engine start and plug-in scan folders), the device interaction (IMedullaDeviceInteraction: no
 // input devices here) and the persistent environment archive (CPersistentEnvarc). Replaces those native objects.

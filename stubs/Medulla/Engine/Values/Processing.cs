@@ -1,7 +1,7 @@
 // Stand-in for the native Medulla engine (C++): commands (IMedullaCommand), the
 // single-thread processing task (ISTProcessingTask, ITaskPerformST) with its stack (IStack/IPush/IPop) and interface
 // dictionary (IDictionaryGUID), and the task status interfaces (ITaskAbortable, ITaskStatus, ITaskProgressable).
-// Replaces the native objects behind 003's MedullaCommandComponentClr, MedullaProcessingWorkerComponentClr and
+// Replaces the native objects behind melveLia.MedullaClr's MedullaCommandComponentClr, MedullaProcessingWorkerComponentClr and
 // AsyncTaskProgress.
 using System;
 using System.Collections.Generic;

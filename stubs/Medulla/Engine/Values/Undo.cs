@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++): its undo service (IValueUndoService, CUndoNavigation) and the undo
-// section recorder (IUndoSectionRecorder). Replaces the native undo objects behind 003's MedullaUndoServiceComponentClr.
+// section recorder (IUndoSectionRecorder). Replaces the native undo objects behind melveLia.MedullaClr's MedullaUndoServiceComponentClr.
 // A section records the state of a value set before and after a change; undo and redo put the recorded state back.
 using System;
 using System.Collections.Generic;

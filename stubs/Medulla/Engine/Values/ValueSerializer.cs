@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++): its binary value serializer (IValueSerializer, CReadValueSerializer,
-// CWriteValueSerializer). Replaces the native serializer that 003's MedullaSerialization wraps.
+// CWriteValueSerializer). Replaces the native serializer that melveLia.MedullaClr's MedullaSerialization wraps.
 // A serialization is a tree of pages. A page has metas (one value set) and a list of elements (value sets); each
 // element can hold child pages ("enumerations") by id. The serializer keeps a cursor: a stack of open pages, each with
 // its current element. The binary form (ToBytes/FromBytes) holds the whole tree.

@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++): its value set (CValueSet behind IValueSet, IModifiedCounter,
-// ITouchModified). Replaces the engine's native value sets, which 003's ValueSetObject (melveLia.MedullaClr) wraps.
+// ITouchModified). Replaces the engine's native value sets, which melveLia.MedullaClr's ValueSetObject wraps.
 //
 // MedullaEngine.ValueSet - how to use it (engine side):
 //   var vs = new ValueSet();                         // an empty set

@@ -1,4 +1,4 @@
-// Stand-in for the native Medulla engine (C++): its value tree (IValueTree), the preset tree behind 003's
+// Stand-in for the native Medulla engine (C++): its value tree (IValueTree), the preset tree behind melveLia.MedullaClr's
 // MedullaValueTreeComponentClr. Replaces the native tree and its file format. Nodes have a key and a parent key;
 // each node holds its item objects (data, data filter, ...) in a value set, keyed by item type. Saved as a binary file.
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for the native Medulla engine (C++): the ids of its value data types and core classes, and its class
 // factory (CoCreateInstance by CLSID). Replaces the engine's type/class registry. The GUIDs are those of
-// melveLia.MedullaClr.MedullaValueType and MedullaCLSID (003), which the engine shares.
+// melveLia.MedullaClr.MedullaValueType and MedullaCLSID (melveLia.MedullaClr), which the engine shares.
 using System;
 using System.Collections.Generic;
 
