@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++): the COM identity of its media objects (media, streams, decoders, frames,
-// their settings value sets). Replaces the engine's C++ IUnknown implementation. The first commit releases these objects
+// their settings value sets). Replaces the engine's C++ IUnknown implementation. The project's code releases these objects
 // with Marshal.ReleaseComObject, so each engine object here is a real COM object: a small native block
 // [vtable, GCHandle] whose vtable is IUnknown (QueryInterface answers with the object itself, AddRef/Release count, the
 // last Release frees it) followed by IMediaSettings.GetValueSet. MediaComObject.FromUnknown finds the engine object again.
