@@ -25,39 +25,36 @@ namespace melveLia.MedullaClr
 					int tmp0;
 					if( MaxValue > MinValue && MaxValue > 0 )
 					{
-						tmp0 = (int)0;
+						tmp0 = 0;
 					}
 					else
 					{
-						tmp0 = (int)1;
+						tmp0 = 1;
 					}
-					bool tmp1 = tmp0 != (int)0;
-					return tmp1;
+					return tmp0 != 0;
 				}
 			}
 			public float Normalized
 			{
 				get
 				{
-					float tmp0, tmp2;
+					float tmp0;
 					if( MaxValue > MinValue && MaxValue > 0 )
 					{
 						if( Value < 0 )
 						{
-							tmp2 = (float)( (float)( (float)( -Value ) ) / (float)( (float)MinValue ) );
+							tmp0 = (float)( -Value ) / MinValue;
 						}
 						else
 						{
-							tmp2 = (float)( (float)( (float)Value ) / (float)( (float)MaxValue ) );
+							tmp0 = (float)Value / MaxValue;
 						}
-						tmp0 = (float)tmp2;
 					}
 					else
 					{
-						tmp0 = (float)0.000000;
+						tmp0 = 0.000000f;
 					}
-					float tmp3 = (float)tmp0;
-					return tmp3;
+					return tmp0;
 				}
 			}
 			public int MaxValue;
@@ -84,14 +81,13 @@ namespace melveLia.MedullaClr
 				int tmp0;
 				if( ( mFlags & DeviceInteractionFlags.TranslateXYZ) == DeviceInteractionFlags.TranslateXYZ )
 				{
-					tmp0 = (int)1;
+					tmp0 = 1;
 				}
 				else
 				{
-					tmp0 = (int)0;
+					tmp0 = 0;
 				}
-				bool tmp1 = tmp0 != (int)0;
-				return tmp1;
+				return tmp0 != 0;
 			}
 		}
 
@@ -103,14 +99,13 @@ namespace melveLia.MedullaClr
 				int tmp0;
 				if( ( mFlags & DeviceInteractionFlags.DataMap ) == DeviceInteractionFlags.DataMap )
 				{
-					tmp0 = (int)1;
+					tmp0 = 1;
 				}
 				else
 				{
-					tmp0 = (int)0;
+					tmp0 = 0;
 				}
-				bool tmp1 = tmp0 != (int)0;
-				return tmp1;
+				return tmp0 != 0;
 			}
 		}
 
@@ -122,14 +117,13 @@ namespace melveLia.MedullaClr
 				int tmp0;
 				if( ( mFlags & DeviceInteractionFlags.Events ) == DeviceInteractionFlags.Events )
 				{
-					tmp0 = (int)1;
+					tmp0 = 1;
 				}
 				else
 				{
-					tmp0 = (int)0;
+					tmp0 = 0;
 				}
-				bool tmp1 = tmp0 != (int)0;
-				return tmp1;
+				return tmp0 != 0;
 			}
 		}
 
@@ -137,8 +131,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0 = (float)mX.Normalized;
-				return tmp0;
+				return mX.Normalized;
 			}
 		}
 
@@ -146,8 +139,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0 = (float)mY.Normalized;
-				return tmp0;
+				return mY.Normalized;
 			}
 		}
 
@@ -155,8 +147,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0 = (float)mZ.Normalized;
-				return tmp0;
+				return mZ.Normalized;
 			}
 		}
 
@@ -173,8 +164,7 @@ namespace melveLia.MedullaClr
 				{
 					tmp0 = 0.000000f;
 				}
-				float tmp1 = (float)tmp0;
-				return tmp1;
+				return tmp0;
 			}
 		}
 
@@ -191,8 +181,7 @@ namespace melveLia.MedullaClr
 				{
 					tmp0 = 0.000000f;
 				}
-				float tmp1 = (float)tmp0;
-				return tmp1;
+				return tmp0;
 			}
 		}
 
@@ -209,8 +198,7 @@ namespace melveLia.MedullaClr
 				{
 					tmp0 = 0.000000f;
 				}
-				float tmp1 = (float)tmp0;
-				return tmp1;
+				return tmp0;
 			}
 		}
 
@@ -218,8 +206,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				TranslateValue tmp0 = (TranslateValue)mX;
-				return tmp0;
+				return mX;
 			}
 		}
 
@@ -227,8 +214,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				TranslateValue tmp0 = (TranslateValue)mY;
-				return tmp0;
+				return mY;
 			}
 		}
 
@@ -236,8 +222,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				TranslateValue tmp0 = (TranslateValue)mZ;
-				return tmp0;
+				return mZ;
 			}
 		}
 
