@@ -109,20 +109,17 @@ namespace melveLia.MedullaClr
 
 		protected void raise_Command( object value0, CommandEventArgs value1 )
 		{
-			EventHandler<CommandEventArgs> invoker = null;
-			invoker = Command;
+			EventHandler<CommandEventArgs> invoker = Command;
 			if( invoker != null )
 				invoker( value0, value1 );
 		}
 
 		public int OnCommand( ComObject cmdSettings, ComObject args, out ComObject result )
 		{
-			CommandEventArgs e = null;
-			e = new CommandEventArgs( cmdSettings, args );
+			CommandEventArgs e = new CommandEventArgs( cmdSettings, args );
 			OnCommand( e );
-			result = (ComObject)e.Result;
-			int tmp0 = (int)e.HR;
-			return tmp0;
+			result = e.Result;
+			return e.HR;
 		}
 		public virtual void OnCommand( CommandEventArgs e )
 		{
@@ -142,12 +139,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				string tmp0 = (string)mDebugName;
-				return tmp0;
+				return mDebugName;
 			}
 			set
 			{
-				mDebugName = (string)value;
+				mDebugName = value;
 			}
 		}
 
@@ -157,12 +153,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				Guid tmp0 = (Guid)mCmdID;
-				return tmp0;
+				return mCmdID;
 			}
 			set
 			{
-				mCmdID = (Guid)value;
+				mCmdID = value;
 			}
 		}
 
@@ -172,12 +167,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				FilterType tmp0 = (FilterType)mFilter;
-				return tmp0;
+				return mFilter;
 			}
 			set
 			{
-				mFilter = (FilterType)value;
+				mFilter = value;
 			}
 		}
 		
@@ -189,14 +183,13 @@ namespace melveLia.MedullaClr
 				ComObject tmp0;
 				if( Initialized )
 				{
-					tmp0 = (ComObject)Medulla.WrapComObject( (IUnknown *)(melveLia.Medulla.IMedullaCommand *)(mCommand) );
+					tmp0 = Medulla.WrapComObject( (IUnknown *)mCommand );
 				}
 				else
 				{
 					tmp0 = null;
 				}
-				ComObject tmp1 = (ComObject)tmp0;
-				return tmp1;
+				return tmp0;
 			}
 		}
 
@@ -207,13 +200,12 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool tmp0 = (bool)mThreadCrossCallEnabled;
-				return tmp0;
+				return mThreadCrossCallEnabled;
 			}
 			[param:MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				mThreadCrossCallEnabled = (bool)value;
+				mThreadCrossCallEnabled = value;
 			}
 		}
 		public virtual int CommandDispatcher( ComObject cmdSettings, ComObject args, out ComObject result )
@@ -222,11 +214,11 @@ namespace melveLia.MedullaClr
 			if( !Match( Filter, cmdSettings, args ) )
 			{
 				result = null;
-				tmp2 = (int)1;
+				tmp2 = 1;
 			}
 			else
 			{
-				tmp2 = (int)OnCommand( cmdSettings, args, out result );
+				tmp2 = OnCommand( cmdSettings, args, out result );
 			}
 			return tmp2;
 		}
@@ -258,17 +250,7 @@ namespace melveLia.MedullaClr
 				PrvDispose();
 				if( components != null )
 				{
-					IDisposable tmp0 = (IDisposable)components;
-					int tmp1;
-					if( (IDisposable)tmp0 != null )
-					{
-						tmp0.Dispose();
-						tmp1 = (int)0;
-					}
-					else
-					{
-						tmp1 = (int)0;
-					}
+					components.Dispose();
 				}
 			}
 			finally
