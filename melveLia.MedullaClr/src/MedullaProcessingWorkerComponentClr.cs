@@ -95,12 +95,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				MedullaCommandComponentClr tmp0 = (MedullaCommandComponentClr)mFinishCommandValue;
-				return tmp0;
+				return mFinishCommandValue;
 			}
 			set
 			{
-				mFinishCommandValue = (MedullaCommandComponentClr)value;
+				mFinishCommandValue = value;
 			}
 		}
 
@@ -110,12 +109,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				InstanceType tmp0 = (InstanceType)mType;
-				return tmp0;
+				return mType;
 			}
 			set
 			{
-				mType = (InstanceType)value;
+				mType = value;
 			}
 		}
 
@@ -125,14 +123,13 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				Guid tmp0 = (Guid)mPerformerClsid;
-				return tmp0;
+				return mPerformerClsid;
 			}
 			set
 			{
-				if( (Guid)mPerformerClsid != (Guid)value )
+				if( mPerformerClsid != value )
 				{
-					mPerformerClsid = (Guid)value;
+					mPerformerClsid = value;
 					if( Initialized && Started )
 					{
 						ExchangePerformer();
@@ -147,12 +144,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				int tmp0 = (int)mMaxPendings;
-				return tmp0;
+				return mMaxPendings;
 			}
 			set
 			{
-				mMaxPendings = (int)value;
+				mMaxPendings = value;
 			}
 		}
 
@@ -164,14 +160,13 @@ namespace melveLia.MedullaClr
 				ComObject tmp0;
 				if( Initialized )
 				{
-					tmp0 = (ComObject)Medulla.WrapComObject( (IUnknown *)(IValueSet *)(mSettings) );
+					tmp0 = Medulla.WrapComObject( (IUnknown *)mSettings );
 				}
 				else
 				{
 					tmp0 = null;
 				}
-				ComObject tmp1 = (ComObject)tmp0;
-				return tmp1;
+				return tmp0;
 			}
 		}
 
@@ -181,8 +176,7 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool tmp0 = (bool)mStarted;
-				return tmp0;
+				return mStarted;
 			}
 		}
 		#endregion
@@ -207,17 +201,7 @@ namespace melveLia.MedullaClr
 				PrvDispose();
 				if( components != null )
 				{
-					IDisposable tmp0 = (IDisposable)components;
-					int tmp1;
-					if( (IDisposable)tmp0 != null )
-					{
-						tmp0.Dispose();
-						tmp1 = (int)0;
-					}
-					else
-					{
-						tmp1 = (int)0;
-					}
+					components.Dispose();
 				}
 			}
 			finally
