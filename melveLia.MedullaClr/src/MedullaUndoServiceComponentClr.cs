@@ -75,8 +75,7 @@ namespace melveLia.MedullaClr
 
 		protected void raise_BasisPropertiesChanged( object value0, EventArgs value1 )
 		{
-			EventHandler invoker = null;
-			invoker = BasisPropertiesChanged;
+			EventHandler invoker = BasisPropertiesChanged;
 			if( invoker != null )
 				invoker( value0, value1 );
 		}
@@ -97,13 +96,12 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool tmp0 = (bool)mUndoEnabled;
-				return tmp0;
+				return mUndoEnabled;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			private set
 			{
-				mUndoEnabled = (bool)value;
+				mUndoEnabled = value;
 			}
 		}
 		
@@ -113,13 +111,12 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool tmp0 = (bool)mRedoEnabled;
-				return tmp0;
+				return mRedoEnabled;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			private set
 			{
-				mRedoEnabled = (bool)value;
+				mRedoEnabled = value;
 			}
 		}
 		#region ComponentDesinger
@@ -142,17 +139,7 @@ namespace melveLia.MedullaClr
 				PrvDispose();
 				if( components != null )
 				{
-					IDisposable tmp0 = (IDisposable)components;
-					int tmp1;
-					if( (IDisposable)tmp0 != null )
-					{
-						tmp0.Dispose();
-						tmp1 = (int)0;
-					}
-					else
-					{
-						tmp1 = (int)0;
-					}
+					components.Dispose();
 				}
 			}
 			finally
