@@ -106,8 +106,7 @@ namespace melveLia.MedullaClr
 
 		protected void raise_CreateToolWindow( object value0, CreateToolWindowEventArgs value1 )
 		{
-			EventHandler<CreateToolWindowEventArgs> invoker = null;
-			invoker = CreateToolWindow;
+			EventHandler<CreateToolWindowEventArgs> invoker = CreateToolWindow;
 			if( invoker != null )
 				invoker( value0, value1 );
 		}
@@ -121,8 +120,7 @@ namespace melveLia.MedullaClr
 		
 		protected void raise_Changed( object value0, EventArgs value1 )
 		{
-			EventHandler invoker = null;
-			invoker = Changed;
+			EventHandler invoker = Changed;
 			if( invoker != null )
 				invoker( value0, value1 );
 		}
@@ -138,123 +136,112 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				Form tmp0 = (Form)mMainForm;
-				return tmp0;
+				return mMainForm;
 			}
 			set
 			{
-				mMainForm = (Form)value;
+				mMainForm = value;
 			}
 		}
 		#endregion
 		
 		public void CloseAllWindows()
 		{
-			List<Guid> win = null;
-			win = new List<Guid>( new List<Guid>() );
+			List<Guid> win = new List<Guid>( new List<Guid>() );
 			Guid key;
 			List<Guid>.Enumerator keys;
 			Dictionary<Guid, Form>.KeyCollection.Enumerator targ1 = ActiveForms.Keys.GetEnumerator();
 			while( targ1.MoveNext() )
 			{
-				key = (Guid)targ1.Current;
-				win.Add( (Guid)key );
+				key = targ1.Current;
+				win.Add( key );
 			}
-			keys = (List<Guid>.Enumerator)win.GetEnumerator();
+			keys = win.GetEnumerator();
 			while( keys.MoveNext() )
 			{
-				key = (Guid)keys.Current;
-				CloseWindow( (Guid)key );
+				key = keys.Current;
+				CloseWindow( key );
 			}
 		}
 		public void CloseWindow( Guid windowID )
 		{
 			Form win = null;
-			Exception exp = null;
 			try
 			{
-				if( ActiveForms.ContainsKey( (Guid)windowID ) )
+				if( ActiveForms.ContainsKey( windowID ) )
 				{
-					win = (Form)ActiveForms[(Guid)windowID];
-					ActiveForms.Remove( (Guid)windowID );
+					win = ActiveForms[windowID];
+					ActiveForms.Remove( windowID );
 					win.Closed -= new EventHandler(OnWindowClosed);
 					win.Close();
-					AddToDelayedDisposeQueue( (Form)win );
-					OnChanged( (EventArgs)EventArgs.Empty );
+					AddToDelayedDisposeQueue( win );
+					OnChanged( EventArgs.Empty );
 				}
 			}
-			catch( Exception value )
+			catch( Exception exp )
 			{
-				exp = value;
-				Medulla.DebugException( (Exception)exp );
+				Medulla.DebugException( exp );
 			}
 		}
 
 		public void OpenWindow( Guid windowID )
 		{
 			CreateToolWindowEventArgs args = null;
-			Exception exp;
 			Form win = null;
-			exp = null;
 			try
 			{
-				if( !ActiveForms.ContainsKey( (Guid)windowID ) )
+				if( !ActiveForms.ContainsKey( windowID ) )
 				{
 					args = new CreateToolWindowEventArgs( windowID );
-					OnCreateToolWindow( (CreateToolWindowEventArgs)args );
+					OnCreateToolWindow( args );
 					if( args.Window == null )
 					{
 						return;
 					}
 					args.Window.Show( MainForm );
 					args.Window.Closed += new EventHandler(OnWindowClosed);
-					ActiveForms.Add( (Guid)windowID, (Form)(args.Window) );
+					ActiveForms.Add( windowID, args.Window );
 				}
-				win = (Form)ActiveForms[(Guid)windowID];
+				win = ActiveForms[windowID];
 				win.Activate();
-				OnChanged( (EventArgs)EventArgs.Empty );
+				OnChanged( EventArgs.Empty );
 			}
-			catch( Exception value )
+			catch( Exception exp )
 			{
-				exp = value;
-				Medulla.DebugException( (Exception)exp );
+				Medulla.DebugException( exp );
 			}
         }
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsWindowOpened( Guid windowID )
 		{
-			bool tmp2 = (bool)ActiveForms.ContainsKey( (Guid)windowID );
-			return tmp2;
+			return ActiveForms.ContainsKey( windowID );
 		}
 
 		private void OnWindowClosed( object sender, EventArgs e )
 		{
 			Form win = null;
 			Guid key;
-			Exception exp;
-			win = (Form)( (Form)sender );
-			exp = null;
+			win = (Form)sender;
 			try
 			{
 				Dictionary<Guid, Form>.KeyCollection.Enumerator targ1 = ActiveForms.Keys.GetEnumerator();
 				while( targ1.MoveNext() )
 				{
-					key = (Guid)targ1.Current;
-					if( (Form)ActiveForms[(Guid)key] == (Form)win )
+					key = targ1.Current;
+					if( ActiveForms[key] == win )
 					{
-						ActiveForms.Remove( (Guid)key );
+						ActiveForms.Remove( key );
 						win.Closed -= new EventHandler(OnWindowClosed);
-						AddToDelayedDisposeQueue( (Form)win );
-						OnChanged( (EventArgs)EventArgs.Empty );
+						AddToDelayedDisposeQueue( win );
+						OnChanged( EventArgs.Empty );
 						break;
 					}
 				}
 			}
-			catch( Exception value )
+			catch( Exception exp )
 			{
-				exp = value;
-				Medulla.DebugException( (Exception)exp );
+				Medulla.DebugException( exp );
 
 			}
 		}
@@ -267,28 +254,25 @@ namespace melveLia.MedullaClr
 		#region SafeFormDispose
 		private void PerformDisposeForms()
 		{
-			Exception exp;
 			Form form = null;
-			exp = null;
 			try
 			{
 				while( DisposeForms.Count > 0 )
 				{
-					form = (Form)DisposeForms[(int)0];
-					DisposeForms.RemoveAt( (int)0 );
-					( (IDisposable)form ).Dispose();
+					form = DisposeForms[0];
+					DisposeForms.RemoveAt( 0 );
+					form.Dispose();
 				}
 			}
-			catch( Exception value )
+			catch( Exception exp )
 			{
-				exp = value;
-				Medulla.DebugException( (Exception)exp );
+				Medulla.DebugException( exp );
 			}
 		}
 
 		private void AddToDelayedDisposeQueue( Form win )
 		{
-			DisposeForms.Add( (Form)win );
+			DisposeForms.Add( win );
 			StartIdelEvents();
 		}
 
@@ -331,17 +315,7 @@ namespace melveLia.MedullaClr
 				PrvDispose();
 				if( components != null )
 				{
-					IDisposable tmp0 = (IDisposable)components;
-					int tmp1;
-					if( (IDisposable)tmp0 != null )
-					{
-						tmp0.Dispose();
-						tmp1 = (int)0;
-					}
-					else
-					{
-						tmp1 = (int)0;
-					}
+					components.Dispose();
 				}
 			}
 			finally
