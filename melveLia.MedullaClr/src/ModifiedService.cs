@@ -61,8 +61,7 @@ namespace melveLia.MedullaClr
 
 		public static ModifiedService Create()
 		{
-			ModifiedService result = new ModifiedService();
-			return result;
+			return new ModifiedService();
 		}
 
 		public virtual uint ModifiedCounter
@@ -70,8 +69,7 @@ namespace melveLia.MedullaClr
 			[DebuggerStepThrough]
 			get
 			{
-				uint counter = this.mCounter;
-				return counter;
+				return this.mCounter;
 			}
 		}
 
