@@ -29,12 +29,10 @@ namespace melveLia.MedullaClr
 			{
 				throw new NullReferenceException("vs");
 			}
-			ComObject result = null;
 			MedullaSerialization writer = MedullaSerialization.CreateBinaryWriter();
 			vs.SerializeValue(writer);
 			writer.CommitFinished();
-			result = writer.SaveToObject();
-			return result;
+			return writer.SaveToObject();
 		}
 
 		public static byte[] SaveValueSetAsBytes(ValueSet vs)
