@@ -22,39 +22,39 @@ namespace melveLia.MedullaClr
 				[return: MarshalAs(UnmanagedType.U1)]
 				get
 				{
-					int tmp0;
+					int disabled;
 					if( MaxValue > MinValue && MaxValue > 0 )
 					{
-						tmp0 = 0;
+						disabled = 0;
 					}
 					else
 					{
-						tmp0 = 1;
+						disabled = 1;
 					}
-					return tmp0 != 0;
+					return disabled != 0;
 				}
 			}
 			public float Normalized
 			{
 				get
 				{
-					float tmp0;
+					float normalized;
 					if( MaxValue > MinValue && MaxValue > 0 )
 					{
 						if( Value < 0 )
 						{
-							tmp0 = (float)( -Value ) / MinValue;
+							normalized = (float)( -Value ) / MinValue;
 						}
 						else
 						{
-							tmp0 = (float)Value / MaxValue;
+							normalized = (float)Value / MaxValue;
 						}
 					}
 					else
 					{
-						tmp0 = 0.000000f;
+						normalized = 0.000000f;
 					}
-					return tmp0;
+					return normalized;
 				}
 			}
 			public int MaxValue;
@@ -78,16 +78,16 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int tmp0;
+				int allowed;
 				if( ( mFlags & DeviceInteractionFlags.TranslateXYZ) == DeviceInteractionFlags.TranslateXYZ )
 				{
-					tmp0 = 1;
+					allowed = 1;
 				}
 				else
 				{
-					tmp0 = 0;
+					allowed = 0;
 				}
-				return tmp0 != 0;
+				return allowed != 0;
 			}
 		}
 
@@ -96,16 +96,16 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int tmp0;
+				int allowed;
 				if( ( mFlags & DeviceInteractionFlags.DataMap ) == DeviceInteractionFlags.DataMap )
 				{
-					tmp0 = 1;
+					allowed = 1;
 				}
 				else
 				{
-					tmp0 = 0;
+					allowed = 0;
 				}
-				return tmp0 != 0;
+				return allowed != 0;
 			}
 		}
 
@@ -114,16 +114,16 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int tmp0;
+				int allowed;
 				if( ( mFlags & DeviceInteractionFlags.Events ) == DeviceInteractionFlags.Events )
 				{
-					tmp0 = 1;
+					allowed = 1;
 				}
 				else
 				{
-					tmp0 = 0;
+					allowed = 0;
 				}
-				return tmp0 != 0;
+				return allowed != 0;
 			}
 		}
 
@@ -155,16 +155,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0;
+				float disabled;
 				if( mX.IsDisabled )
 				{
-					tmp0 = 1.000000f;
+					disabled = 1.000000f;
 				}
 				else
 				{
-					tmp0 = 0.000000f;
+					disabled = 0.000000f;
 				}
-				return tmp0;
+				return disabled;
 			}
 		}
 
@@ -172,16 +172,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0;
+				float disabled;
 				if( mY.IsDisabled )
 				{
-					tmp0 = 1.000000f;
+					disabled = 1.000000f;
 				}
 				else
 				{
-					tmp0 = 0.000000f;
+					disabled = 0.000000f;
 				}
-				return tmp0;
+				return disabled;
 			}
 		}
 
@@ -189,16 +189,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0;
+				float disabled;
 				if( mZ.IsDisabled )
 				{
-					tmp0 = 1.000000f;
+					disabled = 1.000000f;
 				}
 				else
 				{
-					tmp0 = 0.000000f;
+					disabled = 0.000000f;
 				}
-				return tmp0;
+				return disabled;
 			}
 		}
 

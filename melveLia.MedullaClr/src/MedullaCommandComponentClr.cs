@@ -180,16 +180,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				ComObject tmp0;
+				ComObject commandObject;
 				if( Initialized )
 				{
-					tmp0 = Medulla.WrapComObject( (IUnknown *)mCommand );
+					commandObject = Medulla.WrapComObject( (IUnknown *)mCommand );
 				}
 				else
 				{
-					tmp0 = null;
+					commandObject = null;
 				}
-				return tmp0;
+				return commandObject;
 			}
 		}
 
@@ -210,17 +210,17 @@ namespace melveLia.MedullaClr
 		}
 		public virtual int CommandDispatcher( ComObject cmdSettings, ComObject args, out ComObject result )
 		{
-			int tmp2;
+			int hr;
 			if( !Match( Filter, cmdSettings, args ) )
 			{
 				result = null;
-				tmp2 = 1;
+				hr = 1;
 			}
 			else
 			{
-				tmp2 = OnCommand( cmdSettings, args, out result );
+				hr = OnCommand( cmdSettings, args, out result );
 			}
-			return tmp2;
+			return hr;
 		}
 		#endregion
 		private void MainThreadAsyncOnCommand( object arg )

@@ -157,16 +157,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				ComObject tmp0;
+				ComObject settings;
 				if( Initialized )
 				{
-					tmp0 = Medulla.WrapComObject( (IUnknown *)mSettings );
+					settings = Medulla.WrapComObject( (IUnknown *)mSettings );
 				}
 				else
 				{
-					tmp0 = null;
+					settings = null;
 				}
-				return tmp0;
+				return settings;
 			}
 		}
 
