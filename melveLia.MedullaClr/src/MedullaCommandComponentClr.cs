@@ -107,11 +107,11 @@ namespace melveLia.MedullaClr
 			}
 		}
 
-		protected void raise_Command( object value0, CommandEventArgs value1 )
+		protected void raise_Command( object sender, CommandEventArgs e )
 		{
 			EventHandler<CommandEventArgs> invoker = Command;
 			if( invoker != null )
-				invoker( value0, value1 );
+				invoker( sender, e );
 		}
 
 		public int OnCommand( ComObject cmdSettings, ComObject args, out ComObject result )

@@ -104,11 +104,11 @@ namespace melveLia.MedullaClr
 			}
 		}
 
-		protected void raise_CreateToolWindow( object value0, CreateToolWindowEventArgs value1 )
+		protected void raise_CreateToolWindow( object sender, CreateToolWindowEventArgs e )
 		{
 			EventHandler<CreateToolWindowEventArgs> invoker = CreateToolWindow;
 			if( invoker != null )
-				invoker( value0, value1 );
+				invoker( sender, e );
 		}
 		
 		public virtual void OnCreateToolWindow( CreateToolWindowEventArgs e )
@@ -118,11 +118,11 @@ namespace melveLia.MedullaClr
 
 		public event EventHandler Changed;
 		
-		protected void raise_Changed( object value0, EventArgs value1 )
+		protected void raise_Changed( object sender, EventArgs e )
 		{
 			EventHandler invoker = Changed;
 			if( invoker != null )
-				invoker( value0, value1 );
+				invoker( sender, e );
 		}
 		
 		public virtual void OnChanged( EventArgs e )

@@ -73,11 +73,11 @@ namespace melveLia.MedullaClr
 			}
 		}
 
-		protected void raise_BasisPropertiesChanged( object value0, EventArgs value1 )
+		protected void raise_BasisPropertiesChanged( object sender, EventArgs e )
 		{
 			EventHandler invoker = BasisPropertiesChanged;
 			if( invoker != null )
-				invoker( value0, value1 );
+				invoker( sender, e );
 		}
 		
 		public void OnBasisPropertiesChanged( EventArgs e )
