@@ -147,16 +147,16 @@ namespace melveLia.MedullaClr
 		
 		public void CloseAllWindows()
 		{
-			List<Guid> win = new List<Guid>( new List<Guid>() );
+			List<Guid> windowIDs = new List<Guid>( new List<Guid>() );
 			Guid key;
 			List<Guid>.Enumerator keys;
-			Dictionary<Guid, Form>.KeyCollection.Enumerator targ1 = ActiveForms.Keys.GetEnumerator();
-			while( targ1.MoveNext() )
+			Dictionary<Guid, Form>.KeyCollection.Enumerator activeKeys = ActiveForms.Keys.GetEnumerator();
+			while( activeKeys.MoveNext() )
 			{
-				key = targ1.Current;
-				win.Add( key );
+				key = activeKeys.Current;
+				windowIDs.Add( key );
 			}
-			keys = win.GetEnumerator();
+			keys = windowIDs.GetEnumerator();
 			while( keys.MoveNext() )
 			{
 				key = keys.Current;
@@ -225,10 +225,10 @@ namespace melveLia.MedullaClr
 			win = (Form)sender;
 			try
 			{
-				Dictionary<Guid, Form>.KeyCollection.Enumerator targ1 = ActiveForms.Keys.GetEnumerator();
-				while( targ1.MoveNext() )
+				Dictionary<Guid, Form>.KeyCollection.Enumerator activeKeys = ActiveForms.Keys.GetEnumerator();
+				while( activeKeys.MoveNext() )
 				{
-					key = targ1.Current;
+					key = activeKeys.Current;
 					if( ActiveForms[key] == win )
 					{
 						ActiveForms.Remove( key );
