@@ -24,23 +24,23 @@ namespace melveLia.MedullaClr
 		private void AutoAddAppDirectory()
 		{
 			Assembly assembly = null;
-			string text = null;
-			string text2 = null;
+			string execPath = null;
+			string curPath = null;
 			assembly = Assembly.GetExecutingAssembly();
-			text = Path.GetDirectoryName(assembly.Location);
-			text2 = Environment.CurrentDirectory;
-			if (text2 != text)
+			execPath = Path.GetDirectoryName(assembly.Location);
+			curPath = Environment.CurrentDirectory;
+			if (curPath != execPath)
 			{
 				Medulla.VerboseWriteLine(string.Concat(new string[]
 				{
 					"ExecPath (",
-					text,
+					execPath,
 					") != CurPath (",
-					text2,
+					curPath,
 					"): set scan path"
 				}));
 				this.ClearFolders();
-				this.AddFolder(text);
+				this.AddFolder(execPath);
 			}
 		}
 
