@@ -28,7 +28,7 @@ namespace melveLia.MedullaClr
 
 		public unsafe ValueSetObject(ValueSet inheritValues)
 		{
-			bool flag = false;
+			bool success = false;
 			try
 			{
 				this.mValueSet = null;
@@ -40,11 +40,11 @@ namespace melveLia.MedullaClr
 				{
 					throw Medulla.NewExceptionHR(-2147024809, "inheritValues");
 				}
-				flag = true;
+				success = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (success == false)
 				{
 					base.Dispose(true);
 				}
@@ -53,7 +53,7 @@ namespace melveLia.MedullaClr
 
 		public unsafe ValueSetObject()
 		{
-			bool flag = false;
+			bool success = false;
 			try
 			{
 				this.mValueSet = null;
@@ -61,11 +61,11 @@ namespace melveLia.MedullaClr
 				this.mTouchModified = null;
 				this.mInheritValues = null;
 				this.mInheritModifiedService = null;
-				flag = true;
+				success = true;
 			}
 			finally
 			{
-				if (flag == false)
+				if (success == false)
 				{
 					base.Dispose(true);
 				}
