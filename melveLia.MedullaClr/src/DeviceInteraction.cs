@@ -22,42 +22,39 @@ namespace melveLia.MedullaClr
 				[return: MarshalAs(UnmanagedType.U1)]
 				get
 				{
-					int tmp0;
+					int disabled;
 					if( MaxValue > MinValue && MaxValue > 0 )
 					{
-						tmp0 = (int)0;
+						disabled = 0;
 					}
 					else
 					{
-						tmp0 = (int)1;
+						disabled = 1;
 					}
-					bool tmp1 = tmp0 != (int)0;
-					return tmp1;
+					return disabled != 0;
 				}
 			}
 			public float Normalized
 			{
 				get
 				{
-					float tmp0, tmp2;
+					float normalized;
 					if( MaxValue > MinValue && MaxValue > 0 )
 					{
 						if( Value < 0 )
 						{
-							tmp2 = (float)( (float)( (float)( -Value ) ) / (float)( (float)MinValue ) );
+							normalized = (float)( -Value ) / MinValue;
 						}
 						else
 						{
-							tmp2 = (float)( (float)( (float)Value ) / (float)( (float)MaxValue ) );
+							normalized = (float)Value / MaxValue;
 						}
-						tmp0 = (float)tmp2;
 					}
 					else
 					{
-						tmp0 = (float)0.000000;
+						normalized = 0.000000f;
 					}
-					float tmp3 = (float)tmp0;
-					return tmp3;
+					return normalized;
 				}
 			}
 			public int MaxValue;
@@ -81,17 +78,16 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int tmp0;
+				int allowed;
 				if( ( mFlags & DeviceInteractionFlags.TranslateXYZ) == DeviceInteractionFlags.TranslateXYZ )
 				{
-					tmp0 = (int)1;
+					allowed = 1;
 				}
 				else
 				{
-					tmp0 = (int)0;
+					allowed = 0;
 				}
-				bool tmp1 = tmp0 != (int)0;
-				return tmp1;
+				return allowed != 0;
 			}
 		}
 
@@ -100,17 +96,16 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int tmp0;
+				int allowed;
 				if( ( mFlags & DeviceInteractionFlags.DataMap ) == DeviceInteractionFlags.DataMap )
 				{
-					tmp0 = (int)1;
+					allowed = 1;
 				}
 				else
 				{
-					tmp0 = (int)0;
+					allowed = 0;
 				}
-				bool tmp1 = tmp0 != (int)0;
-				return tmp1;
+				return allowed != 0;
 			}
 		}
 
@@ -119,17 +114,16 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int tmp0;
+				int allowed;
 				if( ( mFlags & DeviceInteractionFlags.Events ) == DeviceInteractionFlags.Events )
 				{
-					tmp0 = (int)1;
+					allowed = 1;
 				}
 				else
 				{
-					tmp0 = (int)0;
+					allowed = 0;
 				}
-				bool tmp1 = tmp0 != (int)0;
-				return tmp1;
+				return allowed != 0;
 			}
 		}
 
@@ -137,8 +131,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0 = (float)mX.Normalized;
-				return tmp0;
+				return mX.Normalized;
 			}
 		}
 
@@ -146,8 +139,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0 = (float)mY.Normalized;
-				return tmp0;
+				return mY.Normalized;
 			}
 		}
 
@@ -155,8 +147,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0 = (float)mZ.Normalized;
-				return tmp0;
+				return mZ.Normalized;
 			}
 		}
 
@@ -164,17 +155,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0;
+				float disabled;
 				if( mX.IsDisabled )
 				{
-					tmp0 = 1.000000f;
+					disabled = 1.000000f;
 				}
 				else
 				{
-					tmp0 = 0.000000f;
+					disabled = 0.000000f;
 				}
-				float tmp1 = (float)tmp0;
-				return tmp1;
+				return disabled;
 			}
 		}
 
@@ -182,17 +172,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0;
+				float disabled;
 				if( mY.IsDisabled )
 				{
-					tmp0 = 1.000000f;
+					disabled = 1.000000f;
 				}
 				else
 				{
-					tmp0 = 0.000000f;
+					disabled = 0.000000f;
 				}
-				float tmp1 = (float)tmp0;
-				return tmp1;
+				return disabled;
 			}
 		}
 
@@ -200,17 +189,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				float tmp0;
+				float disabled;
 				if( mZ.IsDisabled )
 				{
-					tmp0 = 1.000000f;
+					disabled = 1.000000f;
 				}
 				else
 				{
-					tmp0 = 0.000000f;
+					disabled = 0.000000f;
 				}
-				float tmp1 = (float)tmp0;
-				return tmp1;
+				return disabled;
 			}
 		}
 
@@ -218,8 +206,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				TranslateValue tmp0 = (TranslateValue)mX;
-				return tmp0;
+				return mX;
 			}
 		}
 
@@ -227,8 +214,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				TranslateValue tmp0 = (TranslateValue)mY;
-				return tmp0;
+				return mY;
 			}
 		}
 
@@ -236,8 +222,7 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				TranslateValue tmp0 = (TranslateValue)mZ;
-				return tmp0;
+				return mZ;
 			}
 		}
 

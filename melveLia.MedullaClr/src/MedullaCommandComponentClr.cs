@@ -107,22 +107,19 @@ namespace melveLia.MedullaClr
 			}
 		}
 
-		protected void raise_Command( object value0, CommandEventArgs value1 )
+		protected void raise_Command( object sender, CommandEventArgs e )
 		{
-			EventHandler<CommandEventArgs> invoker = null;
-			invoker = Command;
+			EventHandler<CommandEventArgs> invoker = Command;
 			if( invoker != null )
-				invoker( value0, value1 );
+				invoker( sender, e );
 		}
 
 		public int OnCommand( ComObject cmdSettings, ComObject args, out ComObject result )
 		{
-			CommandEventArgs e = null;
-			e = new CommandEventArgs( cmdSettings, args );
+			CommandEventArgs e = new CommandEventArgs( cmdSettings, args );
 			OnCommand( e );
-			result = (ComObject)e.Result;
-			int tmp0 = (int)e.HR;
-			return tmp0;
+			result = e.Result;
+			return e.HR;
 		}
 		public virtual void OnCommand( CommandEventArgs e )
 		{
@@ -142,12 +139,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				string tmp0 = (string)mDebugName;
-				return tmp0;
+				return mDebugName;
 			}
 			set
 			{
-				mDebugName = (string)value;
+				mDebugName = value;
 			}
 		}
 
@@ -157,12 +153,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				Guid tmp0 = (Guid)mCmdID;
-				return tmp0;
+				return mCmdID;
 			}
 			set
 			{
-				mCmdID = (Guid)value;
+				mCmdID = value;
 			}
 		}
 
@@ -172,12 +167,11 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				FilterType tmp0 = (FilterType)mFilter;
-				return tmp0;
+				return mFilter;
 			}
 			set
 			{
-				mFilter = (FilterType)value;
+				mFilter = value;
 			}
 		}
 		
@@ -186,17 +180,16 @@ namespace melveLia.MedullaClr
 		{
 			get
 			{
-				ComObject tmp0;
+				ComObject commandObject;
 				if( Initialized )
 				{
-					tmp0 = (ComObject)Medulla.WrapComObject( (IUnknown *)(melveLia.Medulla.IMedullaCommand *)(mCommand) );
+					commandObject = Medulla.WrapComObject( (IUnknown *)mCommand );
 				}
 				else
 				{
-					tmp0 = null;
+					commandObject = null;
 				}
-				ComObject tmp1 = (ComObject)tmp0;
-				return tmp1;
+				return commandObject;
 			}
 		}
 
@@ -207,28 +200,27 @@ namespace melveLia.MedullaClr
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool tmp0 = (bool)mThreadCrossCallEnabled;
-				return tmp0;
+				return mThreadCrossCallEnabled;
 			}
 			[param:MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				mThreadCrossCallEnabled = (bool)value;
+				mThreadCrossCallEnabled = value;
 			}
 		}
 		public virtual int CommandDispatcher( ComObject cmdSettings, ComObject args, out ComObject result )
 		{
-			int tmp2;
+			int hr;
 			if( !Match( Filter, cmdSettings, args ) )
 			{
 				result = null;
-				tmp2 = (int)1;
+				hr = 1;
 			}
 			else
 			{
-				tmp2 = (int)OnCommand( cmdSettings, args, out result );
+				hr = OnCommand( cmdSettings, args, out result );
 			}
-			return tmp2;
+			return hr;
 		}
 		#endregion
 		private void MainThreadAsyncOnCommand( object arg )
@@ -258,17 +250,7 @@ namespace melveLia.MedullaClr
 				PrvDispose();
 				if( components != null )
 				{
-					IDisposable tmp0 = (IDisposable)components;
-					int tmp1;
-					if( (IDisposable)tmp0 != null )
-					{
-						tmp0.Dispose();
-						tmp1 = (int)0;
-					}
-					else
-					{
-						tmp1 = (int)0;
-					}
+					components.Dispose();
 				}
 			}
 			finally
