@@ -69,7 +69,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		private unsafe void RefreshPathology()
 		{
-			mLastRefreshPathologyCompModifiredCount = Module1.alh(mDeshaker);
+			mLastRefreshPathologyCompModifiredCount = Module1.GetDeshakerModifyCount(mDeshaker);
 			MercalliPathology pathology = new MercalliPathology();
 			pathology.FieldCount = GetAnalyzedFieldCount();
 			mPathology = pathology;

@@ -2303,7 +2303,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				if (mDeshaker != null)
 				{
-					return Module1.alh(mDeshaker);
+					return Module1.GetDeshakerModifyCount(mDeshaker);
 				}
 				return 0;
 			}
@@ -2474,7 +2474,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			get
 			{
-				if (mDeshaker != null && mLastRefreshPathologyCompModifiredCount != Module1.alh(mDeshaker))
+				if (mDeshaker != null && mLastRefreshPathologyCompModifiredCount != Module1.GetDeshakerModifyCount(mDeshaker))
 				{
 					RefreshPathology();
 				}
@@ -2589,7 +2589,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[DebuggerStepThrough]
 			get
 			{
-				return MercalliService.FromGUID(*Module1.alf());
+				return MercalliService.FromGUID(*Module1.GetDefaultProfile());
 			}
 		}
 
@@ -2601,12 +2601,12 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[DebuggerStepThrough]
 			get
 			{
-				return Module1.ale();
+				return Module1.GetDefaultOperationEnabled();
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.alk(value);
+				Module1.SetDefaultOperationEnabled(value);
 			}
 		}
 
@@ -2617,11 +2617,11 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[DebuggerStepThrough]
 			get
 			{
-				return (InheritBool)Module1.ald();
+				return (InheritBool)Module1.GetDefaultRollingShutterCompensation();
 			}
 			set
 			{
-				Module1.alj((InheritBool_Enum)value);
+				Module1.SetDefaultRollingShutterCompensation((InheritBool_Enum)value);
 			}
 		}
 
@@ -2758,7 +2758,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (mDeshaker != null)
 			{
 				NeedUpdateProperties = true;
-				Module1.alc(mDeshaker, value);
+				Module1.SetDeshakerOperationEnabled(mDeshaker, value);
 			}
 		}
 
@@ -2785,7 +2785,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 				Waiting = true;
 				if (mDeshaker != null)
 				{
-					Module1.aid(mDeshaker, value);
+					Module1.SetDeshakerRollingShutterCompensationEnabled(mDeshaker, value);
 				}
 			}
 			finally
@@ -2805,7 +2805,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.ala(mDeshaker, value);
+				Module1.SetDeshakerDynamicCameraEnabled(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2814,7 +2814,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akz(mDeshaker, value);
+				Module1.SetDeshakerZoomSmoothingEnabled(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2823,7 +2823,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.aky(mDeshaker, value);
+				Module1.SetDeshakerXRotationSmoothingEnabled(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2832,7 +2832,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akx(mDeshaker, value);
+				Module1.SetDeshakerYRotationSmoothingEnabled(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2841,7 +2841,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akw(mDeshaker, value);
+				Module1.SetDeshakerZRotationSmoothingEnabled(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2850,7 +2850,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akv(mDeshaker, value);
+				Module1.SetDeshakerViewScale(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2859,7 +2859,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.aku(mDeshaker, value);
+				Module1.SetDeshakerTranslationSmoothing(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2868,7 +2868,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akt(mDeshaker, value);
+				Module1.SetDeshakerZoomSmoothing(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2877,7 +2877,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.aks(mDeshaker, value);
+				Module1.SetDeshakerZRotationSmoothing(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2886,7 +2886,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akr(mDeshaker, value);
+				Module1.SetDeshakerXRotationSmoothing(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2895,7 +2895,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akq(mDeshaker, value);
+				Module1.SetDeshakerYRotationSmoothing(mDeshaker, value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2905,7 +2905,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (mDeshaker != null)
 			{
 				BorderMode border = ((!value) ? BorderMode.DynCrop : BorderMode.Suppress);
-				Module1.akp(mDeshaker, (int)border);
+				Module1.SetDeshakerBorder(mDeshaker, (int)border);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2914,7 +2914,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akp(mDeshaker, (int)value);
+				Module1.SetDeshakerBorder(mDeshaker, (int)value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2923,7 +2923,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.ako(mDeshaker, (int)value);
+				Module1.SetDeshakerBorderFill(mDeshaker, (int)value);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2933,7 +2933,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (mDeshaker != null)
 			{
 				int num = (value ? 1 : 0);
-				Module1.ako(mDeshaker, num);
+				Module1.SetDeshakerBorderFill(mDeshaker, num);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2942,7 +2942,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				Module1.akm(mDeshaker, deltaRad);
+				Module1.AddDeshakerZRotationOffset(mDeshaker, deltaRad);
 			}
 			NeedUpdateProperties = true;
 			SettingsChangeCount = SettingsChangeCount + 1;
@@ -2954,7 +2954,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				return 0;
 			}
-			int num = Module1.akl(mDeshaker);
+			int num = Module1.GetDeshakerAnalyzedFieldCount(mDeshaker);
 			if (num >= 0)
 			{
 				return num;

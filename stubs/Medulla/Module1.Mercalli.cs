@@ -1,8 +1,8 @@
 // Stand-in for the native Medulla engine (C++), the part of it that melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 // calls: compiled into it. It replaces the left-out src/Module1.cs (C++/CLI glue): the native types it holds
 // through pointers (CDeshaker, _GUID, InheritBool_Enum) and the `Module1` members its files call, answered by the Mercalli
-// deshaker of the engine stand-in (stubs/Medulla/Engine/Mercalli). The short names (alh, alc, ...) are those of the
-// decompiled call sites; their meaning follows the call sites, not the guessed names in Module1.cs.
+// deshaker of the engine stand-in (stubs/Medulla/Engine/Mercalli). The members' names and meaning follow their use at
+// the call sites, not the guessed names in Module1.cs.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -73,7 +73,7 @@ internal static unsafe partial class Module1
 	}
 
 	/// <summary>Default camera profile of new units.</summary>
-	internal static _GUID* alf()
+	internal static _GUID* GetDefaultProfile()
 	{
 		sDefaultProfile->Value = MercalliDefaults.Profile;
 		return sDefaultProfile;
@@ -85,23 +85,23 @@ internal static unsafe partial class Module1
 	}
 
 	/// <summary>Default: stabilisation on for new units.</summary>
-	internal static bool ale()
+	internal static bool GetDefaultOperationEnabled()
 	{
 		return MercalliDefaults.OperationEnabled;
 	}
 
-	internal static void alk(bool value)
+	internal static void SetDefaultOperationEnabled(bool value)
 	{
 		MercalliDefaults.OperationEnabled = value;
 	}
 
 	/// <summary>Default rolling-shutter compensation of new units.</summary>
-	internal static InheritBool_Enum ald()
+	internal static InheritBool_Enum GetDefaultRollingShutterCompensation()
 	{
 		return (InheritBool_Enum)MercalliDefaults.RollingShutterCompensation;
 	}
 
-	internal static void alj(InheritBool_Enum value)
+	internal static void SetDefaultRollingShutterCompensation(InheritBool_Enum value)
 	{
 		MercalliDefaults.RollingShutterCompensation = (int)value;
 	}
@@ -146,125 +146,125 @@ internal static unsafe partial class Module1
 	// Settings (setters: the call sites in MercalliMediaServiceComponent)
 
 	/// <summary>Pathology modify count: changes whenever the analysis results change.</summary>
-	internal static int alh(CDeshaker* deshaker)
+	internal static int GetDeshakerModifyCount(CDeshaker* deshaker)
 	{
 		return deshaker->Engine.ModifyCount;
 	}
 
 	/// <summary>Stabilisation on/off.</summary>
-	internal static void alc(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerOperationEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.OperationEnabled = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Rolling-shutter compensation on/off.</summary>
-	internal static void aid(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerRollingShutterCompensationEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.RollingShutterCompensation = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Dynamic camera on/off.</summary>
-	internal static void ala(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerDynamicCameraEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.DynamicCamera = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Zoom smoothing on/off.</summary>
-	internal static void akz(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerZoomSmoothingEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.ZoomSmoothingEnabled = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>X-rotation smoothing on/off.</summary>
-	internal static void aky(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerXRotationSmoothingEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.XRotationSmoothingEnabled = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Y-rotation smoothing on/off.</summary>
-	internal static void akx(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerYRotationSmoothingEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.YRotationSmoothingEnabled = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Z-rotation smoothing on/off.</summary>
-	internal static void akw(CDeshaker* deshaker, bool value)
+	internal static void SetDeshakerZRotationSmoothingEnabled(CDeshaker* deshaker, bool value)
 	{
 		deshaker->Engine.Settings.ZRotationSmoothingEnabled = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>View scale.</summary>
-	internal static void akv(CDeshaker* deshaker, float value)
+	internal static void SetDeshakerViewScale(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.ViewScale = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Translation smoothing.</summary>
-	internal static void aku(CDeshaker* deshaker, float value)
+	internal static void SetDeshakerTranslationSmoothing(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.TranslationSmoothing = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Zoom smoothing.</summary>
-	internal static void akt(CDeshaker* deshaker, float value)
+	internal static void SetDeshakerZoomSmoothing(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.ZoomSmoothing = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Z-rotation smoothing.</summary>
-	internal static void aks(CDeshaker* deshaker, float value)
+	internal static void SetDeshakerZRotationSmoothing(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.ZRotationSmoothing = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>X-rotation smoothing.</summary>
-	internal static void akr(CDeshaker* deshaker, float value)
+	internal static void SetDeshakerXRotationSmoothing(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.XRotationSmoothing = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Y-rotation smoothing.</summary>
-	internal static void akq(CDeshaker* deshaker, float value)
+	internal static void SetDeshakerYRotationSmoothing(CDeshaker* deshaker, float value)
 	{
 		deshaker->Engine.Settings.YRotationSmoothing = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Border mode (BorderMode).</summary>
-	internal static void akp(CDeshaker* deshaker, int value)
+	internal static void SetDeshakerBorder(CDeshaker* deshaker, int value)
 	{
 		deshaker->Engine.Settings.Border = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Border fill mode (BorderFillMode).</summary>
-	internal static void ako(CDeshaker* deshaker, int value)
+	internal static void SetDeshakerBorderFill(CDeshaker* deshaker, int value)
 	{
 		deshaker->Engine.Settings.BorderFill = value;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Adds to the manual Z-axis rotation offset (radians).</summary>
-	internal static void akm(CDeshaker* deshaker, float deltaRad)
+	internal static void AddDeshakerZRotationOffset(CDeshaker* deshaker, float deltaRad)
 	{
 		deshaker->Engine.Settings.ZRotationOffset += deltaRad;
 		deshaker->Engine.OnModified();
 	}
 
 	/// <summary>Number of analysed fields.</summary>
-	internal static int akl(CDeshaker* deshaker)
+	internal static int GetDeshakerAnalyzedFieldCount(CDeshaker* deshaker)
 	{
 		return deshaker->Engine.AnalyzedFieldCount;
 	}
