@@ -388,20 +388,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mMercalliUnitChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mMercalliUnitChangedHandler, (Delegate?)(object)value);
+				mMercalliUnitChangedHandler = (EventHandler)Delegate.Combine(mMercalliUnitChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mMercalliUnitChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mMercalliUnitChangedHandler, (Delegate?)(object)value);
+				mMercalliUnitChangedHandler = (EventHandler)Delegate.Remove(mMercalliUnitChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_MercalliUnitChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mMercalliUnitChangedHandler;
-			obj?.Invoke(value0, value1);
+			mMercalliUnitChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? MediaChanged
@@ -409,20 +408,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mMediaChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mMediaChangedHandler, (Delegate?)(object)value);
+				mMediaChangedHandler = (EventHandler)Delegate.Combine(mMediaChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mMediaChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mMediaChangedHandler, (Delegate?)(object)value);
+				mMediaChangedHandler = (EventHandler)Delegate.Remove(mMediaChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_MediaChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mMediaChangedHandler;
-			obj?.Invoke(value0, value1);
+			mMediaChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? MediaPropertyChanged
@@ -430,20 +428,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mMediaPropertyChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mMediaPropertyChangedHandler, (Delegate?)(object)value);
+				mMediaPropertyChangedHandler = (EventHandler)Delegate.Combine(mMediaPropertyChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mMediaPropertyChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mMediaPropertyChangedHandler, (Delegate?)(object)value);
+				mMediaPropertyChangedHandler = (EventHandler)Delegate.Remove(mMediaPropertyChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_MediaPropertyChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mMediaPropertyChangedHandler;
-			obj?.Invoke(value0, value1);
+			mMediaPropertyChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? TimePositionChanged
@@ -451,20 +448,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mTimePositionChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mTimePositionChangedHandler, (Delegate?)(object)value);
+				mTimePositionChangedHandler = (EventHandler)Delegate.Combine(mTimePositionChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mTimePositionChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mTimePositionChangedHandler, (Delegate?)(object)value);
+				mTimePositionChangedHandler = (EventHandler)Delegate.Remove(mTimePositionChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_TimePositionChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mTimePositionChangedHandler;
-			obj?.Invoke(value0, value1);
+			mTimePositionChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? SettingsChanged
@@ -472,20 +468,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mSettingsChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mSettingsChangedHandler, (Delegate?)(object)value);
+				mSettingsChangedHandler = (EventHandler)Delegate.Combine(mSettingsChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mSettingsChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mSettingsChangedHandler, (Delegate?)(object)value);
+				mSettingsChangedHandler = (EventHandler)Delegate.Remove(mSettingsChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_SettingsChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mSettingsChangedHandler;
-			obj?.Invoke(value0, value1);
+			mSettingsChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ProcessingEnabledChanged
@@ -493,20 +488,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mProcessingEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mProcessingEnabledChangedHandler, (Delegate?)(object)value);
+				mProcessingEnabledChangedHandler = (EventHandler)Delegate.Combine(mProcessingEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mProcessingEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mProcessingEnabledChangedHandler, (Delegate?)(object)value);
+				mProcessingEnabledChangedHandler = (EventHandler)Delegate.Remove(mProcessingEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ProcessingEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mProcessingEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mProcessingEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ProcessingRenderEnabledChanged
@@ -514,20 +508,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mProcessingRenderEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mProcessingRenderEnabledChangedHandler, (Delegate?)(object)value);
+				mProcessingRenderEnabledChangedHandler = (EventHandler)Delegate.Combine(mProcessingRenderEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mProcessingRenderEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mProcessingRenderEnabledChangedHandler, (Delegate?)(object)value);
+				mProcessingRenderEnabledChangedHandler = (EventHandler)Delegate.Remove(mProcessingRenderEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ProcessingRenderEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mProcessingRenderEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mProcessingRenderEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? OperationEnabledChanged
@@ -535,20 +528,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mOperationEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mOperationEnabledChangedHandler, (Delegate?)(object)value);
+				mOperationEnabledChangedHandler = (EventHandler)Delegate.Combine(mOperationEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mOperationEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mOperationEnabledChangedHandler, (Delegate?)(object)value);
+				mOperationEnabledChangedHandler = (EventHandler)Delegate.Remove(mOperationEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_OperationEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mOperationEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mOperationEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? WaitingChanged
@@ -556,20 +548,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mWaitingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mWaitingChangedHandler, (Delegate?)(object)value);
+				mWaitingChangedHandler = (EventHandler)Delegate.Combine(mWaitingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mWaitingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mWaitingChangedHandler, (Delegate?)(object)value);
+				mWaitingChangedHandler = (EventHandler)Delegate.Remove(mWaitingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_WaitingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mWaitingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mWaitingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? AnalysisRequiredChanged
@@ -577,20 +568,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mAnalysisRequiredChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mAnalysisRequiredChangedHandler, (Delegate?)(object)value);
+				mAnalysisRequiredChangedHandler = (EventHandler)Delegate.Combine(mAnalysisRequiredChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mAnalysisRequiredChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mAnalysisRequiredChangedHandler, (Delegate?)(object)value);
+				mAnalysisRequiredChangedHandler = (EventHandler)Delegate.Remove(mAnalysisRequiredChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_AnalysisRequiredChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mAnalysisRequiredChangedHandler;
-			obj?.Invoke(value0, value1);
+			mAnalysisRequiredChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? AnalyzingChanged
@@ -598,20 +588,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mAnalyzingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mAnalyzingChangedHandler, (Delegate?)(object)value);
+				mAnalyzingChangedHandler = (EventHandler)Delegate.Combine(mAnalyzingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mAnalyzingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mAnalyzingChangedHandler, (Delegate?)(object)value);
+				mAnalyzingChangedHandler = (EventHandler)Delegate.Remove(mAnalyzingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_AnalyzingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mAnalyzingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mAnalyzingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? AnalyzingProgressChanged
@@ -619,20 +608,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mAnalyzingProgressChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mAnalyzingProgressChangedHandler, (Delegate?)(object)value);
+				mAnalyzingProgressChangedHandler = (EventHandler)Delegate.Combine(mAnalyzingProgressChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mAnalyzingProgressChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mAnalyzingProgressChangedHandler, (Delegate?)(object)value);
+				mAnalyzingProgressChangedHandler = (EventHandler)Delegate.Remove(mAnalyzingProgressChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_AnalyzingProgressChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mAnalyzingProgressChangedHandler;
-			obj?.Invoke(value0, value1);
+			mAnalyzingProgressChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? RollingShutterCompenstationEnabledChanged
@@ -640,20 +628,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mRollingShutterCompenstationEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mRollingShutterCompenstationEnabledChangedHandler, (Delegate?)(object)value);
+				mRollingShutterCompenstationEnabledChangedHandler = (EventHandler)Delegate.Combine(mRollingShutterCompenstationEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mRollingShutterCompenstationEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mRollingShutterCompenstationEnabledChangedHandler, (Delegate?)(object)value);
+				mRollingShutterCompenstationEnabledChangedHandler = (EventHandler)Delegate.Remove(mRollingShutterCompenstationEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_RollingShutterCompenstationEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mRollingShutterCompenstationEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mRollingShutterCompenstationEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? DynamicCameraEnabledChanged
@@ -661,20 +648,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mDynamicCameraEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mDynamicCameraEnabledChangedHandler, (Delegate?)(object)value);
+				mDynamicCameraEnabledChangedHandler = (EventHandler)Delegate.Combine(mDynamicCameraEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mDynamicCameraEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mDynamicCameraEnabledChangedHandler, (Delegate?)(object)value);
+				mDynamicCameraEnabledChangedHandler = (EventHandler)Delegate.Remove(mDynamicCameraEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_DynamicCameraEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mDynamicCameraEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mDynamicCameraEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ViewScaleChanged
@@ -682,20 +668,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mViewScaleChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mViewScaleChangedHandler, (Delegate?)(object)value);
+				mViewScaleChangedHandler = (EventHandler)Delegate.Combine(mViewScaleChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mViewScaleChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mViewScaleChangedHandler, (Delegate?)(object)value);
+				mViewScaleChangedHandler = (EventHandler)Delegate.Remove(mViewScaleChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ViewScaleChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mViewScaleChangedHandler;
-			obj?.Invoke(value0, value1);
+			mViewScaleChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? TranslationSmoothingChanged
@@ -703,20 +688,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mTranslationSmoothingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mTranslationSmoothingChangedHandler, (Delegate?)(object)value);
+				mTranslationSmoothingChangedHandler = (EventHandler)Delegate.Combine(mTranslationSmoothingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mTranslationSmoothingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mTranslationSmoothingChangedHandler, (Delegate?)(object)value);
+				mTranslationSmoothingChangedHandler = (EventHandler)Delegate.Remove(mTranslationSmoothingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_TranslationSmoothingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mTranslationSmoothingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mTranslationSmoothingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ZoomSmoothingChanged
@@ -724,20 +708,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mZoomSmoothingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mZoomSmoothingChangedHandler, (Delegate?)(object)value);
+				mZoomSmoothingChangedHandler = (EventHandler)Delegate.Combine(mZoomSmoothingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mZoomSmoothingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mZoomSmoothingChangedHandler, (Delegate?)(object)value);
+				mZoomSmoothingChangedHandler = (EventHandler)Delegate.Remove(mZoomSmoothingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ZoomSmoothingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mZoomSmoothingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mZoomSmoothingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ZRotationSmoothingChanged
@@ -745,20 +728,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mZRotationSmoothingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mZRotationSmoothingChangedHandler, (Delegate?)(object)value);
+				mZRotationSmoothingChangedHandler = (EventHandler)Delegate.Combine(mZRotationSmoothingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mZRotationSmoothingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mZRotationSmoothingChangedHandler, (Delegate?)(object)value);
+				mZRotationSmoothingChangedHandler = (EventHandler)Delegate.Remove(mZRotationSmoothingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ZRotationSmoothingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mZRotationSmoothingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mZRotationSmoothingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? XRotationSmoothingChanged
@@ -766,20 +748,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mXRotationSmoothingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mXRotationSmoothingChangedHandler, (Delegate?)(object)value);
+				mXRotationSmoothingChangedHandler = (EventHandler)Delegate.Combine(mXRotationSmoothingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mXRotationSmoothingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mXRotationSmoothingChangedHandler, (Delegate?)(object)value);
+				mXRotationSmoothingChangedHandler = (EventHandler)Delegate.Remove(mXRotationSmoothingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_XRotationSmoothingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mXRotationSmoothingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mXRotationSmoothingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? YRotationSmoothingChanged
@@ -787,20 +768,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mYRotationSmoothingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mYRotationSmoothingChangedHandler, (Delegate?)(object)value);
+				mYRotationSmoothingChangedHandler = (EventHandler)Delegate.Combine(mYRotationSmoothingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mYRotationSmoothingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mYRotationSmoothingChangedHandler, (Delegate?)(object)value);
+				mYRotationSmoothingChangedHandler = (EventHandler)Delegate.Remove(mYRotationSmoothingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_YRotationSmoothingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mYRotationSmoothingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mYRotationSmoothingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ZoomSmoothingEnabledChanged
@@ -808,20 +788,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mZoomSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mZoomSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mZoomSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine(mZoomSmoothingEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mZoomSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mZoomSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mZoomSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove(mZoomSmoothingEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ZoomSmoothingEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mZoomSmoothingEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mZoomSmoothingEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ZRotationSmoothingEnabledChanged
@@ -829,20 +808,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mZRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mZRotationSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mZRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine(mZRotationSmoothingEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mZRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mZRotationSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mZRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove(mZRotationSmoothingEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ZRotationSmoothingEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mZRotationSmoothingEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mZRotationSmoothingEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? XRotationSmoothingEnabledChanged
@@ -850,20 +828,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mXRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mXRotationSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mXRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine(mXRotationSmoothingEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mXRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mXRotationSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mXRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove(mXRotationSmoothingEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_XRotationSmoothingEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mXRotationSmoothingEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mXRotationSmoothingEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? YRotationSmoothingEnabledChanged
@@ -871,20 +848,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mYRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mYRotationSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mYRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Combine(mYRotationSmoothingEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mYRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mYRotationSmoothingEnabledChangedHandler, (Delegate?)(object)value);
+				mYRotationSmoothingEnabledChangedHandler = (EventHandler)Delegate.Remove(mYRotationSmoothingEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_YRotationSmoothingEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mYRotationSmoothingEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mYRotationSmoothingEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? BorderChanged
@@ -892,20 +868,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mBorderChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mBorderChangedHandler, (Delegate?)(object)value);
+				mBorderChangedHandler = (EventHandler)Delegate.Combine(mBorderChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mBorderChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mBorderChangedHandler, (Delegate?)(object)value);
+				mBorderChangedHandler = (EventHandler)Delegate.Remove(mBorderChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_BorderChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mBorderChangedHandler;
-			obj?.Invoke(value0, value1);
+			mBorderChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? BorderFillChanged
@@ -913,20 +888,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mBorderFillChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mBorderFillChangedHandler, (Delegate?)(object)value);
+				mBorderFillChangedHandler = (EventHandler)Delegate.Combine(mBorderFillChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mBorderFillChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mBorderFillChangedHandler, (Delegate?)(object)value);
+				mBorderFillChangedHandler = (EventHandler)Delegate.Remove(mBorderFillChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_BorderFillChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mBorderFillChangedHandler;
-			obj?.Invoke(value0, value1);
+			mBorderFillChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? SuppressEnabledChanged
@@ -934,20 +908,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mSuppressEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mSuppressEnabledChangedHandler, (Delegate?)(object)value);
+				mSuppressEnabledChangedHandler = (EventHandler)Delegate.Combine(mSuppressEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mSuppressEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mSuppressEnabledChangedHandler, (Delegate?)(object)value);
+				mSuppressEnabledChangedHandler = (EventHandler)Delegate.Remove(mSuppressEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_SuppressEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mSuppressEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mSuppressEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? PathologyChanged
@@ -955,20 +928,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mPathologyChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mPathologyChangedHandler, (Delegate?)(object)value);
+				mPathologyChangedHandler = (EventHandler)Delegate.Combine(mPathologyChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mPathologyChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mPathologyChangedHandler, (Delegate?)(object)value);
+				mPathologyChangedHandler = (EventHandler)Delegate.Remove(mPathologyChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_PathologyChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mPathologyChangedHandler;
-			obj?.Invoke(value0, value1);
+			mPathologyChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? VideoFormatTextChanged
@@ -976,20 +948,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mVideoFormatTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mVideoFormatTextChangedHandler, (Delegate?)(object)value);
+				mVideoFormatTextChangedHandler = (EventHandler)Delegate.Combine(mVideoFormatTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mVideoFormatTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mVideoFormatTextChangedHandler, (Delegate?)(object)value);
+				mVideoFormatTextChangedHandler = (EventHandler)Delegate.Remove(mVideoFormatTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_VideoFormatTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mVideoFormatTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mVideoFormatTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? VideoRateTextChanged
@@ -997,20 +968,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mVideoRateTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mVideoRateTextChangedHandler, (Delegate?)(object)value);
+				mVideoRateTextChangedHandler = (EventHandler)Delegate.Combine(mVideoRateTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mVideoRateTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mVideoRateTextChangedHandler, (Delegate?)(object)value);
+				mVideoRateTextChangedHandler = (EventHandler)Delegate.Remove(mVideoRateTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_VideoRateTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mVideoRateTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mVideoRateTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? MediaDurationTextChanged
@@ -1018,20 +988,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mMediaDurationTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mMediaDurationTextChangedHandler, (Delegate?)(object)value);
+				mMediaDurationTextChangedHandler = (EventHandler)Delegate.Combine(mMediaDurationTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mMediaDurationTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mMediaDurationTextChangedHandler, (Delegate?)(object)value);
+				mMediaDurationTextChangedHandler = (EventHandler)Delegate.Remove(mMediaDurationTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_MediaDurationTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mMediaDurationTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mMediaDurationTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? FieldOrderTextChanged
@@ -1039,20 +1008,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mFieldOrderTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mFieldOrderTextChangedHandler, (Delegate?)(object)value);
+				mFieldOrderTextChangedHandler = (EventHandler)Delegate.Combine(mFieldOrderTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mFieldOrderTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mFieldOrderTextChangedHandler, (Delegate?)(object)value);
+				mFieldOrderTextChangedHandler = (EventHandler)Delegate.Remove(mFieldOrderTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_FieldOrderTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mFieldOrderTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mFieldOrderTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? CutInOutTextChanged
@@ -1060,20 +1028,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mCutInOutTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mCutInOutTextChangedHandler, (Delegate?)(object)value);
+				mCutInOutTextChangedHandler = (EventHandler)Delegate.Combine(mCutInOutTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mCutInOutTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mCutInOutTextChangedHandler, (Delegate?)(object)value);
+				mCutInOutTextChangedHandler = (EventHandler)Delegate.Remove(mCutInOutTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_CutInOutTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mCutInOutTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mCutInOutTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? CutInOutDurationTextChanged
@@ -1081,20 +1048,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mCutInOutDurationTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mCutInOutDurationTextChangedHandler, (Delegate?)(object)value);
+				mCutInOutDurationTextChangedHandler = (EventHandler)Delegate.Combine(mCutInOutDurationTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mCutInOutDurationTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mCutInOutDurationTextChangedHandler, (Delegate?)(object)value);
+				mCutInOutDurationTextChangedHandler = (EventHandler)Delegate.Remove(mCutInOutDurationTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_CutInOutDurationTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mCutInOutDurationTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mCutInOutDurationTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? RequiredViewScaleTextChanged
@@ -1102,20 +1068,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mRequiredViewScaleTextChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mRequiredViewScaleTextChangedHandler, (Delegate?)(object)value);
+				mRequiredViewScaleTextChangedHandler = (EventHandler)Delegate.Combine(mRequiredViewScaleTextChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mRequiredViewScaleTextChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mRequiredViewScaleTextChangedHandler, (Delegate?)(object)value);
+				mRequiredViewScaleTextChangedHandler = (EventHandler)Delegate.Remove(mRequiredViewScaleTextChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_RequiredViewScaleTextChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mRequiredViewScaleTextChangedHandler;
-			obj?.Invoke(value0, value1);
+			mRequiredViewScaleTextChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ProfileChanged
@@ -1123,20 +1088,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mProfileChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mProfileChangedHandler, (Delegate?)(object)value);
+				mProfileChangedHandler = (EventHandler)Delegate.Combine(mProfileChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mProfileChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mProfileChangedHandler, (Delegate?)(object)value);
+				mProfileChangedHandler = (EventHandler)Delegate.Remove(mProfileChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ProfileChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mProfileChangedHandler;
-			obj?.Invoke(value0, value1);
+			mProfileChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? ProfileModifiedChanged
@@ -1144,20 +1108,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mProfileModifiedChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mProfileModifiedChangedHandler, (Delegate?)(object)value);
+				mProfileModifiedChangedHandler = (EventHandler)Delegate.Combine(mProfileModifiedChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mProfileModifiedChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mProfileModifiedChangedHandler, (Delegate?)(object)value);
+				mProfileModifiedChangedHandler = (EventHandler)Delegate.Remove(mProfileModifiedChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_ProfileModifiedChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mProfileModifiedChangedHandler;
-			obj?.Invoke(value0, value1);
+			mProfileModifiedChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? AnalyzingPreviewFrameChanged
@@ -1165,20 +1128,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mAnalyzingPreviewFrameChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mAnalyzingPreviewFrameChangedHandler, (Delegate?)(object)value);
+				mAnalyzingPreviewFrameChangedHandler = (EventHandler)Delegate.Combine(mAnalyzingPreviewFrameChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mAnalyzingPreviewFrameChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mAnalyzingPreviewFrameChangedHandler, (Delegate?)(object)value);
+				mAnalyzingPreviewFrameChangedHandler = (EventHandler)Delegate.Remove(mAnalyzingPreviewFrameChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_AnalyzingPreviewFrameChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mAnalyzingPreviewFrameChangedHandler;
-			obj?.Invoke(value0, value1);
+			mAnalyzingPreviewFrameChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? VideoColorFillingChanged
@@ -1186,20 +1148,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mVideoColorFillingChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mVideoColorFillingChangedHandler, (Delegate?)(object)value);
+				mVideoColorFillingChangedHandler = (EventHandler)Delegate.Combine(mVideoColorFillingChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mVideoColorFillingChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mVideoColorFillingChangedHandler, (Delegate?)(object)value);
+				mVideoColorFillingChangedHandler = (EventHandler)Delegate.Remove(mVideoColorFillingChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_VideoColorFillingChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mVideoColorFillingChangedHandler;
-			obj?.Invoke(value0, value1);
+			mVideoColorFillingChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? VideoColorFillingEnabledChanged
@@ -1207,20 +1168,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mVideoColorFillingEnabledChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mVideoColorFillingEnabledChangedHandler, (Delegate?)(object)value);
+				mVideoColorFillingEnabledChangedHandler = (EventHandler)Delegate.Combine(mVideoColorFillingEnabledChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mVideoColorFillingEnabledChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mVideoColorFillingEnabledChangedHandler, (Delegate?)(object)value);
+				mVideoColorFillingEnabledChangedHandler = (EventHandler)Delegate.Remove(mVideoColorFillingEnabledChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_VideoColorFillingEnabledChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mVideoColorFillingEnabledChangedHandler;
-			obj?.Invoke(value0, value1);
+			mVideoColorFillingEnabledChangedHandler?.Invoke(value0, value1);
 		}
 
 		public event EventHandler? SplitscreenModeChanged
@@ -1228,20 +1188,19 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				mSplitscreenModeChangedHandler = (EventHandler)Delegate.Combine((Delegate?)(object)mSplitscreenModeChangedHandler, (Delegate?)(object)value);
+				mSplitscreenModeChangedHandler = (EventHandler)Delegate.Combine(mSplitscreenModeChangedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				mSplitscreenModeChangedHandler = (EventHandler)Delegate.Remove((Delegate?)(object)mSplitscreenModeChangedHandler, (Delegate?)(object)value);
+				mSplitscreenModeChangedHandler = (EventHandler)Delegate.Remove(mSplitscreenModeChangedHandler, value);
 			}
 		}
 
 		[SpecialName]
 		protected void raise_SplitscreenModeChanged(object value0, EventArgs value1)
 		{
-			EventHandler? obj = mSplitscreenModeChangedHandler;
-			obj?.Invoke(value0, value1);
+			mSplitscreenModeChangedHandler?.Invoke(value0, value1);
 		}
 
 		public void OnMercalliUnitChanged(EventArgs e)
@@ -2795,8 +2754,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			if (RollingShutterCompenstationEnabledSelection == ValueOfChange.AsLastSelected)
 			{
 				melveLia.MedullaClr.Medulla.VerboseEvent("Adjust DefaultRollingShutterCompenstationEnabled to " + value.ToString());
-				InheritBool inheritBool = (value ? InheritBool.True : InheritBool.False);
-				DefaultRollingShutterCompenstationEnabled = inheritBool;
+				DefaultRollingShutterCompenstationEnabled = (value ? InheritBool.True : InheritBool.False);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2932,8 +2890,7 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		{
 			if (mDeshaker != null)
 			{
-				int num = (value ? 1 : 0);
-				Module1.SetDeshakerBorderFill(mDeshaker, num);
+				Module1.SetDeshakerBorderFill(mDeshaker, value ? 1 : 0);
 			}
 			NeedUpdateProperties = true;
 		}
@@ -2973,16 +2930,14 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		public DeshakeFrameInfo? GetDeshakeFrameInfoAt(double time)
 		{
-			TimeCode position = TimeCode.FromSeconds(time);
-			return GetDeshakeFrameInfoAt(position);
+			return GetDeshakeFrameInfoAt(TimeCode.FromSeconds(time));
 		}
 
 		public DeshakeFrameInfo? GetCurrentDeshakeFrameInfo()
 		{
 			if (CurrentDeshakeFrameInfo == null)
 			{
-				TimeCode position = TimeCodePosition;
-				CurrentDeshakeFrameInfo = GetDeshakeFrameInfoAt(position);
+				CurrentDeshakeFrameInfo = GetDeshakeFrameInfoAt(TimeCodePosition);
 			}
 			return CurrentDeshakeFrameInfo;
 		}
@@ -3081,13 +3036,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 						}
 						else
 						{
-							TimeCode mediaCutInTimeCode = MediaProperty.MediaCutInTimeCode;
-							CutInTimeText = MedullaMedia.SmpteTimeCodeTextFrom(mediaCutInTimeCode);
-							TimeCode mediaCutOutTimeCode = MediaProperty.MediaCutOutTimeCode;
-							CutOutTimeText = MedullaMedia.SmpteTimeCodeTextFrom(mediaCutOutTimeCode);
-							TimeCode cutOutTimeCode = MediaProperty.MediaCutOutTimeCode;
-							TimeCode cutInTimeCode = MediaProperty.MediaCutInTimeCode;
-							CutInOutDurationText = TimeText(cutOutTimeCode.Time - cutInTimeCode.Time);
+							CutInTimeText = MedullaMedia.SmpteTimeCodeTextFrom(MediaProperty.MediaCutInTimeCode);
+							CutOutTimeText = MedullaMedia.SmpteTimeCodeTextFrom(MediaProperty.MediaCutOutTimeCode);
+							CutInOutDurationText = TimeText(MediaProperty.MediaCutOutTimeCode.Time - MediaProperty.MediaCutInTimeCode.Time);
 						}
 					}
 				}
@@ -3101,9 +3052,9 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 		private string TimeText(double timeValue)
 		{
 			int num = (int)timeValue / 3600;
-			timeValue -= (double)(num * 3600);
+			timeValue -= num * 3600;
 			int num2 = (int)timeValue / 60;
-			timeValue -= (double)(num2 * 60);
+			timeValue -= num2 * 60;
 			string result;
 			if (num > 0)
 			{
