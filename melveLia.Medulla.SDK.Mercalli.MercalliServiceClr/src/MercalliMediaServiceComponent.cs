@@ -1471,13 +1471,13 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		private void OnMediaPropertyTick(object? sender, EventArgs e)
 		{
-			VideoStreamInfo? val = null;
+			VideoStreamInfo? streamInfo = null;
 			if (Initialized && !DesignMode && Media != null)
 			{
-				val = Media.VideoStreamInf;
-				if (val != null && !val.Equals(mVideoStreamInfo))
+				streamInfo = Media.VideoStreamInf;
+				if (streamInfo != null && !streamInfo.Equals(mVideoStreamInfo))
 				{
-					mVideoStreamInfo = val;
+					mVideoStreamInfo = streamInfo;
 					NeedUpdateProperties = true;
 					NeedUpdateText = true;
 				}
@@ -2911,10 +2911,10 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 			{
 				return 0;
 			}
-			int num = Module1.GetDeshakerAnalyzedFieldCount(mDeshaker);
-			if (num >= 0)
+			int count = Module1.GetDeshakerAnalyzedFieldCount(mDeshaker);
+			if (count >= 0)
 			{
-				return num;
+				return count;
 			}
 			return 0;
 		}
@@ -3051,18 +3051,18 @@ namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr
 
 		private string TimeText(double timeValue)
 		{
-			int num = (int)timeValue / 3600;
-			timeValue -= num * 3600;
-			int num2 = (int)timeValue / 60;
-			timeValue -= num2 * 60;
+			int hours = (int)timeValue / 3600;
+			timeValue -= hours * 3600;
+			int minutes = (int)timeValue / 60;
+			timeValue -= minutes * 60;
 			string result;
-			if (num > 0)
+			if (hours > 0)
 			{
-				result = $"{num}h {num2}m {timeValue:0.00}s";
+				result = $"{hours}h {minutes}m {timeValue:0.00}s";
 			}
-			else if (num2 > 0)
+			else if (minutes > 0)
 			{
-				result = $"{num2}m {timeValue:0.00}s";
+				result = $"{minutes}m {timeValue:0.00}s";
 			}
 			else
 			{
