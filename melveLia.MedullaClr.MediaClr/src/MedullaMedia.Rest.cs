@@ -533,7 +533,7 @@ namespace melveLia.MedullaClr.MediaClr
 		#region Time codes in value sets
 		public static unsafe void SetTimeCode(ValueSet vs, Guid id, TimeCode tc)
 		{
-			Guid timeCodeGuid = global::Module1.aep(global::Module1.akp());
+			Guid timeCodeGuid = global::Module1.ToManagedGuid(global::Module1.GetTimeCodeValueType());
 			long* value = stackalloc long[3];
 			value[0] = tc.Value;
 			value[1] = tc.Step;
@@ -543,7 +543,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static unsafe TimeCode GetTimeCode(ValueSet vs, Guid id)
 		{
-			Guid timeCodeGuid = global::Module1.aep(global::Module1.akp());
+			Guid timeCodeGuid = global::Module1.ToManagedGuid(global::Module1.GetTimeCodeValueType());
 			long* value = stackalloc long[3];
 			bool flag = !vs.Contains(id, timeCodeGuid) || vs.GetData(id, timeCodeGuid, (IntPtr)value, TimeCodeValueSize) < TimeCodeValueSize;
 			if(flag)

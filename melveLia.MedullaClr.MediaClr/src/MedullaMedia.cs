@@ -47,7 +47,7 @@ namespace melveLia.MedullaClr.MediaClr
 			{
 				result = false;
 			}
-			else if(!global::Module1.als())
+			else if(!global::Module1.IsMediaFileImportServiceInstalled())
 			{
 				result = false;
 			}
@@ -84,7 +84,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static void FlushMedias()
 		{
-			global::Module1.ald();
+			global::Module1.FlushMediaCache();
 		}
 
 		public static IMediaStream GetVideoStream(IMedia media)
@@ -274,7 +274,7 @@ namespace melveLia.MedullaClr.MediaClr
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool ContainsTimeCode(ValueSet vs, Guid id)
 		{
-			Guid timeCodeGuid = global::Module1.aep(global::Module1.akp());
+			Guid timeCodeGuid = global::Module1.ToManagedGuid(global::Module1.GetTimeCodeValueType());
 			return vs.Contains(id, timeCodeGuid);
 		}
 	}

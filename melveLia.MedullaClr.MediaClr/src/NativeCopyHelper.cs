@@ -12,6 +12,6 @@ unsafe internal struct NativeCopyHelper
 	[SpecialName]
 	public static void CopyFrom(NativeCopyHelper* target, NativeCopyHelper* source)
 	{
-		Module1.anf(target, source);
+		Module1.CopyNativeString(target, source);
 	}
 }

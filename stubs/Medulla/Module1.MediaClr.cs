@@ -18,30 +18,30 @@ internal static unsafe partial class Module1
 	}
 
 	/// <summary>Is the FFmpeg media file import service installed? (the stand-in: is ffprobe there)</summary>
-	internal static bool als()
+	internal static bool IsMediaFileImportServiceInstalled()
 	{
 		return FFmpegTools.IsInstalled(FFmpegTools.FFprobePath);
 	}
 
 	/// <summary>Flushes the engine's media cache (the stand-in keeps none).</summary>
-	internal static void ald()
+	internal static void FlushMediaCache()
 	{
 	}
 
 	/// <summary>The engine's TimeCode value type id (a native GUID).</summary>
-	internal static Guid* akp()
+	internal static Guid* GetTimeCodeValueType()
 	{
 		return sTimeCodeValueType;
 	}
 
 	/// <summary>A managed Guid from a native GUID.</summary>
-	internal static Guid aep(Guid* guid)
+	internal static Guid ToManagedGuid(Guid* guid)
 	{
 		return guid == null ? Guid.Empty : *guid;
 	}
 
 	/// <summary>Copies a native std::basic_string&lt;unsigned short&gt; holder (NativeCopyHelper, 8 bytes).</summary>
-	internal static void anf(NativeCopyHelper* target, NativeCopyHelper* source)
+	internal static void CopyNativeString(NativeCopyHelper* target, NativeCopyHelper* source)
 	{
 		*target = *source;
 	}
