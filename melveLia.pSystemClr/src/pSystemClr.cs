@@ -65,7 +65,7 @@ namespace melveLia.pSystemClr
 			IntPtr intPtr = Marshal.StringToCoTaskMemAnsi(text);
 			if (intPtr != IntPtr.Zero)
 			{
-				Module1.ro((sbyte*)intPtr.ToPointer());
+				Module1.WriteDebugText((sbyte*)intPtr.ToPointer());
 				Marshal.FreeCoTaskMem(intPtr);
 			}
 		}
@@ -79,13 +79,13 @@ namespace melveLia.pSystemClr
 	{
 		public static double PerformanceTime()
 		{
-			double result = Module1.ry();
+			double result = Module1.GetPerformanceTime();
 			return result;
 		}
 
 		public static int TickCount1000()
 		{
-			return (int)Module1.rp();
+			return (int)Module1.GetTickCount();
 		}
 	}
 	public partial class pEnvironment
@@ -375,7 +375,7 @@ namespace melveLia.pMathClr
 {
 	public partial class KalmanSVf64 : IDisposable
 	{
-		private unsafe cp* mKalman;
+		private unsafe KalmanFilter* mKalman;
 
 		private unsafe void DeleteKalman()
 		{
@@ -394,7 +394,7 @@ namespace melveLia.pMathClr
 				{
 					throw new ObjectDisposedException(GetType().Name);
 				}
-				double result = *Module1.rs(mKalman);
+				double result = *Module1.GetKalmanValue(mKalman);
 				return result;
 			}
 		}
@@ -407,7 +407,7 @@ namespace melveLia.pMathClr
 				{
 					throw new ObjectDisposedException(GetType().Name);
 				}
-				double result = *Module1.rt(mKalman);
+				double result = *Module1.GetKalmanVelocity(mKalman);
 				return result;
 			}
 		}
@@ -420,7 +420,7 @@ namespace melveLia.pMathClr
 				{
 					throw new ObjectDisposedException(GetType().Name);
 				}
-				double result = *Module1.ru(mKalman);
+				double result = *Module1.GetKalmanVariance(mKalman);
 				return result;
 			}
 		}

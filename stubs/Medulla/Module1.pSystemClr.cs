@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++), the part of it that melveLia.pSystemClr calls:
-// compiled into it. Debug output, timers and the native Kalman filter (cp) that KalmanSVf64 wraps.
+// compiled into it. Debug output, timers and the native Kalman filter (KalmanFilter) that KalmanSVf64 wraps.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace melveLia.pMath
 {
 	/// <summary>Native scalar Kalman filter state (value, velocity, variance) of the engine stand-in.</summary>
-	internal struct cp
+	internal struct KalmanFilter
 	{
 		public double Value;
 		public double Velocity;
@@ -17,10 +17,10 @@ namespace melveLia.pMath
 		public double P00, P01, P11;
 		public int Count;
 
-		public static unsafe cp* New(double processNoise, double measurementNoise)
+		public static unsafe KalmanFilter* New(double processNoise, double measurementNoise)
 		{
-			cp* k = (cp*)Marshal.AllocHGlobal(sizeof(cp));
-			*k = default(cp);
+			KalmanFilter* k = (KalmanFilter*)Marshal.AllocHGlobal(sizeof(KalmanFilter));
+			*k = default(KalmanFilter);
 			k->ProcessNoise = processNoise;
 			k->MeasurementNoise = measurementNoise;
 			return k;
@@ -60,17 +60,17 @@ internal static class Module1
 {
 	private static readonly Stopwatch mClock = Stopwatch.StartNew();
 
-	internal static unsafe void ro(sbyte* text)
+	internal static unsafe void WriteDebugText(sbyte* text)
 	{
 		System.Diagnostics.Debug.Write(new string(text));
 	}
 
-	internal static double ry()
+	internal static double GetPerformanceTime()
 	{
 		return mClock.ElapsedTicks / (double)Stopwatch.Frequency;
 	}
 
-	internal static uint rp()
+	internal static uint GetTickCount()
 	{
 		return (uint)Environment.TickCount;
 	}
@@ -81,9 +81,9 @@ internal static class Module1
 			Marshal.FreeHGlobal((IntPtr)p);
 	}
 
-	internal static unsafe double* rs(melveLia.pMath.cp* k) { return &k->Value; }
+	internal static unsafe double* GetKalmanValue(melveLia.pMath.KalmanFilter* k) { return &k->Value; }
 
-	internal static unsafe double* rt(melveLia.pMath.cp* k) { return &k->Velocity; }
+	internal static unsafe double* GetKalmanVelocity(melveLia.pMath.KalmanFilter* k) { return &k->Velocity; }
 
-	internal static unsafe double* ru(melveLia.pMath.cp* k) { return &k->Variance; }
+	internal static unsafe double* GetKalmanVariance(melveLia.pMath.KalmanFilter* k) { return &k->Variance; }
 }

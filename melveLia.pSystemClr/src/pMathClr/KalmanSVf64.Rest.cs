@@ -17,7 +17,7 @@ namespace melveLia.pMathClr
 		/// <summary>Constant-velocity Kalman filter of one value.</summary>
 		public unsafe KalmanSVf64(double processNoise, double measurementNoise)
 		{
-			mKalman = cp.New(processNoise, measurementNoise);
+			mKalman = KalmanFilter.New(processNoise, measurementNoise);
 		}
 
 		/// <summary>Feeds a measurement taken deltaTime after the previous one.</summary>
