@@ -21,8 +21,7 @@ namespace melveLia.pSystemClr
 		{
 			get
 			{
-				K result = mKey;
-				return result;
+				return mKey;
 			}
 			set
 			{
@@ -34,8 +33,7 @@ namespace melveLia.pSystemClr
 		{
 			get
 			{
-				V result = mValue;
-				return result;
+				return mValue;
 			}
 			set
 			{
@@ -79,8 +77,7 @@ namespace melveLia.pSystemClr
 	{
 		public static double PerformanceTime()
 		{
-			double result = Module1.GetPerformanceTime();
-			return result;
+			return Module1.GetPerformanceTime();
 		}
 
 		public static int TickCount1000()
@@ -110,8 +107,7 @@ namespace melveLia.pSystemClr
 				{
 					num = 0;
 				}
-				bool result = num != 0;
-				return result;
+				return num != 0;
 			}
 		}
 
@@ -129,8 +125,7 @@ namespace melveLia.pSystemClr
 				{
 					num = 0;
 				}
-				bool result = num != 0;
-				return result;
+				return num != 0;
 			}
 		}
 	}
@@ -168,8 +163,7 @@ namespace melveLia.pSystemClr
 			[DebuggerStepThrough]
 			get
 			{
-				string text = null;
-				text = TwoLetterISOName;
+				string text = TwoLetterISOName;
 				string result;
 				if (!(string.IsNullOrEmpty(text) || text.Length < 2))
 				{
@@ -188,8 +182,7 @@ namespace melveLia.pSystemClr
 			[DebuggerStepThrough]
 			get
 			{
-				string text = null;
-				text = TwoLetterISOName;
+				string text = TwoLetterISOName;
 				string result;
 				if (!(string.IsNullOrEmpty(text) || text.Length < 5))
 				{
@@ -206,10 +199,7 @@ namespace melveLia.pSystemClr
 		public static string ReadMelveLiaRegistryCulture()
 		{
 			RegistryKey registryKey2 = null;
-			Exception ex = null;
-			Exception ex2 = null;
 			RegistryKey registryKey3 = null;
-			ex = null;
 			string text = null;
 			try
 			{
@@ -219,9 +209,8 @@ namespace melveLia.pSystemClr
 					text = (string)registryKey2.GetValue("Culture", null);
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex2)
 			{
-				ex2 = ex3;
 				System.Diagnostics.Debug.WriteLine("CurrentUser:Software\\melveLia\\Culture Exception: " + ex2.Message);
 			}
 			if (string.IsNullOrEmpty(text))
@@ -234,14 +223,12 @@ namespace melveLia.pSystemClr
 						text = (string)registryKey3.GetValue("Culture", null);
 					}
 				}
-				catch (Exception ex4)
+				catch (Exception ex)
 				{
-					ex = ex4;
 					System.Diagnostics.Debug.WriteLine("LocalMachine:Software\\melveLia\\Culture Exception: " + ex.Message);
 				}
 			}
-			string text2 = text;
-			return text2;
+			return text;
 		}
 
 		public static string ReadCommandLineArgsLanguage()
@@ -394,8 +381,7 @@ namespace melveLia.pMathClr
 				{
 					throw new ObjectDisposedException(GetType().Name);
 				}
-				double result = *Module1.GetKalmanValue(mKalman);
-				return result;
+				return *Module1.GetKalmanValue(mKalman);
 			}
 		}
 
@@ -407,8 +393,7 @@ namespace melveLia.pMathClr
 				{
 					throw new ObjectDisposedException(GetType().Name);
 				}
-				double result = *Module1.GetKalmanVelocity(mKalman);
-				return result;
+				return *Module1.GetKalmanVelocity(mKalman);
 			}
 		}
 
@@ -420,8 +405,7 @@ namespace melveLia.pMathClr
 				{
 					throw new ObjectDisposedException(GetType().Name);
 				}
-				double result = *Module1.GetKalmanVariance(mKalman);
-				return result;
+				return *Module1.GetKalmanVariance(mKalman);
 			}
 		}
 
@@ -461,8 +445,7 @@ namespace melveLia.pMathClr
 		{
 			get
 			{
-				double result = mAverageSpeed;
-				return result;
+				return mAverageSpeed;
 			}
 		}
 
