@@ -19,8 +19,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static void ValidateClsids()
 		{
-			bool flag = !MedullaMedia.ClsidsValid;
-			if(flag)
+			if(!MedullaMedia.ClsidsValid)
 			{
 				MedullaMedia.ClsidsValid = true;
 				if(FFmpegTools.IsInstalled(FFmpegTools.FFmpegPath))
@@ -35,8 +34,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			MedullaMedia.ValidateClsids();
 			bool result;
-			bool flag = MedullaMedia.DisableInstalledMediaTranscoder;
-			if(flag)
+			if(MedullaMedia.DisableInstalledMediaTranscoder)
 			{
 				result = false;
 			}
@@ -53,8 +51,7 @@ namespace melveLia.MedullaClr.MediaClr
 			media = null;
 			bool result;
 			MedullaEngine.ValueSet vs = param == null ? null : MediaComObject.FromComObject(param.GetWrapperObject()) as MedullaEngine.ValueSet;
-			bool flag = vs == null;
-			if(flag)
+			if(vs == null)
 			{
 				result = false;
 			}
@@ -76,8 +73,7 @@ namespace melveLia.MedullaClr.MediaClr
 			FFmpegMedia engineMedia = null;
 			string error = null;
 			bool result;
-			bool flag = !FFmpegMedia.TryOpen(fileName, out engineMedia, out error);
-			if(flag)
+			if(!FFmpegMedia.TryOpen(fileName, out engineMedia, out error))
 			{
 				if(Medulla.Verbose)
 				{
@@ -97,14 +93,12 @@ namespace melveLia.MedullaClr.MediaClr
 		public static IMediaStream GetStream(IMedia media, Guid streamType)
 		{
 			FFmpegMedia engineMedia = MediaComObject.FromComObject(media) as FFmpegMedia;
-			bool flag = engineMedia == null;
-			if(flag)
+			if(engineMedia == null)
 			{
 				return null;
 			}
 			FFmpegMediaStream stream = engineMedia.GetStream(streamType == MediaParam.StreamType_Video);
-			bool flag2 = stream == null || (streamType != MediaParam.StreamType_Video && streamType != MediaParam.StreamType_Audio);
-			if(flag2)
+			if(stream == null || (streamType != MediaParam.StreamType_Video && streamType != MediaParam.StreamType_Audio))
 			{
 				return null;
 			}
@@ -120,8 +114,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static VideoStreamInfo GetVideoStreamInfo(IValueSet valueSet)
 		{
 			FFmpegMediaStream stream = MedullaMedia.OwnerOf(valueSet) as FFmpegMediaStream;
-			bool flag = stream == null || !stream.IsVideo;
-			if(flag)
+			if(stream == null || !stream.IsVideo)
 			{
 				return null;
 			}
@@ -144,8 +137,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static AudioStreamInfo GetAudioStreamInfo(IValueSet valueSet)
 		{
 			FFmpegMediaStream stream = MedullaMedia.OwnerOf(valueSet) as FFmpegMediaStream;
-			bool flag = stream == null || stream.IsVideo;
-			if(flag)
+			if(stream == null || stream.IsVideo)
 			{
 				return null;
 			}
@@ -162,8 +154,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static IMediaVideoCpuFrameDecoder GetVideoCpuFrameDecoder(IMediaStream stream)
 		{
 			FFmpegMediaStream engineStream = MediaComObject.FromComObject(stream) as FFmpegMediaStream;
-			bool flag = engineStream == null || !engineStream.IsVideo;
-			if(flag)
+			if(engineStream == null || !engineStream.IsVideo)
 			{
 				return null;
 			}
@@ -173,8 +164,7 @@ namespace melveLia.MedullaClr.MediaClr
 		private static FFmpegVideoCpuFrame DecodeFrame(object decoder, double time, Size size, Guid format)
 		{
 			FFmpegVideoCpuFrameDecoder engineDecoder = MediaComObject.FromComObject(decoder) as FFmpegVideoCpuFrameDecoder;
-			bool flag = engineDecoder == null;
-			if(flag)
+			if(engineDecoder == null)
 			{
 				return null;
 			}
@@ -235,8 +225,7 @@ namespace melveLia.MedullaClr.MediaClr
 		private static FFmpegVideoCpuFrame EngineFrame(object frame)
 		{
 			ComObject com = frame as ComObject;
-			bool flag = com != null;
-			if(flag)
+			if(com != null)
 			{
 				frame = com.GetWrapperObject();
 			}
@@ -261,8 +250,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			FFmpegMedia engineMedia = media == null ? null : MediaComObject.FromComObject(media.GetWrapperObject()) as FFmpegMedia;
 			FFmpegMediaStream stream = engineMedia == null ? null : engineMedia.GetStream(true);
-			bool flag = stream == null;
-			if(flag)
+			if(stream == null)
 			{
 				return null;
 			}
@@ -284,8 +272,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static void TryLockUnlockFrame(ComObject frame)
 		{
 			FFmpegVideoCpuFrame engineFrame = MedullaMedia.EngineFrame(frame);
-			bool flag = engineFrame != null;
-			if(flag)
+			if(engineFrame != null)
 			{
 				engineFrame.Lock();
 				engineFrame.Unlock();
@@ -304,8 +291,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		private static void DrawFrame(FFmpegVideoCpuFrame frame, DeinterlaceModeType fields, IntPtr hdc, Rectangle bounds)
 		{
-			bool flag = frame == null || hdc == IntPtr.Zero;
-			if(flag)
+			if(frame == null || hdc == IntPtr.Zero)
 			{
 				return;
 			}
@@ -320,8 +306,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static void WriteVideoFrameSizeProperty(ComObject settings, Size size)
 		{
 			MedullaEngine.ValueSet vs = settings == null ? null : MediaComObject.FromComObject(settings.GetWrapperObject()) as MedullaEngine.ValueSet;
-			bool flag = vs == null;
-			if(flag)
+			if(vs == null)
 			{
 				throw new NullReferenceException("settings");
 			}
@@ -333,8 +318,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static Bitmap CreateBitmap(IMediaFrame frame, DeinterlaceModeType fields)
 		{
 			FFmpegVideoCpuFrame engineFrame = MedullaMedia.EngineFrame(frame);
-			bool flag = engineFrame == null;
-			if(flag)
+			if(engineFrame == null)
 			{
 				return null;
 			}
@@ -353,8 +337,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static Bitmap CreateBitmapFromLockedFrame(IMediaFrame frame, DeinterlaceModeType fields)
 		{
 			FFmpegVideoCpuFrame engineFrame = MedullaMedia.EngineFrame(frame);
-			bool flag = engineFrame == null || !engineFrame.IsLocked;
-			if(flag)
+			if(engineFrame == null || !engineFrame.IsLocked)
 			{
 				return null;
 			}
@@ -416,13 +399,11 @@ namespace melveLia.MedullaClr.MediaClr
 		#region Format texts
 		public static string VideoFormatStaticText(Guid format)
 		{
-			bool flag = format == MediaParam.MediaFormat_BGRA_UNIT8;
-			if(flag)
+			if(format == MediaParam.MediaFormat_BGRA_UNIT8)
 			{
 				return "BGRA 8 bit";
 			}
-			bool flag2 = format == MediaParam.MediaFormat_BGR_UNIT8;
-			if(flag2)
+			if(format == MediaParam.MediaFormat_BGR_UNIT8)
 			{
 				return "BGR 8 bit";
 			}
@@ -453,8 +434,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static string SmpteTimeCodeTextFrom(TimeCode tc, TimeCodeFormatType fmt)
 		{
-			bool flag = TimeCode.IsDisabledOrInvalid(tc);
-			if(flag)
+			if(TimeCode.IsDisabledOrInvalid(tc))
 			{
 				return "--:--:--:--";
 			}
@@ -483,8 +463,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static bool TryParseSmpteTimeCode(out TimeCode tc, string text, Rational frameRate, TimeCodeFormatType fmt)
 		{
 			tc = TimeCode.Disabled;
-			bool flag = string.IsNullOrEmpty(text) || frameRate.Num <= 0L || frameRate.Den <= 0L;
-			if(flag)
+			if(string.IsNullOrEmpty(text) || frameRate.Num <= 0L || frameRate.Den <= 0L)
 			{
 				return false;
 			}
@@ -495,8 +474,7 @@ namespace melveLia.MedullaClr.MediaClr
 				text = text.Substring(1);
 			}
 			string[] parts = text.Split(':', ';', '.', ',');
-			bool flag2 = parts.Length < 1 || parts.Length > 4;
-			if(flag2)
+			if(parts.Length < 1 || parts.Length > 4)
 			{
 				return false;
 			}
@@ -513,8 +491,7 @@ namespace melveLia.MedullaClr.MediaClr
 			bool ntsc;
 			int fps = MedullaMedia.SmpteFrameBase(frameRate, out ntsc);
 			bool drop = ntsc && (text.IndexOf(';') >= 0 || fmt == TimeCodeFormatType.SmpteDropped);
-			bool flag3 = fields[3] >= fps || (parts.Length > 1 && fields[2] >= 60) || (parts.Length > 2 && fields[1] >= 60);
-			if(flag3)
+			if(fields[3] >= fps || (parts.Length > 1 && fields[2] >= 60) || (parts.Length > 2 && fields[1] >= 60))
 			{
 				return false;
 			}
@@ -545,8 +522,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			Guid timeCodeGuid = global::Module1.ToManagedGuid(global::Module1.GetTimeCodeValueType());
 			long* value = stackalloc long[3];
-			bool flag = !vs.Contains(id, timeCodeGuid) || vs.GetData(id, timeCodeGuid, (IntPtr)value, TimeCodeValueSize) < TimeCodeValueSize;
-			if(flag)
+			if(!vs.Contains(id, timeCodeGuid) || vs.GetData(id, timeCodeGuid, (IntPtr)value, TimeCodeValueSize) < TimeCodeValueSize)
 			{
 				return TimeCode.Disabled;
 			}
@@ -583,14 +559,12 @@ namespace melveLia.MedullaClr.MediaClr
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool Lock()
 		{
-			bool flag = this.mObjectLock != null;
-			if(flag)
+			if(this.mObjectLock != null)
 			{
 				return true;
 			}
 			FFmpegVideoCpuFrame frame = MediaComObject.FromComObject(this.mFrame) as FFmpegVideoCpuFrame;
-			bool flag2 = frame == null;
-			if(flag2)
+			if(frame == null)
 			{
 				return false;
 			}
@@ -600,8 +574,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public unsafe void Unlock()
 		{
-			bool flag = this.mObjectLock != null;
-			if(flag)
+			if(this.mObjectLock != null)
 			{
 				melveLia.Medulla.IObjectLock.Delete(this.mObjectLock);
 				this.mObjectLock = null;
@@ -623,8 +596,7 @@ namespace melveLia.MedullaClr.MediaClr
 		/// <summary>Asks the installed encoders once (the stand-in: ffmpeg's encoder list).</summary>
 		private static void ValidateCodecInfos()
 		{
-			bool flag = MediaExportSpecification.HasCodecInfos;
-			if(flag)
+			if(MediaExportSpecification.HasCodecInfos)
 			{
 				return;
 			}

@@ -42,8 +42,7 @@ namespace melveLia.MedullaClr.MediaClr
 		{
 			MedullaMedia.ValidateClsids();
 			bool result;
-			bool flag = MedullaMedia.DisableInstalledMediaFileImportService;
-			if(flag)
+			if(MedullaMedia.DisableInstalledMediaFileImportService)
 			{
 				result = false;
 			}
@@ -62,8 +61,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static bool TryOpenMedia(out object media, ValueSetObject param)
 		{
 			bool result;
-			bool flag = (object)param == null;
-			if(flag)
+			if((object)param == null)
 			{
 				media = null;
 				result = false;
@@ -78,8 +76,7 @@ namespace melveLia.MedullaClr.MediaClr
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool TryOpenMedia(out object media, string fileName)
 		{
-			bool result = MedullaMedia.TryOpenMedia(out media, fileName, Guid.Empty, null);
-			return result;
+			return MedullaMedia.TryOpenMedia(out media, fileName, Guid.Empty, null);
 		}
 
 		public static void FlushMedias()
@@ -99,26 +96,22 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static VideoStreamInfo GetVideoStreamInfo(IMediaStream stream)
 		{
-			VideoStreamInfo result = MedullaMedia.GetVideoStreamInfo(MedullaMedia.GetValueSet(stream));
-			return result;
+			return MedullaMedia.GetVideoStreamInfo(MedullaMedia.GetValueSet(stream));
 		}
 
 		public static VideoStreamInfo GetVideoStreamInfo(IMediaSettings settings)
 		{
-			VideoStreamInfo result = MedullaMedia.GetVideoStreamInfo(MedullaMedia.GetValueSet(settings));
-			return result;
+			return MedullaMedia.GetVideoStreamInfo(MedullaMedia.GetValueSet(settings));
 		}
 
 		public static AudioStreamInfo GetAudioStreamInfo(IMediaStream stream)
 		{
-			AudioStreamInfo result = MedullaMedia.GetAudioStreamInfo(MedullaMedia.GetValueSet(stream));
-			return result;
+			return MedullaMedia.GetAudioStreamInfo(MedullaMedia.GetValueSet(stream));
 		}
 
 		public static AudioStreamInfo GetAudioStreamInfo(IMediaSettings settings)
 		{
-			AudioStreamInfo result = MedullaMedia.GetAudioStreamInfo(MedullaMedia.GetValueSet(settings));
-			return result;
+			return MedullaMedia.GetAudioStreamInfo(MedullaMedia.GetValueSet(settings));
 		}
 
 		public static IMediaVideoCpuFrameDecoder GetVideoCpuFrameDecoder(IMedia media)
@@ -145,8 +138,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static bool NonDroppedTimeCodeFormat(TimeCodeFormatType fmt)
 		{
 			bool result;
-			bool flag = fmt == TimeCodeFormatType.SmpteNonDropped;
-			if(flag)
+			if(fmt == TimeCodeFormatType.SmpteNonDropped)
 			{
 				result = true;
 			}
@@ -170,11 +162,9 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static Bitmap CloneBitmap(Image image, Color backgroundColor)
 		{
-			Graphics graphics = null;
-			Bitmap bitmap = null;
 			Rectangle rectangle = new Rectangle(0, 0, image.Width, image.Height);
-			bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
-			graphics = Graphics.FromImage(bitmap);
+			Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
+			Graphics graphics = Graphics.FromImage(bitmap);
 			graphics.FillRectangle(new SolidBrush(backgroundColor), rectangle);
 			graphics.DrawImage(image, rectangle, rectangle, GraphicsUnit.Pixel);
 			return bitmap;
@@ -183,9 +173,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static IValueSet GetValueSet(IMediaSettings settings)
 		{
 			object obj = null;
-			obj = null;
-			bool flag = RuntimeHelpers.GetObjectValue(settings) != null;
-			if(flag)
+			if(RuntimeHelpers.GetObjectValue(settings) != null)
 			{
 				settings.GetValueSet(out obj);
 			}
@@ -194,11 +182,9 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static string GetString(IMediaSettings settings, Guid paramKey)
 		{
-			IValueSet valueSet = null;
-			valueSet = MedullaMedia.GetValueSet(settings);
+			IValueSet valueSet = MedullaMedia.GetValueSet(settings);
 			string result;
-			bool flag = valueSet == null;
-			if(flag)
+			if(valueSet == null)
 			{
 				result = null;
 			}
@@ -216,8 +202,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static string HumanDurationTimeText(double time, string textSecond, string textSeconds, string textMinute, string textMinutes, string textHour, string textHours)
 		{
-			StringBuilder stringBuilder = null;
-			stringBuilder = new StringBuilder();
+			StringBuilder stringBuilder = new StringBuilder();
 			double totalTime = time;
 			int hours = (int)(time / 3600.0);
 			if((hours == 1 && !string.IsNullOrEmpty(textHour)) || (hours > 1 && !string.IsNullOrEmpty(textHours)))
@@ -492,8 +477,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override void Close()
 		{
-			bool flag = this.mFrame != null;
-			if (flag)
+			if (this.mFrame != null)
 			{
 				Marshal.ReleaseComObject(this.mFrame);
 				this.mFrame = null;
@@ -502,9 +486,8 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override Bitmap CreateBitmap(MedullaMedia.DeinterlaceModeType fields)
 		{
-			bool flag = this.mFrame == null;
 			Bitmap result;
-			if(flag)
+			if(this.mFrame == null)
 			{
 				result = null;
 			}
@@ -580,8 +563,7 @@ namespace melveLia.MedullaClr.MediaClr
 			[DebuggerStepThrough]
 			get
 			{
-				bool flag = this.mVideoFrameInf == null;
-				if(flag)
+				if(this.mVideoFrameInf == null)
 				{
 					this.mVideoFrameInf = MedullaMedia.GetVideoFrameInfo(this.mFrame);
 				}
@@ -604,8 +586,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public override void Close()
 		{
 			this.Unlock();
-			bool flag = this.mFrame != null;
-			if(flag)
+			if(this.mFrame != null)
 			{
 				Marshal.ReleaseComObject(this.mFrame);
 				this.mFrame = null;
@@ -616,8 +597,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public override Bitmap CreateBitmap(MedullaMedia.DeinterlaceModeType fields)
 		{
 			Bitmap result;
-			bool flag = !this.Lock();
-			if (flag)
+			if (!this.Lock())
 			{
 				result = null;
 			}
@@ -686,8 +666,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static SuperMedia FromMedia(IntPtr mediaObject)
 		{
-			bool flag = mediaObject == IntPtr.Zero;
-			if (flag)
+			if (mediaObject == IntPtr.Zero)
 			{
 				throw new NullReferenceException("mediaObject");
 			}
@@ -696,14 +675,11 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public static SuperMedia FromMedia(object mediaObject)
 		{
-			SuperMedia superMedia = null;
-			bool flag = RuntimeHelpers.GetObjectValue(mediaObject) == null;
-			if(flag)
+			if(RuntimeHelpers.GetObjectValue(mediaObject) == null)
 			{
 				throw new NullReferenceException("mediaObject");
 			}
-			superMedia = null;
-			superMedia = new SuperMedia();
+			SuperMedia superMedia = new SuperMedia();
 			superMedia.mMediaObject = RuntimeHelpers.GetObjectValue(mediaObject);
 			superMedia.mMedia = (IMedia)RuntimeHelpers.GetObjectValue(mediaObject);
 			return superMedia;
@@ -721,35 +697,27 @@ namespace melveLia.MedullaClr.MediaClr
 			SuperMedia superMedia = null;
 			string text2 = null;
 			object obj = null;
-			text = null;
-			text2 = null;
-			videoStreamInfo = null;
-			superMedia = null;
-			bool flag = MedullaMedia.TryOpenMedia(out obj, path, cryptType, cryptKey);
-			if(flag)
+			if(MedullaMedia.TryOpenMedia(out obj, path, cryptType, cryptKey))
 			{
 				text = null;
 				text2 = "Unsupported video format";
 				superMedia = new SuperMedia();
 				superMedia.mMediaObject = RuntimeHelpers.GetObjectValue(obj);
 				superMedia.mMedia = (IMedia)RuntimeHelpers.GetObjectValue(obj);
-				bool flag2 = superMedia.VideoStream == null;
-				if(flag2)
+				if(superMedia.VideoStream == null)
 				{
 					text = text2;
 				}
 				else
 				{
 					videoStreamInfo = superMedia.VideoStreamInf;
-					bool flag3 = videoStreamInfo == null;
-					if(flag3)
+					if(videoStreamInfo == null)
 					{
 						text = text2;
 					}
 					else
 					{
-						bool flag4 = videoStreamInfo.Duration.FrameNumber <= 0L;
-						if(flag4)
+						if(videoStreamInfo.Duration.FrameNumber <= 0L)
 						{
 							text = text2 + " (Duration <= 0 frames)";
 						}
@@ -757,8 +725,7 @@ namespace melveLia.MedullaClr.MediaClr
 						{
 							checked
 							{
-								bool flag5 = videoStreamInfo.Size.Width < 4 || videoStreamInfo.Size.Height < 4 || videoStreamInfo.Size.Width > 64000 || videoStreamInfo.Size.Height > 64000;
-								if(flag5)
+								if(videoStreamInfo.Size.Width < 4 || videoStreamInfo.Size.Height < 4 || videoStreamInfo.Size.Width > 64000 || videoStreamInfo.Size.Height > 64000)
 								{
 									text = text2 + " (Resolution " + videoStreamInfo.Size.Width.ToString() + "x" + videoStreamInfo.Size.Height.ToString() + ")";
 								}
@@ -766,8 +733,7 @@ namespace melveLia.MedullaClr.MediaClr
 						}
 					}
 				}
-				bool flag6 = text != null;
-				if(flag6)
+				if(text != null)
 				{
 					throw new Exception(text);
 				}
@@ -852,8 +818,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override void Close()
 		{
-			bool flag = this.mMediaObject != null;
-			if (flag)
+			if (this.mMediaObject != null)
 			{
 				Marshal.ReleaseComObject(this.mMediaObject);
 				this.mMediaObject = null;
@@ -867,11 +832,9 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override ISuperVidFrame GetVideoFrame(Size size, TimeCode tc, Guid format)
 		{
-			IMediaFrame mediaFrame = null;
-			mediaFrame = MedullaMedia.GetVideoFrame(this.ValidateVidCpuFrameDecoder(), size, tc, format, Guid.Empty);
+			IMediaFrame mediaFrame = MedullaMedia.GetVideoFrame(this.ValidateVidCpuFrameDecoder(), size, tc, format, Guid.Empty);
 			SuperVidFrame result;
-			bool flag = mediaFrame == null;
-			if (flag)
+			if (mediaFrame == null)
 			{
 				result = null;
 			}
@@ -884,11 +847,9 @@ namespace melveLia.MedullaClr.MediaClr
 
 		public override ISuperVidFrame GetDisplayVideoFrame(DisplayFrameParams param, TimeCode tc, Guid format)
 		{
-			IMediaFrame mediaFrame = null;
-			mediaFrame = MedullaMedia.GetVideoFrame(this.ValidateVidCpuFrameDecoder(), param, tc, format, MediaParam.MediaPurpose_Preview);
+			IMediaFrame mediaFrame = MedullaMedia.GetVideoFrame(this.ValidateVidCpuFrameDecoder(), param, tc, format, MediaParam.MediaPurpose_Preview);
 			SuperDisplayVidFrame result;
-			bool flag = mediaFrame == null;
-			if (flag)
+			if (mediaFrame == null)
 			{
 				result = null;
 			}
@@ -901,8 +862,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		private IMediaStream ValidateVidStream()
 		{
-			bool flag = this.mVidStream == null && this.mMedia != null;
-			if(flag)
+			if(this.mVidStream == null && this.mMedia != null)
 			{
 				this.mVidStream = MedullaMedia.GetVideoStream(this.mMedia);
 			}
@@ -911,8 +871,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		private IMediaVideoCpuFrameDecoder ValidateVidCpuFrameDecoder()
 		{
-			bool flag = this.mVidCpuFrameDecoder == null && this.mMedia != null;
-			if(flag)
+			if(this.mVidCpuFrameDecoder == null && this.mMedia != null)
 			{
 				this.mVidCpuFrameDecoder = MedullaMedia.GetVideoCpuFrameDecoder(this.ValidateVidStream());
 			}
@@ -921,8 +880,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		private IMediaStream ValidateAudStream()
 		{
-			bool flag = this.mAudStream == null && this.mMedia != null;
-			if(flag)
+			if(this.mAudStream == null && this.mMedia != null)
 			{
 				this.mAudStream = MedullaMedia.GetAudioStream(this.mMedia);
 			}
@@ -1027,8 +985,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				try
 				{
@@ -1195,8 +1152,7 @@ namespace melveLia.MedullaClr.MediaClr
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseOnDispose();
 			}
