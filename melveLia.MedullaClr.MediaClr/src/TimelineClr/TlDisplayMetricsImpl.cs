@@ -28,7 +28,7 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
                 mViewStart = TimeCode.Zero;
                 mViewTimeRange = TimeBounds.Disabled;
                 mRate = Rational.RateNtsc2997;
-                if (ms != (IModifiedServiceClr)null)
+                if (ms != null)
                 {
                     mModifiedService = ms;
                     ok = true;
@@ -51,25 +51,23 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
         }
         public void Clear()
         {
-            if (mModifiedService != (IModifiedServiceClr)null)
+            if (mModifiedService != null)
             {
 
-                mModifiedService = (IModifiedServiceClr)null;
+                mModifiedService = null;
             }
 }
 
 		public override uint ModifiedCounter
 		{
 			get {
-                uint retval = mModifiedService.ModifiedCounter;
-				return retval;
+				return mModifiedService.ModifiedCounter;
 }
 		}
 	public override double PixelPerSecond
 	{
 			get {
-                double retval = mPixelPerSecond;
-				return retval;
+				return mPixelPerSecond;
 }			set {
             if (value < 0.000001)
             {
@@ -91,8 +89,7 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
 
 	    public override TimeCode DisplayStartTimeCode 
 	    {			get {
-                TimeCode retval = mViewStart ;
-			    return retval;
+			    return mViewStart;
 }			set {
                 if (mViewStart != value)
                 {
@@ -109,8 +106,7 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
 
 	    public override TimeBounds DisplayTimeRange 
 	    {			get {
-                TimeBounds retval = mViewTimeRange;
-			    return retval;
+			    return mViewTimeRange;
 }			set {
             if (value != mViewTimeRange)
             {
@@ -128,8 +124,7 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
 	public override double MaximumPixelSnapDistance
 	{
 			get {
-                double retval = mMaximumPixelSnapDistance;
-				return retval;
+				return mMaximumPixelSnapDistance;
 }			set {
             if (value != mMaximumPixelSnapDistance)
             {
@@ -146,8 +141,7 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
 
 	    public override Rational Rate 
 	    {			get {
-                Rational retval = mRate;
-			    return retval;
+			    return mRate;
 }			set {
             if (value != mRate)
             {
@@ -165,8 +159,7 @@ namespace melveLia.MedullaClr.MediaClr.TimelineClr
 	public override double DisplayStartPixelOffset
 	{
 			get {
-                double retval = mDisplayStartPixelOffset;
-				return retval;
+				return mDisplayStartPixelOffset;
 }			set {
                 if (value != mDisplayStartPixelOffset)
                 {
