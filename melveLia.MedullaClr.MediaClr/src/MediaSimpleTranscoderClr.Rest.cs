@@ -65,8 +65,7 @@ namespace melveLia.MedullaClr.MediaClr
             MediaTranscoderProcess process = Process;
             if (process == null)
                 return E_FAIL;
-            int hr = process.Finish();
-            return hr;
+            return process.Finish();
         }
 
         public override int GetProgress(out long current, out long total)

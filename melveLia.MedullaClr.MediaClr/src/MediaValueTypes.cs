@@ -401,9 +401,7 @@ namespace melveLia.MedullaClr.MediaClr
 	public TimeCode End {
 			[DebuggerStepThrough]
 		get {
-			TimeCode end = Duration;
-			end = TimeCode.AddAdjust(Start, end);
-			return end;
+			return TimeCode.AddAdjust(Start, Duration);
 		}
 	}
 
@@ -447,9 +445,7 @@ namespace melveLia.MedullaClr.MediaClr
 	#endregion Operators
 
 	public override string ToString() {
-		TimeCode duration = Duration;
-		TimeCode start = Start;
-		return string.Format("Start: {0} Duration: {1}", start, duration);
+		return string.Format("Start: {0} Duration: {1}", Start, Duration);
 	}
 	}
 

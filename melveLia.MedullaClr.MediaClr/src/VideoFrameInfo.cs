@@ -34,9 +34,8 @@ namespace melveLia.MedullaClr.MediaClr
         /** @brief Convert to string */
         public override string ToString()
         {
-            string txt = string.Format("Size: {0}x{1} TimeCode: {2}  FrameRate: {3:0.00}",
+            return string.Format("Size: {0}x{1} TimeCode: {2}  FrameRate: {3:0.00}",
                 Size.Width, Size.Height, TimeCode, FrameRate.Rate);
-            return txt;
         }
 
     }

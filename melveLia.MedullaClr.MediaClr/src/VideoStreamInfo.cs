@@ -32,11 +32,9 @@ namespace melveLia.MedullaClr.MediaClr
         /** @brief Convert to string */
         public override string ToString()
         {
-            string txt = string.Format("Size: {0}x{1} Duration: {2:0.00} FrameRate: {3:0.00}",
+            return string.Format("Size: {0}x{1} Duration: {2:0.00} FrameRate: {3:0.00}",
                 Size.Width, Size.Height,
                 Duration.Time, FrameRate.Rate);
-
-            return txt;
         }
 
         /** @brief Compare two instances of this struct */
