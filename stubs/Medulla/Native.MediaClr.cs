@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (C++), the part of it that melveLia.MedullaClr.MediaClr reaches: compiled
-// into it. It replaces (1) the engine's COM interfaces of media objects, which the first commit uses as managed COM
+// into it. It replaces (1) the engine's COM interfaces of media objects, which MediaClr's code uses as managed COM
 // interfaces (IMedia, IMediaStream, IMediaSettings, IMediaFrame, IMediaVideoCpuFrameDecoder and the COM IValueSet; public,
 // in melveLia.MedullaClr.MediaClr, which MedullaMedia.cs and the parts above it import), and (2) the native pointee types
 // that it holds through pointers (IObjectLock, IStack, the keyframe editors, the scene detector). The objects behind
