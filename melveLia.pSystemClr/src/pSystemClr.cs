@@ -468,26 +468,26 @@ namespace melveLia.pMathClr
 			cEvent.Time = currentTime;
 			if (EventCount > 0)
 			{
-				double num = cEvent.Time - LastEvent.Time;
-				double num2 = cEvent.Progress - LastEvent.Progress;
-				if (num2 < 0.0)
+				double deltaTime = cEvent.Time - LastEvent.Time;
+				double deltaProgress = cEvent.Progress - LastEvent.Progress;
+				if (deltaProgress < 0.0)
 				{
 					Reset();
 					return;
 				}
-				if (num < 2.0)
+				if (deltaTime < 2.0)
 				{
 					return;
 				}
-				double num3 = num2 / num;
-				double num4 = Math.Min(8.0, 0.5 * num);
+				double speed = deltaProgress / deltaTime;
+				double weight = Math.Min(8.0, 0.5 * deltaTime);
 				if (EventCount == 1)
 				{
-					mAverageSpeed = num3;
+					mAverageSpeed = speed;
 				}
 				else
 				{
-					mAverageSpeed = (mAverageSpeed + num3 * num4) / (1.0 + num4);
+					mAverageSpeed = (mAverageSpeed + speed * weight) / (1.0 + weight);
 				}
 			}
 			LastEvent = cEvent;
