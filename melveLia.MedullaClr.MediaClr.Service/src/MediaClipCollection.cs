@@ -155,7 +155,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 			// Create clips
 			using (MedullaEnumeratorGuidClr enumerator = collection.GetEnumeratorGuid()) {
 				while (enumerator.MoveNext()) {
-					Guid key = (Guid)enumerator.Current;
+					Guid key = enumerator.Current;
 					if (key == Guid.Empty)
 						throw new Exception("Key == Guid.Empty not allowed");
 

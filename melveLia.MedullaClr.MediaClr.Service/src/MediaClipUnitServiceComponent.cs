@@ -92,7 +92,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 					this.mClipUnitManager=value;
 					if(this.mClipUnitManager!=null&&!Disposing)
 					{
-						((ICollection<MediaClipUnitServiceComponent>)this.mClipUnitManager.Services).Add(this);
+						this.mClipUnitManager.Services.Add(this);
 					}
 				}
 			}

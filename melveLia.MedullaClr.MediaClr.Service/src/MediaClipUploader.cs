@@ -65,8 +65,7 @@ System.IO.StreamReader rd = new StreamReader(settingsFileName);
 try
 	{
 	XmlSerializer xmlSerializer = new XmlSerializer(typeof(MediaClipUploader));
-	MediaClipUploader r = (MediaClipUploader)xmlSerializer.Deserialize(rd);
-	return r;
+	return (MediaClipUploader)xmlSerializer.Deserialize(rd);
 	}
 finally { rd.Close(); }
 }

@@ -468,8 +468,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 		}
 		// Resolve clips
 		public Array GetProjectEditingClipObjects(Type objectType) {
-			IMediaClipCollection editingClips = EditingClips;
-			IContainerCollection<MediaClip> clipList = editingClips;
+			IContainerCollection<MediaClip> clipList = EditingClips;
 			ArrayList col = new ArrayList(clipList.Count);
 			for (int i = 0; i < clipList.Count; i++) {
 				col.Add(this.ObtainProjectClipObject(clipList[i], objectType));

@@ -737,8 +737,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (mMediaCutInTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaStartTimeCode;
-          return tc.Time;
+          return MediaStartTimeCode.Time;
         }
         else
           return MediaCutInTimeCode.Time;
@@ -875,8 +874,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (MediaCutOutTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaEndTimeCode;
-          return tc.Time;
+          return MediaEndTimeCode.Time;
         }
         else
           return MediaCutOutTimeCode.Time;
@@ -994,8 +992,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (mMarkInTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaStartTimeCode;
-          return tc.Time;
+          return MediaStartTimeCode.Time;
         }
         else
           return MarkInTimeCode.Time;
@@ -1082,8 +1079,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (MarkOutTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaEndTimeCode;
-          return tc.Time;
+          return MediaEndTimeCode.Time;
         }
         else
           return MarkOutTimeCode.Time;

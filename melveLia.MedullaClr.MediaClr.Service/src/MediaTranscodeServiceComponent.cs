@@ -586,7 +586,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
         private bool StatusEnabled { get { return CurrentStatus == ProcessStatus.Stopped || CurrentStatus == ProcessStatus.Finished || CurrentStatus == ProcessStatus.Aborted; } }
         [Category("Status")]
-        public bool StartEnabled { get { return StatusEnabled && SourceClips != null && ((IContainerCollection<MediaClip>)SourceClips).Count > 0 && TargetClips != null; } }
+        public bool StartEnabled { get { return StatusEnabled && SourceClips != null && SourceClips.Count > 0 && TargetClips != null; } }
         [Category("Status")]
         public bool StopEnabled { get { return CurrentStatus == ProcessStatus.Running; } }
         [DefaultValue(typeof(ProcessStatus), "Stopped"), Category("Status")]
@@ -1982,7 +1982,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 {
                     if (smf != null)
                     {
-                        clip.VideoStreamInf = ((ISuperMedia)smf).VideoStreamInf;
+                        clip.VideoStreamInf = smf.VideoStreamInf;
                     }
                 }
             }
@@ -2144,11 +2144,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 {
                     if (WriteOutputFile && transcoderTask.Transcoder != null)
                     {
-                        totalProgressDivisor += (float)transcoderTask.Transcoder.Duration;
+                        totalProgressDivisor += transcoderTask.Transcoder.Duration;
                     }
                     if (transcoderTask.PreAction != null)
                     {
-                        totalProgressDivisor += (float)transcoderTask.PreAction.Duration;
+                        totalProgressDivisor += transcoderTask.PreAction.Duration;
                     }
                 }
 
@@ -2357,7 +2357,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
                 MediaClipMonolithicTranscoder monolithicTranscoder = null;
                 if (ClearTargetBin && TargetClips != null){
-                    ((IContainerCollection<MediaClip>)TargetClips).Clear();
+                    TargetClips.Clear();
                 }
                 if (!CreateSingleFiles)
                 {
