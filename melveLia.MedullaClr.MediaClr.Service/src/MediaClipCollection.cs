@@ -150,7 +150,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 		}
 
 		public void DeserializeCollection(ValueSet collection, ImportMediaClipCollectionInfo inf) {
-			List<ImportMediaClipInfo> enumVS = new List<ImportMediaClipInfo>();
+			List<ImportMediaClipInfo> importedFiles = new List<ImportMediaClipInfo>();
 
 			// Create clips
 			using (MedullaEnumeratorGuidClr enumerator = collection.GetEnumeratorGuid()) {
@@ -171,12 +171,12 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 					FinishDeserializedClip(Clip, MI, inf);
 
 					MI.ContainerItemKey = key;
-					enumVS.Add(MI);
+					importedFiles.Add(MI);
 				}
 			}
 
 			if (inf != null)
-				inf.ClipInfos = enumVS.ToArray();
+				inf.ClipInfos = importedFiles.ToArray();
 		}
 
 		public void CollectClips(ValueSet collection) {

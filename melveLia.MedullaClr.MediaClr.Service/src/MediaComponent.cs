@@ -43,7 +43,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 
 		#region PropertyChanged Zeug
-		private EventHandler al;
+		private EventHandler mPropertyChanged;
 		
 		/// <summary>
 		/// PropertieChanged
@@ -53,12 +53,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				al += value;
+				mPropertyChanged += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				al -= value;
+				mPropertyChanged -= value;
 			}
 		}
 		
@@ -68,8 +68,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		/// <param name="e">Args</param>
 		public void OnPropertyChanged(System.EventArgs e)
 		{
-			if(al != null){
-				al(this, e);
+			if(mPropertyChanged != null){
+				mPropertyChanged(this, e);
 			}
 		}
 		#endregion
@@ -111,7 +111,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 		private void PrvDispose()
 		{
-			al=null;
+			mPropertyChanged=null;
 			if(this==mSingleton){
 				mSingleton=null;
 			}

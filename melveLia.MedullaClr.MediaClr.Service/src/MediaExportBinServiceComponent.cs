@@ -296,11 +296,11 @@ namespace melveLia.MedullaClr.MediaClr.Service {
     }
 
     public void SetTargetFileIdentity(MediaClip sourceClip, Guid key, byte[] id, string comment) {
-      MediaExportBinSummary.Identity x = null;
+      MediaExportBinSummary.Identity identity = null;
       if (id != null) {
-        x = new MediaExportBinSummary.BinIdentity(comment, id);
+        identity = new MediaExportBinSummary.BinIdentity(comment, id);
       }
-      SetTargetFileIdentity(sourceClip, key,x);
+      SetTargetFileIdentity(sourceClip, key,identity);
     }
 
     public void SetTargetFileIdentity(MediaClip sourceClip, Guid key, string id, string comment) {

@@ -65,13 +65,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
             {
                 try
                 { // free unit object resources with IDisposable only
-                    foreach (UnitDic U in Clips.Values)
+                    foreach (UnitDic units in Clips.Values)
                     {
-                        foreach (Object Uin in U.Values)
+                        foreach (Object unit in units.Values)
                         {
-                            if (Uin is IDisposable)
+                            if (unit is IDisposable)
                             { // free with isDispose
-                                ((IDisposable)Uin).Dispose();
+                                ((IDisposable)unit).Dispose();
                             } // free with isDispose
                         }
                     }
@@ -125,10 +125,10 @@ namespace melveLia.MedullaClr.MediaClr.Service
             {
                 if (Clips.ContainsKey(clipID))
                 {
-                    UnitDic D = Clips[clipID];
-                    if (D.ContainsKey(unitObjectType))
+                    UnitDic units = Clips[clipID];
+                    if (units.ContainsKey(unitObjectType))
                     {
-                        return D[unitObjectType];
+                        return units[unitObjectType];
                     }
                 }
             }
@@ -147,23 +147,23 @@ namespace melveLia.MedullaClr.MediaClr.Service
                     {
                         Clips.Add(clipID, new UnitDic());
                     }
-                    UnitDic D = Clips[clipID];
-                    if (D.ContainsKey(unitObjectType))
+                    UnitDic units = Clips[clipID];
+                    if (units.ContainsKey(unitObjectType))
                         throw new Exception("Unit-Object already exists");
-                    D.Add(unitObjectType , unitObject);
+                    units.Add(unitObjectType , unitObject);
                 }
                 else
                 {
                     if (Clips.ContainsKey(clipID))
                     {
-                        UnitDic D = Clips[clipID];
-                        if (D.ContainsKey(unitObjectType))
+                        UnitDic units = Clips[clipID];
+                        if (units.ContainsKey(unitObjectType))
                         {
-                            Object O = D[unitObjectType];
-                            D.Remove(unitObjectType);
+                            Object unit = units[unitObjectType];
+                            units.Remove(unitObjectType);
                             // free resources with IDisposable only
-                            if (O is IDisposable)
-                                ((IDisposable)O).Dispose();
+                            if (unit is IDisposable)
+                                ((IDisposable)unit).Dispose();
                         }
                     }
                 }
@@ -178,12 +178,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 {
                     if (disposeObjects)
                     {
-                        UnitDic D = Clips[clipID];
-                        foreach (Object O in D.Values)
+                        UnitDic units = Clips[clipID];
+                        foreach (Object unit in units.Values)
                         {
                             // free resources with IDisposable only
-                            if (O is IDisposable)
-                                ((IDisposable)O).Dispose();
+                            if (unit is IDisposable)
+                                ((IDisposable)unit).Dispose();
                         }
                     }
                     Clips.Remove(clipID);

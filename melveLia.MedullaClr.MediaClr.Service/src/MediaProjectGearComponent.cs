@@ -613,13 +613,13 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 			bool update = (Initialized && !Disposing && UpdateTimerNestedCount == 0);
 
 			if (update) {
-				bool stopUpdateTimer = false;
+				bool keepUpdateTimer = false;
 				try {
 					UpdateTimerNestedCount++;
 
 					if (TouchEvent_EditingClips) {
 						TouchEvent_EditingClips = false;
-						stopUpdateTimer = true;
+						keepUpdateTimer = true;
 
 						// Raise editing clips changed
 						OnEditingClipsChanged(EventArgs.Empty);
@@ -632,7 +632,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 					UpdateTimerNestedCount--;
 				}
 
-				if (!stopUpdateTimer)
+				if (!keepUpdateTimer)
 					StopUpdateTimer();
 			}
 		}

@@ -1597,9 +1597,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		public TimeCode SuccRelativeTimeCodeClipped(TimeCode tc)
     {
-			TimeCode tcReItcEx = TimeCode.FromRound(RelativeMediaEndTimeCode, FrameDuration);
+			TimeCode tcRelativeEnd = TimeCode.FromRound(RelativeMediaEndTimeCode, FrameDuration);
 			TimeCode tc2 = TimeCode.FromRoundCeil(tc, FrameDuration);
-      tc2.Value = Math.Min(tcReItcEx.Value - tcReItcEx.Step, tc2.Value + tc2.Step);
+      tc2.Value = Math.Min(tcRelativeEnd.Value - tcRelativeEnd.Step, tc2.Value + tc2.Step);
       return tc2;
     }
 
@@ -1613,9 +1613,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
     public TimeCode PredRelativeTimeCodeClipped(TimeCode tc)
     {
-			TimeCode tcReItcEx = TimeCode.FromRound(RelativeMediaStartTimeCode, FrameDuration);
+			TimeCode tcRelativeStart = TimeCode.FromRound(RelativeMediaStartTimeCode, FrameDuration);
 			TimeCode tc2 = TimeCode.FromRoundFloor(tc, FrameDuration);
-      tc2.Value = Math.Max(tcReItcEx.Value, tc2.Value - tc2.Step);
+      tc2.Value = Math.Max(tcRelativeStart.Value, tc2.Value - tc2.Step);
       return tc2;
     }
 
