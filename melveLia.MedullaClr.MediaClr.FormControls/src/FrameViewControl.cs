@@ -2706,8 +2706,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         Rectangle GetFrameDisplayRectangle(){
             Padding padding = Padding;
 
-            Rectangle r = new Rectangle(padding.Left+this.mBorderSize, padding.Top+this.mBorderSize, this.Width-padding.Horizontal-this.mBorderSize*2, this.Height-padding.Vertical-this.mBorderSize*2);
-            return r;
+            return new Rectangle(padding.Left+this.mBorderSize, padding.Top+this.mBorderSize, this.Width-padding.Horizontal-this.mBorderSize*2, this.Height-padding.Vertical-this.mBorderSize*2);
         }
         DisplayOption GetDisplayOption(VideoStreamInfo vidInf, VideoFrameInfo frameInf, float frameScale){
             DisplayOption r = new DisplayOption() ;
@@ -3487,7 +3486,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                                         this.MediaRenderTimeProperty.MediaTimeCode = renderTC ;
                                     }
                                     using(SuperDisplayVidFrame editFrame = new SuperDisplayVidFrame(frame)){
-                                        using(Bitmap bm = ((ISuperVidFrame)editFrame).CreateBitmap(MedullaMedia.DeinterlaceModeType.None)){
+                                        using(Bitmap bm = editFrame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None)){
                                             using(Graphics g = Graphics.FromImage(bm)){
                                                 this.EditorPaint(g) ;
                                             }
@@ -3719,8 +3718,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             if(playbackSpeed > 1.0){
                 frames -= frames % (int)playbackSpeed ;
             }
-            TimeCode r = new TimeCode(frames * this.PlaybackTimeCode.Step + this.PlaybackTimeCode.Value, this.PlaybackTimeCode.Step, this.PlaybackTimeCode.Scale) ;
-            return r ;
+            return new TimeCode(frames * this.PlaybackTimeCode.Step + this.PlaybackTimeCode.Value, this.PlaybackTimeCode.Step, this.PlaybackTimeCode.Scale) ;
         }
 
         string PlaybackSmpteTimeCodeTextFromTime(double tm){
