@@ -908,15 +908,15 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         }
 
 
-        MediaPropertyComponent mMediaRealtimeProperty ;
+        MediaPropertyComponent mMediaRenderTimeProperty ;
         [DefaultValue(typeof(MediaBinComponent),"null")]
         [Category("Linking")]
         [Description("Berechnungs TC während dem Playback)")]
         public MediaPropertyComponent MediaRenderTimeProperty {
             [DebuggerStepThrough()]
-            get{ return this.mMediaRealtimeProperty ;  }
+            get{ return this.mMediaRenderTimeProperty ;  }
             set{
-                this.mMediaRealtimeProperty = value ;
+                this.mMediaRenderTimeProperty = value ;
             }
         }
 
