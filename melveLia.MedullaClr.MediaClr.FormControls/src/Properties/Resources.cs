@@ -4,7 +4,7 @@ using System.IO;
 namespace melveLia.MedullaClr.MediaClr.FormControls.Properties
 {
     /// <summary>
-    /// The resources of the assembly. The first commit holds no resource file; BlankCursor is the blank
+    /// The resources of the assembly. There is no resource file; BlankCursor is the blank
     /// (fully transparent) 32x32 cursor that the frame view shows while its magnifier hides the mouse,
     /// in .cur file format, made here.
     /// </summary>
