@@ -1270,8 +1270,8 @@ namespace melveLia.pProject {
 				try {
 					using(Microsoft.Win32.RegistryKey regkey = CreateRegistryKey()) { 
 						if (regkey != null) {
-							regkey.SetValue("AutoSaveActive",   AutoSave.Active ? (object)1: (object)0, Microsoft.Win32.RegistryValueKind.DWord);
-							regkey.SetValue("BackupEnabled",    AutoSave.BackupEnabled ? (object)1: (object)0, Microsoft.Win32.RegistryValueKind.DWord);
+							regkey.SetValue("AutoSaveActive",   AutoSave.Active ? 1: 0, Microsoft.Win32.RegistryValueKind.DWord);
+							regkey.SetValue("BackupEnabled",    AutoSave.BackupEnabled ? 1: 0, Microsoft.Win32.RegistryValueKind.DWord);
 							regkey.SetValue("AutoSaveInterval", AutoSave.Interval, Microsoft.Win32.RegistryValueKind.DWord);
 							regkey.SetValue("BackupPath", AutoSave.BackupPath, Microsoft.Win32.RegistryValueKind.String);
 							Medulla.VerboseWriteLine("AutoSaveActive  : " + AutoSave.Active);
