@@ -43,12 +43,12 @@ namespace melveLia.pProject {
 			Rectangle bounds;
 			int n = 0;
 			bounds = Screen.PrimaryScreen.WorkingArea;
-			int height = bounds.Height *4 /3;
-			int width = bounds.Width * 3 /4;
-			if (height<=bounds.Width) {
-				bounds.Width = height;
-			} else if (width<=bounds.Height) {
-				bounds.Height = width;
+			int widthByHeight = bounds.Height *4 /3;
+			int heightByWidth = bounds.Width * 3 /4;
+			if (widthByHeight<=bounds.Width) {
+				bounds.Width = widthByHeight;
+			} else if (heightByWidth<=bounds.Height) {
+				bounds.Height = heightByWidth;
 			}
 			n = bounds.Width/16;
 			bounds.X+=n;

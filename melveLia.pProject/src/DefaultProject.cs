@@ -43,13 +43,13 @@ namespace melveLia.pProject
         {
             if (Interfaces != null)
             {
-                foreach (KeyValuePair<Type, Object> sIfc1 in Interfaces)
+                foreach (KeyValuePair<Type, Object> sPair in Interfaces)
                 {
-                    IDisposable sIfc2 = sIfc1.Value as IDisposable;
+                    IDisposable sDisposable = sPair.Value as IDisposable;
 
-                    if(sIfc2 != null)
+                    if(sDisposable != null)
                     {
-                        sIfc2.Dispose();
+                        sDisposable.Dispose();
                     }
                 }
 

@@ -40,13 +40,13 @@ namespace melveLia.pProject
         {
             if (Units != null)
             {
-                foreach (KeyValuePair<Guid, Object> sUnit1 in Units)
+                foreach (KeyValuePair<Guid, Object> sPair in Units)
                 {
-                    IDisposable sUnit2 = sUnit1.Value as IDisposable;
+                    IDisposable sDisposable = sPair.Value as IDisposable;
 
-                    if (sUnit2 != null)
+                    if (sDisposable != null)
                     {
-                        sUnit2.Dispose();
+                        sDisposable.Dispose();
                     }
                 }
 

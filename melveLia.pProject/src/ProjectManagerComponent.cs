@@ -896,10 +896,10 @@ namespace melveLia.pProject {
 
 			string tmpName = ToTempFileName(ProjectFileName);
 			if (File.Exists(tmpName)) {
-				DialogResult x = InteractiveAskLoadTempProjectFileRequest(Path.GetFileName(fileName));
-				if (x == DialogResult.Cancel) {
+				DialogResult answer = InteractiveAskLoadTempProjectFileRequest(Path.GetFileName(fileName));
+				if (answer == DialogResult.Cancel) {
 					return result;
-				} else if (x == DialogResult.Yes) {
+				} else if (answer == DialogResult.Yes) {
 					fileName = tmpName;
 					mode = LoadProjectMode.Temp;
 				}
