@@ -90,17 +90,17 @@ namespace FastForwardApplication
                     FastForwardApplication.Localize.Standard_Image_5876854A58484C4BA6087019DCBCA9C3 + ")";
                 openMediaFoderContextMenuItem.Text = FastForwardApplication.Localize.Standard_SelectFolder_0E5DDB2EECDC4BF5A3B35AD18EB36288;
                 exportQualityRibbonGroupLabel.TextLine1 = FastForwardApplication.Localize.Status_CompressionQuality_0018FCD7DC7240CA84E6FDB42B2274CF + ":";
-            ((System.Windows.Forms.Control)mediaTargetClipInfoPage).Text = FastForwardApplication.Localize.Title_TargetMedia_D57EA0F7713F4436B6A36ADBDD140B5C;
-            ((System.Windows.Forms.Control)mediaSourceClipInfoPage).Text = FastForwardApplication.Localize.Title_SourceMedia_AB62C47319FD4451BE73A205D4D7BAE0;
-            ((System.Windows.Forms.Control)editTargetClipPropertiesButton).Text = FastForwardApplication.Localize.Button_Edit_3A3E98B6035F4DB5BD6BEE317044D685 + " ...";
+            mediaTargetClipInfoPage.Text = FastForwardApplication.Localize.Title_TargetMedia_D57EA0F7713F4436B6A36ADBDD140B5C;
+            mediaSourceClipInfoPage.Text = FastForwardApplication.Localize.Title_SourceMedia_AB62C47319FD4451BE73A205D4D7BAE0;
+            editTargetClipPropertiesButton.Text = FastForwardApplication.Localize.Button_Edit_3A3E98B6035F4DB5BD6BEE317044D685 + " ...";
                 exportRibbonContext.ContextTitle = FastForwardApplication.Localize.Ribbon_Export_EE10F5E582424723B7394877C93C7366;
                 exportRibbonTab.Text = FastForwardApplication.Localize.Title_ExportImprovedMedia_F116534775CD4765926299F1408530E4;
                 startRibbonTab.Text = "  " + FastForwardApplication.Localize.Ribbon_Start_32A47C07C8954B778F499E331D8CC44B + "  ";
                 mediaRibbonGroup.TextLine1 = FastForwardApplication.Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
                 exportSettingsRibbonGroup.TextLine1 = FastForwardApplication.Localize.Title_Settings_EFF8F7F4404C48188C82016167BEC914;
-                ((System.Windows.Forms.Control)informationPage).Text = FastForwardApplication.Localize.Title_Information_58C9BE9A8F304891AFA16494DC05C8D8;
-                ((System.Windows.Forms.Control)sourceMediaBinPage).Text = FastForwardApplication.Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
-                ((System.Windows.Forms.Control)targetMediaBinPage).Text = FastForwardApplication.Localize.Title_ExportsBin_F736156DAA4E4E04AF160F3566A51C1E;
+                informationPage.Text = FastForwardApplication.Localize.Title_Information_58C9BE9A8F304891AFA16494DC05C8D8;
+                sourceMediaBinPage.Text = FastForwardApplication.Localize.Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
+                targetMediaBinPage.Text = FastForwardApplication.Localize.Title_ExportsBin_F736156DAA4E4E04AF160F3566A51C1E;
                 fastForwardProjectGear.Require64BitAppText = FastForwardApplication.Localize.Dialog_64bitAppRequired_7794B5B2549C4E33A30313815B8BEE67;
 
                 speedSetupRibbonGroup.TextLine1 = FastForwardApplication.Localize.Title_SpeedControl_4F7376D400094A8CB64E4CF6E8612A94;
@@ -225,16 +225,14 @@ namespace FastForwardApplication
                         float[] valides = { 0.01f, 0.05f, 0.1f, 0.15f, 0.2f, 0.25f, 0.3f, 0.35f, 0.4f, 0.5f, 0.75f, 1.0f, 1.1f, 1.25f, 1.5f, 2.0f, 3.0f, 4.0f, 5.0f };
                         foreach (float speed in valides)
                         {
-                            float _speed = (float)speed; ;
-                            speedRibbonGroupComboBox.Items.Add(String.Format("{0:0.0} %", _speed * 100f));
+                            speedRibbonGroupComboBox.Items.Add(String.Format("{0:0.0} %", speed * 100f));
                         }
                         break;
                     case FastForwardProjectGearComponentClr.SpeedSystemType.FrameRate:
                         float[] _valides = { 1200, 1000, 600, 500, 240, 200, 120, 100, 60, 50, 30, 25, 15, 12, 8, 6, 4, 3, 1 };
                         foreach (float fps in _valides)
                         {
-                            float _fps = (float)fps;
-                            speedRibbonGroupComboBox.Items.Add(String.Format("{0:0.0} {1}", _fps, FastForwardProjectGearComponentClr.FpsUnitText));
+                            speedRibbonGroupComboBox.Items.Add(String.Format("{0:0.0} {1}", fps, FastForwardProjectGearComponentClr.FpsUnitText));
                         }
                         break;
                 }
@@ -423,7 +421,7 @@ namespace FastForwardApplication
 
         private void UpdateFrameViewOverlay()
         {
-            if (mediaBinSource.BinClips == null || ((IContainerCollection<MediaClip>)mediaBinSource.BinClips).Count == 0)
+            if (mediaBinSource.BinClips == null || mediaBinSource.BinClips.Count == 0)
             {
                 SetOverlayControl(OverlayControlType.NoMedia);
             }

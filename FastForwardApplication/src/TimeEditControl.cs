@@ -21,8 +21,8 @@ namespace FastForwardApplication {
             // Default properties.
             InitializeComponent();
             //
-            (this.sourceGroupBox.Values as HeaderValuesBase).Heading = Localize.Standard_SourceDuration_A1C7DF0F707E43CD9F28BF1C78B69E79;
-            (this.targetGroupBox.Values as HeaderValuesBase).Heading = Localize.Standard_TargetDuration_BE10C3C378D74361BA41201C47DF18FD;
+            this.sourceGroupBox.Values.Heading = Localize.Standard_SourceDuration_A1C7DF0F707E43CD9F28BF1C78B69E79;
+            this.targetGroupBox.Values.Heading = Localize.Standard_TargetDuration_BE10C3C378D74361BA41201C47DF18FD;
             applyButton.Text = Localize.Button_Apply_3D0AAE71926146EE9E1381A98E6915C1;
             //
             if (!this.DesignMode) {            
@@ -237,10 +237,8 @@ namespace FastForwardApplication {
         }
         
         private void UpdateApplyButton() {   
-            Boolean applyEnabled;
             TimeCode targetRelativeDurationTimeCode = targetMediaProperty.RelativeMediaTimeCode;
-            applyEnabled = targetRelativeDurationTimeCode.Value > 0 && (targetRelativeDurationTimeCode != CurrentTargetDurationTimeCode);
-            applyButton.Enabled = applyEnabled;
+            applyButton.Enabled = targetRelativeDurationTimeCode.Value > 0 && (targetRelativeDurationTimeCode != CurrentTargetDurationTimeCode);
         }
         
         public void UpdateControlStates() {

@@ -257,7 +257,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
         private static int CountOf(IMediaClipCollection clips)
         {
-            return clips != null ? ((IContainerCollection<MediaClip>)clips).Count : 0;
+            return clips != null ? clips.Count : 0;
         }
 
         protected override void UpdateTable()
