@@ -222,15 +222,15 @@ namespace FastForwardApplication
                 switch (speedSystem)
                 {
                     default:
-                        float[] valides = { 0.01f, 0.05f, 0.1f, 0.15f, 0.2f, 0.25f, 0.3f, 0.35f, 0.4f, 0.5f, 0.75f, 1.0f, 1.1f, 1.25f, 1.5f, 2.0f, 3.0f, 4.0f, 5.0f };
-                        foreach (float speed in valides)
+                        float[] speeds = { 0.01f, 0.05f, 0.1f, 0.15f, 0.2f, 0.25f, 0.3f, 0.35f, 0.4f, 0.5f, 0.75f, 1.0f, 1.1f, 1.25f, 1.5f, 2.0f, 3.0f, 4.0f, 5.0f };
+                        foreach (float speed in speeds)
                         {
                             speedRibbonGroupComboBox.Items.Add(String.Format("{0:0.0} %", speed * 100f));
                         }
                         break;
                     case FastForwardProjectGearComponentClr.SpeedSystemType.FrameRate:
-                        float[] _valides = { 1200, 1000, 600, 500, 240, 200, 120, 100, 60, 50, 30, 25, 15, 12, 8, 6, 4, 3, 1 };
-                        foreach (float fps in _valides)
+                        float[] rates = { 1200, 1000, 600, 500, 240, 200, 120, 100, 60, 50, 30, 25, 15, 12, 8, 6, 4, 3, 1 };
+                        foreach (float fps in rates)
                         {
                             speedRibbonGroupComboBox.Items.Add(String.Format("{0:0.0} {1}", fps, FastForwardProjectGearComponentClr.FpsUnitText));
                         }
@@ -253,9 +253,9 @@ namespace FastForwardApplication
 
         private void UpdateSourceMediaStates()
         {
-            bool b = mercalliMediaService.ProcessingEnabled;
-            stabilizeRibbonGroupCheckBox.Enabled = b;
-            rollingShutterRibbonGroupCheckBox.Enabled = b;
+            bool processingEnabled = mercalliMediaService.ProcessingEnabled;
+            stabilizeRibbonGroupCheckBox.Enabled = processingEnabled;
+            rollingShutterRibbonGroupCheckBox.Enabled = processingEnabled;
             previewRecordButton.Enabled = sourceMediaProperty.Online;
         }
 
@@ -527,25 +527,25 @@ namespace FastForwardApplication
 
         private void SetRenderMethod(SlowMotionColorRulerControl.RenderMethodType renderMethod)
         {
-            int m = 0;
+            int method = 0;
             switch (renderMethod)
             {
                 case SlowMotionColorRulerControl.RenderMethodType.FrameBlend:
-                    m = 1;
+                    method = 1;
                     break;
 
                 case SlowMotionColorRulerControl.RenderMethodType.OpticalFlow:
-                    m = 2;
+                    method = 2;
                     break;
             }
-            SetRenderMethod(m);
+            SetRenderMethod(method);
         }
 
         private void UpdateQualitySym(KryptonRibbonGroupButton button, int num, int den, bool enabled, bool gpu)
         {
             int width = 16;
             int height = 16;
-            int _ = -4;
+            int inflate = -4;
 
             Bitmap image = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
@@ -560,7 +560,7 @@ namespace FastForwardApplication
                 {
                     int v = height - height * num / den;
 
-                    Rectangle f = new Rectangle(-_,height - v, width + _ * 2, v);
+                    Rectangle f = new Rectangle(-inflate,height - v, width + inflate * 2, v);
                     Color color1 = gpu ? Color.DarkCyan : Color.DarkRed;
                     Color color2 = Color.FromArgb(color1.R * 2 / 3, color1.G * 2 / 3, color1.B * 2 / 3);
                     using (LinearGradientBrush lgbrush = new LinearGradientBrush(f,
@@ -572,14 +572,14 @@ namespace FastForwardApplication
 
                 using (Pen pen = new Pen(Color.Gray))
                 {
-                    graphics.DrawRectangle(pen, new Rectangle(-_, 0, width - 1 + _ * 2, height - 1));
+                    graphics.DrawRectangle(pen, new Rectangle(-inflate, 0, width - 1 + inflate * 2, height - 1));
                 }
                 if (!enabled)
                 {
-                    int _2 = 4;
+                    int margin = 4;
                     using (Pen pen = new Pen(Color.Red, 2.0f))
                     {
-                        graphics.DrawLine(pen, 0, _2, width, height - _2);
+                        graphics.DrawLine(pen, 0, margin, width, height - margin);
                     }
                 }
             }
@@ -919,9 +919,9 @@ namespace FastForwardApplication
         {
             if (!Initialized || Disposing) return;
             {
-                bool b = mercalliMediaService.ProcessingEnabled;
-                stabilizeRibbonGroupCheckBox.Enabled = b;
-                rollingShutterRibbonGroupCheckBox.Enabled = b;
+                bool processingEnabled = mercalliMediaService.ProcessingEnabled;
+                stabilizeRibbonGroupCheckBox.Enabled = processingEnabled;
+                rollingShutterRibbonGroupCheckBox.Enabled = processingEnabled;
             }
         }
 
