@@ -150,12 +150,12 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 		}
 
 		public void DeserializeCollection(ValueSet collection, ImportMediaClipCollectionInfo inf) {
-			List<ImportMediaClipInfo> enumVS = new List<ImportMediaClipInfo>();
+			List<ImportMediaClipInfo> importedFiles = new List<ImportMediaClipInfo>();
 
 			// Create clips
 			using (MedullaEnumeratorGuidClr enumerator = collection.GetEnumeratorGuid()) {
 				while (enumerator.MoveNext()) {
-					Guid key = (Guid)enumerator.Current;
+					Guid key = enumerator.Current;
 					if (key == Guid.Empty)
 						throw new Exception("Key == Guid.Empty not allowed");
 
@@ -171,12 +171,12 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 					FinishDeserializedClip(Clip, MI, inf);
 
 					MI.ContainerItemKey = key;
-					enumVS.Add(MI);
+					importedFiles.Add(MI);
 				}
 			}
 
 			if (inf != null)
-				inf.ClipInfos = enumVS.ToArray();
+				inf.ClipInfos = importedFiles.ToArray();
 		}
 
 		public void CollectClips(ValueSet collection) {

@@ -468,8 +468,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 		}
 		// Resolve clips
 		public Array GetProjectEditingClipObjects(Type objectType) {
-			IMediaClipCollection editingClips = EditingClips;
-			IContainerCollection<MediaClip> clipList = editingClips;
+			IContainerCollection<MediaClip> clipList = EditingClips;
 			ArrayList col = new ArrayList(clipList.Count);
 			for (int i = 0; i < clipList.Count; i++) {
 				col.Add(this.ObtainProjectClipObject(clipList[i], objectType));
@@ -614,13 +613,13 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 			bool update = (Initialized && !Disposing && UpdateTimerNestedCount == 0);
 
 			if (update) {
-				bool stopUpdateTimer = false;
+				bool keepUpdateTimer = false;
 				try {
 					UpdateTimerNestedCount++;
 
 					if (TouchEvent_EditingClips) {
 						TouchEvent_EditingClips = false;
-						stopUpdateTimer = true;
+						keepUpdateTimer = true;
 
 						// Raise editing clips changed
 						OnEditingClipsChanged(EventArgs.Empty);
@@ -633,7 +632,7 @@ namespace melveLia.MedullaClr.MediaClr.Service {
 					UpdateTimerNestedCount--;
 				}
 
-				if (!stopUpdateTimer)
+				if (!keepUpdateTimer)
 					StopUpdateTimer();
 			}
 		}

@@ -737,8 +737,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (mMediaCutInTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaStartTimeCode;
-          return tc.Time;
+          return MediaStartTimeCode.Time;
         }
         else
           return MediaCutInTimeCode.Time;
@@ -875,8 +874,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (MediaCutOutTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaEndTimeCode;
-          return tc.Time;
+          return MediaEndTimeCode.Time;
         }
         else
           return MediaCutOutTimeCode.Time;
@@ -994,8 +992,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (mMarkInTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaStartTimeCode;
-          return tc.Time;
+          return MediaStartTimeCode.Time;
         }
         else
           return MarkInTimeCode.Time;
@@ -1082,8 +1079,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
       {
         if (MarkOutTimeCode == TimeCode.Disabled)
         {
-          TimeCode tc = MediaEndTimeCode;
-          return tc.Time;
+          return MediaEndTimeCode.Time;
         }
         else
           return MarkOutTimeCode.Time;
@@ -1601,9 +1597,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		public TimeCode SuccRelativeTimeCodeClipped(TimeCode tc)
     {
-			TimeCode tcReItcEx = TimeCode.FromRound(RelativeMediaEndTimeCode, FrameDuration);
+			TimeCode tcRelativeEnd = TimeCode.FromRound(RelativeMediaEndTimeCode, FrameDuration);
 			TimeCode tc2 = TimeCode.FromRoundCeil(tc, FrameDuration);
-      tc2.Value = Math.Min(tcReItcEx.Value - tcReItcEx.Step, tc2.Value + tc2.Step);
+      tc2.Value = Math.Min(tcRelativeEnd.Value - tcRelativeEnd.Step, tc2.Value + tc2.Step);
       return tc2;
     }
 
@@ -1617,9 +1613,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
     public TimeCode PredRelativeTimeCodeClipped(TimeCode tc)
     {
-			TimeCode tcReItcEx = TimeCode.FromRound(RelativeMediaStartTimeCode, FrameDuration);
+			TimeCode tcRelativeStart = TimeCode.FromRound(RelativeMediaStartTimeCode, FrameDuration);
 			TimeCode tc2 = TimeCode.FromRoundFloor(tc, FrameDuration);
-      tc2.Value = Math.Max(tcReItcEx.Value, tc2.Value - tc2.Step);
+      tc2.Value = Math.Max(tcRelativeStart.Value, tc2.Value - tc2.Step);
       return tc2;
     }
 
