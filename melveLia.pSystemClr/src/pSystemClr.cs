@@ -377,10 +377,7 @@ namespace melveLia.pMathClr
 		{
 			get
 			{
-				if (mKalman == null)
-				{
-					throw new ObjectDisposedException(GetType().Name);
-				}
+				ThrowIfDisposed();
 				return *Module1.GetKalmanValue(mKalman);
 			}
 		}
@@ -389,10 +386,7 @@ namespace melveLia.pMathClr
 		{
 			get
 			{
-				if (mKalman == null)
-				{
-					throw new ObjectDisposedException(GetType().Name);
-				}
+				ThrowIfDisposed();
 				return *Module1.GetKalmanVelocity(mKalman);
 			}
 		}
@@ -401,10 +395,7 @@ namespace melveLia.pMathClr
 		{
 			get
 			{
-				if (mKalman == null)
-				{
-					throw new ObjectDisposedException(GetType().Name);
-				}
+				ThrowIfDisposed();
 				return *Module1.GetKalmanVariance(mKalman);
 			}
 		}

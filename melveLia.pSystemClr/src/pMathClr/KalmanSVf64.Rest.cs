@@ -23,11 +23,17 @@ namespace melveLia.pMathClr
 		/// <summary>Feeds a measurement taken deltaTime after the previous one.</summary>
 		public unsafe void Update(double measurement, double deltaTime)
 		{
+			ThrowIfDisposed();
+			mKalman->Update(measurement, deltaTime);
+		}
+
+		/// <summary>The native filter is deleted by Dispose; a later use is refused.</summary>
+		private unsafe void ThrowIfDisposed()
+		{
 			if (mKalman == null)
 			{
 				throw new ObjectDisposedException(GetType().Name);
 			}
-			mKalman->Update(measurement, deltaTime);
 		}
 	}
 }
