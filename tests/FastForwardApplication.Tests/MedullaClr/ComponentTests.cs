@@ -216,6 +216,9 @@ namespace FastForwardApplication.Tests.MedullaClr
 		{
 			int uiThread = 0, commandThread = 0;
 			Exception error = null;
+			// Mono's Windows Forms binds its X11 driver and its WindowsFormsSynchronizationContext to the thread that
+			// makes the first control: when this test runs first, that must be the tests' thread, not the short-lived one below
+			new Control().Dispose();
 			var ui = new Thread(() =>
 			{
 				try
